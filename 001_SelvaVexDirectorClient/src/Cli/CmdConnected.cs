@@ -1,0 +1,53 @@
+using System;
+
+namespace SelvaVex.Director.Client.Cli
+{
+	using Connection;
+	using Model;
+	using Utilities;
+	using System.Windows.Forms;
+
+	/// <summary>
+	/// Master is set only when Execute returns 0, so derived verbs must check its result before
+	/// using Master.
+	/// </summary>
+	abstract class CmdConnected : Cmd
+	{
+		public Master Master { get; private set; }
+
+		protected override int Execute()
+		{
+			try {
+				var rcs = RemoteConnectionStore.GetInstance();
+				var curConnection = rcs.CurrentConnection;
+
+				// Prompts only when the stored connection cannot connect by itself; Cancel returns
+				// 255 without connecting.
+				if (!curConnection.CanAutoConnect) {
+					using (var dlg = new PwDialog {
+						Text = "Connect to " + curConnection.MasterServer
+					}) {
+						if (DialogResult.OK == dlg.ShowDialog())
+							curConnection.Password = dlg.Password;
+						else {
+							Console.Error.WriteLine("Connection abandoned");
+							return 255;
+						}
+					}
+				}
+
+				Console.WriteLine("Connecting to remote Director Api on " + curConnection.MasterServer);
+				var d1 = Domain.Instance;
+				d1.Connect(curConnection);
+				Console.WriteLine("Connected to remote Director Api");
+				Master = new Master(d1);
+				return 0;
+			} catch (ApplicationException appx) {
+				Console.Error.WriteLine("Error connecting to remote Director Api: " + appx.Message);
+			} catch (Exception x) {
+				Console.Error.WriteLine(x.Report());
+			}
+			return 255;
+		}
+	}
+}

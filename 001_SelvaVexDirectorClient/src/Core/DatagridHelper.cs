@@ -1,0 +1,52 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using System.ComponentModel;
+
+namespace SelvaVex.Director.Client.Core
+{
+	public static class DatagridHelper
+	{
+		/// <summary>
+		/// Rebinds the grid to new data, then restores the previous sort and reselects the row at
+		/// the same index if it still exists. dg.DataSource must already be a BindingSource.
+		/// </summary>
+		public static void RefreshList(DataGridView dg, object dataSource, Action<bool> beforeAfter = null)
+		{
+			DataGridViewColumn SortedColumn = null;
+			var SortOrder = dg.SortOrder;
+			if (SortOrder != System.Windows.Forms.SortOrder.None)
+			{
+				SortedColumn = dg.SortedColumn;
+			}
+
+			// int.MaxValue stands for no selection and never passes the RowCount check below.
+			int selectedRow = int.MaxValue;
+			if (0 < dg.SelectedRows.Count)
+			{
+				selectedRow = dg.SelectedRows[0].Index;
+			}
+
+			if (beforeAfter != null)
+				beforeAfter(false);
+
+			BindingSource bs = dg.DataSource as BindingSource;
+			bs.DataSource = dataSource;
+
+			if (SortOrder != System.Windows.Forms.SortOrder.None)
+			{
+				ListSortDirection lsd = System.Windows.Forms.SortOrder.Ascending == SortOrder ? ListSortDirection.Ascending : ListSortDirection.Descending;
+				dg.Sort(SortedColumn, lsd);
+			}
+
+			if (beforeAfter != null)
+				beforeAfter(true);
+
+			if (selectedRow < dg.RowCount)
+			{
+				dg.Rows[selectedRow].Selected = false;
+				dg.Rows[selectedRow].Selected = true;
+			}
+		}
+	}
+}
