@@ -392,7 +392,7 @@ namespace SelvaVex.Director.Client.Model
 		/// </summary>
 		/// <param name="jobPrm">Job parameters</param>
 		/// <param name="header">Job logs header (Source Track and Target Track Names)</param>
-		public int JobCreateDebug(JobParameters jobPrm, string header)
+		public int JobCreateDebug(JobParameters.JobParameters jobPrm, string header)
 		{
 			// Same version stamp as JobSubmit, applied before the parameters are serialized.
 			jobPrm.Parameters.SetValue("Client Version", Domain.Version);
@@ -406,7 +406,7 @@ namespace SelvaVex.Director.Client.Model
 		/// <param name="jobPrm">Job parameters</param>
 		/// <param name="header">Job logs header (Source Track and Target Track Names)</param>
 		/// <returns>returns an instance of JobInstance class for the created job</returns>
-		public IJobInstance JobSubmit(JobParameters jobPrm, string header, bool waitForDebug)
+		public IJobInstance JobSubmit(JobParameters.JobParameters jobPrm, string header, bool waitForDebug)
 		{
 			// Stamps the caller's version into the parameters before serializing. This overwrites
 			// any "Client Version" the caller set and changes the passed JobParameters object
@@ -445,7 +445,7 @@ namespace SelvaVex.Director.Client.Model
 		/// <summary>
 		/// Gets internal name-value pair parameters of the track
 		/// </summary>
-		public OptionsDataSet GetTrackOptions()
+		public TrackProxy.OptionsDataSet GetTrackOptions()
 		{
 			return Proxy.Call(() => Proxy.GetTrackOptions(TrackID));
 		}
@@ -461,7 +461,7 @@ namespace SelvaVex.Director.Client.Model
 		/// <summary>
 		/// List concurrency limits
 		/// </summary>
-		public PipelineConcurrencyDataSet Concurrency_List()
+		public TrackProxy.PipelineConcurrencyDataSet Concurrency_List()
 		{
 			return Proxy.Call(() => Proxy.PipelineConcurrency_List(TrackID));
 		}

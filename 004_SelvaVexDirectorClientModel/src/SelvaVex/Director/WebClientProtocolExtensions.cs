@@ -148,7 +148,7 @@ namespace SelvaVex.Director
 
             // SOAP faults are converted through AsyncException.ParseSoapException before handling.
             // Other exceptions pass through unchanged.
-            Exception ex = soapEx != null ? AsyncException.ParseSoapException(soapEx) : x;
+            Exception ex = soapEx != null ? AsyncException.AsyncException.ParseSoapException(soapEx) : x;
 
             Action<Exception> eh = errorHandler ?? ErrorHandler;
 
