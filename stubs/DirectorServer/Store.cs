@@ -1,0 +1,123 @@
+// Stand-in for the master server's database: the state in memory, loaded at start from data.xml.
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Web;
+
+namespace DirectorServer
+{
+    internal static class Store
+    {
+        // "Table: column[:Type], ..."; the columns marked # make the primary key; the type is from System, String by default.
+        private static readonly string[] _schema =
+        {
+            "Version: MinimumClientVersion",
+            "Parameter: #ParameterName, ParameterValue",
+            "Setting: #Name, Type:Byte, Value",
+            "Option: TrackID:Guid, OptionName, OptionValue, OverriddenValue, OptionType, Description, CanOverride:Boolean, Overridden:Boolean",
+            "Concurrency: #Tag, LimitMaster:Int16, LimitTrack:Int16, Dynamic:Boolean",
+            "Secret: #Id:Int32, Value",
+            "Engine: #EngineID:Guid, EngineName, EngineCode:Int32, InstallationPath, LoadLibrary",
+            "Project: #ProjectID:Guid, ProjectName, ProjectMode:Int32, ProjectState:Int32, SourceEngine, TargetEngine",
+            "Server: #ServerId:Int32, MachineName, Description, QualifiedName, InstanceName, Port:Int32, DefaultTrackPath, ProcessState:Int32",
+            "Track: #TrackID:Guid, ServerId:Int32, ProjectID:Guid, NumberOnServer:Int32, ProcessState:Int32, ProcessId:Int32, ProcessError, Description, IsArchive:Boolean, "
+                + "MigrationDB_ServerId:Int32, MigrationDB_Name, MigrationDB_CSFormat, StagingDB_ServerId:Int32, StagingDB_Name, StagingDB_CSFormat, "
+                + "ArchiveToID:Guid, Publish:Boolean, ExpireDateOnWeb:DateTime, MaxConcurrency:Int32, GarbageEnabled:Boolean",
+            "UserProfile: #TrackID:Guid, #UserId, Profile",
+            "Job: #JobId:Int32, TrackID:Guid, Name, Header, JobTypeId:Int32, Parameters, TimeSubmit:DateTime, TimeStart:DateTime, TimeEnd:DateTime, "
+                + "JobStateNum:Int32, ExecutionState:Int32, PriorityNum:Int32, BatchSize:Int32, LastInstanceId:Int32, Cancelable:Boolean, Restartable:Boolean",
+            "JobInstance: #JobInstanceId:Int32, JobId:Int32, TrackID:Guid, ClientID:Guid, JobStateNum:Int32, ExecutionStateNum:Int32, TimeStart:DateTime, TimeEnd:DateTime, "
+                + "CreatedBy, ProcessId:Int32, ProcessName, RuntimeVersion",
+            "JobInstanceLog: ClientID:Guid, Message, LogTypeNum:Int32, LogTime:DateTime",
+            "ItemSet: TrackID:Guid, SetId:Int32, Type, Source, ItemCount:Int32, OrderDate:DateTime, Ready:Boolean",
+            "Event: TrackID:Guid, Export:Boolean, EntityID:Guid, EntityName, EventID:Guid, EventName, Message, EngineLabel, Severity:Int32, SeverityLabel, Receiver:Int32, ReceiverLabel, Count:Int32",
+            "Valueset: TrackID:Guid, ProjectID:Guid, ItemID:Guid, Name, ProjectType, ValuesetType:Int32, LastUpdateDate:DateTime, Count:Int32, Baseline:Int32",
+            "RunParameter: TrackID:Guid, ProjectID:Guid, ItemID:Guid, Name, Value, DataTypeXml, Description, ProjectType",
+            "Extension: #ExtensionClassName, Name, _ExtensionTypeCode:Byte, ParameterXml",
+            "ExtensionUsage: #ID:Guid, TrackID:Guid, Name, IsDefault:Boolean, _ExtensionTypeCode:Byte, ExtensionDisplayName, ExtensionClassName, Parameters",
+        };
+
+        internal static readonly DataSet Data = _Load();
+
+        private static DataSet _Load()
+        {
+            var ds = new DataSet("Director");
+            foreach (var definition in _schema)
+            {
+                var parts = definition.Split(':');
+                var table = ds.Tables.Add(parts[0]);
+                foreach (var column in definition.Substring(parts[0].Length + 1).Split(','))
+                {
+                    var nameType = column.Trim().Split(':');
+                    var dataColumn = table.Columns.Add(nameType[0].TrimStart('#'), Type.GetType("System." + (nameType.Length > 1 ? nameType[1] : "String")));
+                    if (nameType[0].StartsWith("#"))
+                    {
+                        table.PrimaryKey = table.PrimaryKey.Concat(new[] { dataColumn }).ToArray();
+                    }
+                }
+            }
+            ds.ReadXml(Path.Combine(HttpRuntime.AppDomainAppPath, "data.xml"), XmlReadMode.IgnoreSchema);
+            return ds;
+        }
+
+        internal static DataTable Table(string name)
+        {
+            return Data.Tables[name];
+        }
+
+        internal static DataRow Find(string table, object key)
+        {
+            var row = Data.Tables[table].Rows.Find(key);
+            if (row == null)
+            {
+                throw new ArgumentException(table + " " + key + " does not exist.");
+            }
+            return row;
+        }
+
+        internal static IEnumerable<DataRow> Rows(string table, string column, object value)
+        {
+            return Data.Tables[table].Rows.Cast<DataRow>().Where(r => value.Equals(r[column]));
+        }
+
+        internal static int NextId(string table, string column)
+        {
+            return Data.Tables[table].Rows.Cast<DataRow>().Select(r => (int)r[column]).DefaultIfEmpty().Max() + 1;
+        }
+
+        /// <summary>Adds a copy of each row to the table, column by column where the names match.</summary>
+        internal static T Fill<T>(T table, IEnumerable<DataRow> rows) where T : DataTable
+        {
+            foreach (var source in rows)
+            {
+                var row = table.NewRow();
+                Copy(source, row);
+                table.Rows.Add(row);
+            }
+            return table;
+        }
+
+        /// <summary>Copies the columns both rows have, converting to the target's column types.</summary>
+        internal static void Copy(DataRow source, DataRow target)
+        {
+            foreach (DataColumn column in target.Table.Columns)
+            {
+                if (column.ReadOnly || column.Expression.Length > 0 || !source.Table.Columns.Contains(column.ColumnName))
+                {
+                    continue;
+                }
+                var value = source[column.ColumnName];
+                if (value is DBNull || column.DataType.IsInstanceOfType(value))
+                {
+                    target[column] = value;
+                }
+                else
+                {
+                    target[column] = column.DataType.IsEnum ? Enum.ToObject(column.DataType, value) : Convert.ChangeType(value, column.DataType);
+                }
+            }
+        }
+    }
+}

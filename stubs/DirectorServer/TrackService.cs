@@ -1,0 +1,482 @@
+// Stand-in for the Director master server's TrackService: track state, jobs and the track window's menu, kept in Store.
+using System;
+using System.Data;
+using System.Linq;
+using System.Web.Services;
+using System.Xml;
+using SelvaVex.Director;
+using SelvaVex.Director.Client.Model.TrackProxy;
+
+namespace DirectorServer
+{
+    [WebService(Namespace = Namespaces.Track)]
+    public class TrackService : WebService
+    {
+        // Panel classes are relative to SelvaVex.Director.Client (see the client's Core/MenuMgr.cs).
+        private const string _menu =
+            "<menu>" +
+            "<node text='Track' panel='Track.Common.TrackPanel' permission='Everyone'/>" +
+            "<node text='Jobs' panel='Track.Common.JobList.JobListPanel' permission='Everyone'/>" +
+            "<node text='Setup' panel='Track.Common.Setup.SetupPanel' permission='Everyone'/>" +
+            "<node text='Source' permission='Everyone'>" +
+            "<node text='Entities' panel='Track.Export.EntitiesPanel' permission='Everyone'/>" +
+            "<node text='Events' panel='Track.Export.EventPanel' permission='Everyone'/>" +
+            "<node text='Tables' panel='Track.Export.TablesPanel' permission='Everyone'/>" +
+            "<node text='Views' panel='Track.Export.ViewsPanel' permission='Everyone'/>" +
+            "</node>" +
+            "<node text='Conversion' permission='Everyone'>" +
+            "<node text='Events' panel='Track.Import.EventPanel' permission='Everyone'/>" +
+            "</node>" +
+            "<node text='Item Sets' panel='Track.ItemSet.ItemSetPanel' permission='Everyone'/>" +
+            "<node text='Valuesets' permission='Everyone'>" +
+            "<node text='Source' panel='Track.Common.ValuesetPanel' parameter='Source' permission='Everyone'/>" +
+            "<node text='Target' panel='Track.Common.ValuesetPanel' parameter='Target' permission='Everyone'/>" +
+            "</node>" +
+            "<node text='Parameters' permission='Everyone'>" +
+            "<node text='Source' panel='Track.Common.RunParametersPanel' parameter='Source' permission='Everyone'/>" +
+            "<node text='Target' panel='Track.Common.RunParametersPanel' parameter='Target' permission='Everyone'/>" +
+            "</node>" +
+            "<node text='Options' panel='Track.Common.OptionsPanel' permission='Everyone'/>" +
+            "<node text='Extensions' panel='Track.Common.Extensions.ExtensionsPanel' permission='Everyone'/>" +
+            "<node text='Garbage' panel='Track.Common.GarbagePanel' permission='Everyone'/>" +
+            "</menu>";
+
+        [WebMethod]
+        public XmlElement TrackGetMenuTree()
+        {
+            var doc = new XmlDocument();
+            doc.LoadXml(_menu);
+            return doc.DocumentElement;
+        }
+
+        [WebMethod]
+        public void StartTrack(Guid trackID, string userName)
+        {
+            lock (Store.Data)
+            {
+                var track = Store.Find("Track", trackID);
+                track["ProcessState"] = (int)ProcessState.Running;
+                track["ProcessId"] = 1000 + (int)track["NumberOnServer"];
+                track["ProcessError"] = DBNull.Value;
+            }
+        }
+
+        [WebMethod]
+        public void StopTrack(Guid trackID, string userName)
+        {
+            lock (Store.Data)
+            {
+                var track = Store.Find("Track", trackID);
+                track["ProcessState"] = (int)ProcessState.Stopped;
+                track["ProcessId"] = 0;
+            }
+        }
+
+        [WebMethod]
+        public OptionsDataSet GetTrackOptions(Guid trackID)
+        {
+            lock (Store.Data)
+            {
+                var ds = new OptionsDataSet();
+                Store.Fill(ds.Options, Store.Table("Option").Select("TrackID IS NULL"));
+                foreach (var overridden in Store.Rows("Option", "TrackID", trackID))
+                {
+                    var row = ds.Options.Cast<OptionsDataSet.OptionsRow>().Single(r => r.OptionName.Equals(overridden["OptionName"]));
+                    row.Overridden = true;
+                    row.OverriddenValue = (string)overridden["OverriddenValue"];
+                }
+                return ds;
+            }
+        }
+
+        [WebMethod]
+        public void Option_Set(Guid trackID, string optionName, string optionValue)
+        {
+            lock (Store.Data)
+            {
+                var row = Store.Rows("Option", "TrackID", trackID).SingleOrDefault(r => optionName.Equals(r["OptionName"]));
+                if (row == null)
+                {
+                    row = Store.Table("Option").Rows.Add(trackID, optionName);
+                }
+                row["OverriddenValue"] = optionValue;
+                row["Overridden"] = true;
+            }
+        }
+
+        [WebMethod]
+        public JobListDataSet JobList(Guid trackID)
+        {
+            lock (Store.Data)
+            {
+                var ds = new JobListDataSet();
+                foreach (var job in Store.Rows("Job", "TrackID", trackID))
+                {
+                    var row = ds.Job.NewJobRow();
+                    Store.Copy(job, row);
+                    if (job["TimeStart"] is DateTime start && job["TimeEnd"] is DateTime end)
+                    {
+                        row.Elapsed = end - start;
+                    }
+                    ds.Job.AddJobRow(row);
+                }
+                return ds;
+            }
+        }
+
+        [WebMethod]
+        public JobInfoDataSet JobGet(Guid trackID, int jobId)
+        {
+            lock (Store.Data)
+            {
+                var ds = new JobInfoDataSet();
+                Store.Fill(ds.Job, new[] { Store.Find("Job", jobId) });
+                return ds;
+            }
+        }
+
+        [WebMethod]
+        public JobInstanceDataSet JobInstanceList(Guid trackID, int jobId)
+        {
+            lock (Store.Data)
+            {
+                var ds = new JobInstanceDataSet();
+                foreach (var instance in Store.Rows("JobInstance", "JobId", jobId))
+                {
+                    var row = ds.JobInstance.NewJobInstanceRow();
+                    Store.Copy(instance, row);
+                    if (instance["TimeStart"] is DateTime start && instance["TimeEnd"] is DateTime end)
+                    {
+                        row.Elapsed = end - start;
+                    }
+                    ds.JobInstance.AddJobInstanceRow(row);
+                }
+                return ds;
+            }
+        }
+
+        /// <summary>The instance and its log rows, found by the instance's client ID.</summary>
+        [WebMethod]
+        public JobInstanceLogDataSet JobInstanceListLog(Guid trackID, Guid instanceOrClientID)
+        {
+            lock (Store.Data)
+            {
+                var ds = new JobInstanceLogDataSet();
+                foreach (var instance in Store.Rows("JobInstance", "ClientID", instanceOrClientID))
+                {
+                    var row = ds.JobInstance.NewJobInstanceRow();
+                    Store.Copy(instance, row);
+                    if (instance["TimeStart"] is DateTime start && instance["TimeEnd"] is DateTime end)
+                    {
+                        row.Elapsed = end - start;
+                        row.ElapsedSeconds = (int)(end - start).TotalSeconds;
+                    }
+                    ds.JobInstance.AddJobInstanceRow(row);
+                }
+                Store.Fill(ds.JobInstanceLog, Store.Rows("JobInstanceLog", "ClientID", instanceOrClientID));
+                return ds;
+            }
+        }
+
+        [WebMethod]
+        public int JobInstanceGetState(Guid trackID, Guid clientID)
+        {
+            lock (Store.Data)
+            {
+                return (int)Store.Rows("JobInstance", "ClientID", clientID).Single()["JobStateNum"];
+            }
+        }
+
+        /// <summary>Track processing is not rebuilt: the job gets a row and a finished instance with its log.</summary>
+        [WebMethod]
+        public void JobSubmit(Guid trackID, string userName, int jobTypeId, Guid clientID, string header, bool waitForDebug, XmlElement parameters)
+        {
+            lock (Store.Data)
+            {
+                Store.Find("Track", trackID);
+                int jobId = Store.NextId("Job", "JobId");
+                var job = Store.Table("Job").NewRow();
+                job["JobId"] = jobId;
+                job["TrackID"] = trackID;
+                job["Name"] = "Job type " + jobTypeId;
+                job["Header"] = header;
+                job["JobTypeId"] = jobTypeId;
+                job["Parameters"] = parameters?.OuterXml;
+                job["TimeSubmit"] = DateTime.Now;
+                job["PriorityNum"] = 0;
+                job["BatchSize"] = 1000;
+                job["Cancelable"] = false;
+                job["Restartable"] = true;
+                Store.Table("Job").Rows.Add(job);
+                _Run(job, clientID, userName);
+            }
+        }
+
+        [WebMethod]
+        public void JobRestart(Guid trackID, string userName, int jobId, Guid clientID, bool waitForDebug)
+        {
+            lock (Store.Data)
+            {
+                _Run(Store.Find("Job", jobId), clientID, userName);
+            }
+        }
+
+        [WebMethod]
+        public void JobCancel(Guid trackID, string userName, int jobInstanceId)
+        {
+            lock (Store.Data)
+            {
+                var instance = Store.Find("JobInstance", jobInstanceId);
+                instance["JobStateNum"] = (int)JobStateCode.Canceled;
+                Store.Find("Job", instance["JobId"])["JobStateNum"] = (int)JobStateCode.Canceled;
+                _Log(instance, "Canceled by " + userName);
+            }
+        }
+
+        [WebMethod]
+        public void JobSetBatchSize(Guid trackID, int jobId, int batchSize)
+        {
+            lock (Store.Data)
+            {
+                Store.Find("Job", jobId)["BatchSize"] = batchSize;
+            }
+        }
+
+        [WebMethod]
+        public void JobSetPriority(Guid trackID, int jobInstanceId, int priority, string userName)
+        {
+            lock (Store.Data)
+            {
+                Store.Find("Job", Store.Find("JobInstance", jobInstanceId)["JobId"])["PriorityNum"] = priority;
+            }
+        }
+
+        [WebMethod]
+        public JobConcurrencyDataSet JobGetConcurrency(Guid trackID, string userName)
+        {
+            lock (Store.Data)
+            {
+                var ds = new JobConcurrencyDataSet();
+                ds.Max.AddMaxRow((int)Store.Find("Track", trackID)["MaxConcurrency"]);
+                return ds;
+            }
+        }
+
+        [WebMethod]
+        public void JobSetConcurrencyMax(Guid trackID, int max, string userName)
+        {
+            lock (Store.Data)
+            {
+                Store.Find("Track", trackID)["MaxConcurrency"] = max;
+            }
+        }
+
+        [WebMethod]
+        public GlobalCounterDataSet GetGlobalCounters(Guid trackID)
+        {
+            return new GlobalCounterDataSet();
+        }
+
+        [WebMethod]
+        public void Setup_JobClear(Guid trackID)
+        {
+            lock (Store.Data)
+            {
+                foreach (var job in Store.Rows("Job", "TrackID", trackID).ToList())
+                {
+                    foreach (var instance in Store.Rows("JobInstance", "JobId", job["JobId"]).ToList())
+                    {
+                        Store.Rows("JobInstanceLog", "ClientID", instance["ClientID"]).ToList().ForEach(l => l.Delete());
+                        instance.Delete();
+                    }
+                    job.Delete();
+                }
+                Store.Data.AcceptChanges();
+            }
+        }
+
+        [WebMethod]
+        public bool Garbage_EnabledGet(Guid trackID, string userName)
+        {
+            lock (Store.Data)
+            {
+                return (bool)Store.Find("Track", trackID)["GarbageEnabled"];
+            }
+        }
+
+        [WebMethod]
+        public bool Garbage_EnabledSet(Guid trackID, bool enabled, string userName)
+        {
+            lock (Store.Data)
+            {
+                Store.Find("Track", trackID)["GarbageEnabled"] = enabled;
+                return enabled;
+            }
+        }
+
+        [WebMethod]
+        public GarbageLogDataSet Garbage_ListLog(Guid trackID)
+        {
+            return new GarbageLogDataSet();
+        }
+
+        [WebMethod]
+        public GarbageLogDetailDataSet Garbage_ListLogDetail(Guid trackID, DateTime logTime)
+        {
+            return new GarbageLogDetailDataSet();
+        }
+
+        [WebMethod]
+        public ItemSetListDataSet ItemSetList(Guid trackID)
+        {
+            lock (Store.Data)
+            {
+                var ds = new ItemSetListDataSet();
+                Store.Fill(ds.ItemSet, Store.Rows("ItemSet", "TrackID", trackID));
+                return ds;
+            }
+        }
+
+        [WebMethod]
+        public EventListDataSet EventList(Guid trackID, bool export, int lowestSeverity)
+        {
+            lock (Store.Data)
+            {
+                var ds = new EventListDataSet();
+                Store.Fill(ds.Event, Store.Rows("Event", "TrackID", trackID).Where(e => export.Equals(e["Export"]) && (int)e["Severity"] >= lowestSeverity));
+                return ds;
+            }
+        }
+
+        [WebMethod]
+        public ValuesetListDataSet ValuesetList(Guid trackID, string projectTypesXml)
+        {
+            lock (Store.Data)
+            {
+                var ds = new ValuesetListDataSet();
+                Store.Fill(ds.Valueset, Store.Rows("Valueset", "TrackID", trackID));
+                return ds;
+            }
+        }
+
+        [WebMethod]
+        public void ValuesetSaveBaseline(Guid trackID, bool source)
+        {
+            lock (Store.Data)
+            {
+                foreach (var valueset in Store.Rows("Valueset", "TrackID", trackID))
+                {
+                    valueset["Baseline"] = valueset["Count"];
+                }
+            }
+        }
+
+        [WebMethod]
+        public RunparameterDataSet Runparameter_List(Guid trackID, string projectTypesXml)
+        {
+            lock (Store.Data)
+            {
+                var ds = new RunparameterDataSet();
+                Store.Fill(ds.RunParameter, Store.Rows("RunParameter", "TrackID", trackID));
+                return ds;
+            }
+        }
+
+        [WebMethod]
+        public void Runparameter_Set(Guid trackID, string userName, Guid projectID, Guid itemID, string value)
+        {
+            lock (Store.Data)
+            {
+                Store.Rows("RunParameter", "TrackID", trackID).Single(p => projectID.Equals(p["ProjectID"]) && itemID.Equals(p["ItemID"]))["Value"] = value;
+            }
+        }
+
+        [WebMethod]
+        public ExtensionUsage[] ExtensionUsageTypeList(Guid trackID, byte extensionType)
+        {
+            lock (Store.Data)
+            {
+                return Store.Rows("ExtensionUsage", "TrackID", trackID).Where(u => extensionType.Equals(u["_ExtensionTypeCode"]))
+                    .Select(u => new ExtensionUsage { ID = (Guid)u["ID"], Name = (string)u["Name"], IsDefault = (bool)u["IsDefault"] }).ToArray();
+            }
+        }
+
+        [WebMethod]
+        public ExtensionUsageDataSet ExtensionUsageList(Guid trackID, string userName)
+        {
+            lock (Store.Data)
+            {
+                var ds = new ExtensionUsageDataSet();
+                Store.Fill(ds.ExtensionUsage, Store.Rows("ExtensionUsage", "TrackID", trackID));
+                Store.Fill(ds.Extension, Store.Table("Extension").Select());
+                return ds;
+            }
+        }
+
+        [WebMethod]
+        public void ExtensionUsageAdd(Guid trackID, string name, string extensionClassName, string extensionDisplayName, byte extensionType, string parameterValuesXml)
+        {
+            lock (Store.Data)
+            {
+                bool first = !Store.Rows("ExtensionUsage", "TrackID", trackID).Any(u => extensionType.Equals(u["_ExtensionTypeCode"]));
+                Store.Table("ExtensionUsage").Rows.Add(Guid.NewGuid(), trackID, name, first, extensionType, extensionDisplayName, extensionClassName, parameterValuesXml);
+            }
+        }
+
+        [WebMethod]
+        public void ExtensionUsageModify(Guid trackID, Guid usageID, string name, string extensionClassName, string extensionDisplayName, string parameterValuesXml)
+        {
+            lock (Store.Data)
+            {
+                var usage = Store.Find("ExtensionUsage", usageID);
+                usage["Name"] = name;
+                usage["ExtensionClassName"] = extensionClassName;
+                usage["ExtensionDisplayName"] = extensionDisplayName;
+                usage["Parameters"] = parameterValuesXml;
+            }
+        }
+
+        [WebMethod]
+        public void ExtensionUsageDelete(Guid trackID, Guid usageID)
+        {
+            lock (Store.Data)
+            {
+                Store.Find("ExtensionUsage", usageID).Delete();
+                Store.Data.AcceptChanges();
+            }
+        }
+
+        [WebMethod]
+        public void ExtensionUsageSetDefault(Guid trackID, Guid usageID)
+        {
+            lock (Store.Data)
+            {
+                var usage = Store.Find("ExtensionUsage", usageID);
+                foreach (var other in Store.Rows("ExtensionUsage", "TrackID", trackID).Where(u => usage["_ExtensionTypeCode"].Equals(u["_ExtensionTypeCode"])))
+                {
+                    other["IsDefault"] = other == usage;
+                }
+            }
+        }
+
+        /// <summary>A new instance of the job, finished at once.</summary>
+        private static void _Run(DataRow job, Guid clientID, string userName)
+        {
+            int instanceId = Store.NextId("JobInstance", "JobInstanceId");
+            var now = DateTime.Now;
+            var instance = Store.Table("JobInstance").Rows.Add(instanceId, job["JobId"], job["TrackID"], clientID, (int)JobStateCode.Succeeded, 0, now, now, userName, 0, "Director.Engine", "4.0");
+            job["TimeStart"] = now;
+            job["TimeEnd"] = now;
+            job["JobStateNum"] = (int)JobStateCode.Succeeded;
+            job["ExecutionState"] = 0;
+            job["LastInstanceId"] = instanceId;
+            _Log(instance, "Job " + job["JobId"] + " started by " + userName);
+            _Log(instance, "Job " + job["JobId"] + " finished");
+        }
+
+        private static void _Log(DataRow instance, string message)
+        {
+            Store.Table("JobInstanceLog").Rows.Add(instance["ClientID"], message, 0, DateTime.Now);
+        }
+    }
+}
