@@ -5,7 +5,7 @@ using System.Web.Services;
 
 namespace DirectorServer
 {
-    [WebService(Namespace = Namespaces.FileTransfer)]
+    [WebService(Namespace = SelvaVex.Director.Client.Model.ProxyDataSet.ServiceNamespace)]
     public class FileTransferService : WebService
     {
         private static readonly string _folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "DirectorServer")).FullName;

@@ -5,11 +5,12 @@ using System.Linq;
 using System.Web.Services;
 using System.Xml.Linq;
 using SelvaVex.Director;
+using SelvaVex.Director.Client.Model;
 using SelvaVex.Director.Client.Model.MasterProxy;
 
 namespace DirectorServer
 {
-    [WebService(Namespace = Namespaces.Master)]
+    [WebService(Namespace = ProxyDataSet.ServiceNamespace)]
     public class MasterService : WebService
     {
         [WebMethod]
@@ -27,7 +28,7 @@ namespace DirectorServer
                 Store.Fill(ds.Version, Store.Table("Version").Select());
                 Store.Fill(ds.ProjectTable, Store.Table("Project").Select());
                 Store.Fill(ds.ServerTable, Store.Table("Server").Select());
-                Store.Fill(ds.TrackTable, Store.Table("Track").Select());
+                Store.Fill(ds.TrackTable, Store.Table("Track").Select("ProjectID IS NOT NULL"));
                 return ds;
             }
         }
@@ -64,7 +65,11 @@ namespace DirectorServer
                 var projects = Store.Table("Project").Select().Where(p => engine["EngineName"].Equals(p["SourceEngine"]) || engine["EngineName"].Equals(p["TargetEngine"])).Select(p => p["ProjectID"]).ToList();
                 foreach (var track in Store.Table("Track").Select().Where(t => projects.Contains(t["ProjectID"])))
                 {
-                    ds.Track.AddTrackRow((Guid)track["TrackID"], (ProcessState)(int)track["ProcessState"], TrackLabel(track));
+                    var row = ds.Track.NewRow();
+                    row.TrackID = (Guid)track["TrackID"];
+                    row.TrackState = (ProcessState)(int)track["ProcessState"];
+                    row.TrackLabel = TrackLabel(track);
+                    ds.Track.Rows.Add(row);
                 }
                 return ds;
             }
@@ -168,15 +173,18 @@ namespace DirectorServer
                 var ds = new TracksDataSet();
                 foreach (var track in Store.Table("Track").Select())
                 {
-                    var row = ds.Tracks.NewTracksRow();
+                    var row = ds.Tracks.NewRow();
                     Store.Copy(track, row);
                     row.Server = Store.Find("Server", track["ServerId"])["MachineName"].ToString();
-                    row.Usage = Store.Find("Project", track["ProjectID"])["ProjectName"].ToString();
+                    if (track["ProjectID"] is Guid projectID)
+                    {
+                        row.Usage = Store.Find("Project", projectID)["ProjectName"].ToString();
+                    }
                     if (track["ArchiveToID"] is Guid archiveTo)
                     {
                         row.ArchivingTo = TrackLabel(Store.Find("Track", archiveTo));
                     }
-                    ds.Tracks.AddTracksRow(row);
+                    ds.Tracks.Rows.Add(row);
                 }
                 return ds;
             }
@@ -189,9 +197,17 @@ namespace DirectorServer
             {
                 var ds = new TrackModifyDataSet();
                 Store.Fill(ds.Server, Store.Table("Server").Select());
+                foreach (var folder in Store.Table("Folder").Select())
+                {
+                    var row = ds.Folder.NewRow();
+                    Store.Copy(folder, row);
+                    row.Path = Store.Table("FolderPath").Rows.Find(new[] { trackID ?? Guid.Empty, folder["Label"] })?["Path"] as string;
+                    ds.Folder.Rows.Add(row);
+                }
                 if (trackID.HasValue)
                 {
-                    Store.Fill(ds.Track, new[] { Store.Find("Track", trackID.Value) });
+                    var track = Store.Find("Track", trackID.Value);
+                    ArchiveLabels(track, Store.Fill(ds.Track, new[] { track })[0]);
                 }
                 ds.AcceptChanges();
                 return ds;
@@ -213,7 +229,6 @@ namespace DirectorServer
                 if (track == null)
                 {
                     track = Store.Table("Track").NewRow();
-                    track["ProjectID"] = Store.Table("Project").Rows[0]["ProjectID"];
                     track["ProcessState"] = (int)ProcessState.Stopped;
                     track["ProcessId"] = 0;
                     track["Publish"] = false;
@@ -225,6 +240,10 @@ namespace DirectorServer
                 else
                 {
                     Store.Copy(source, track);
+                }
+                foreach (var folder in ds.Folder.Cast<TrackModifyDataSet.FolderRow>())
+                {
+                    Store.Table("FolderPath").LoadDataRow(new object[] { source.TrackID, folder.Label, folder.Path }, true);
                 }
                 return true;
             }
@@ -241,6 +260,9 @@ namespace DirectorServer
             }
         }
 
+        // The usage set names no track, so the one last read is the one written.
+        private static Guid _usageTrackID;
+
         [WebMethod]
         public TrackUsageModifyDataSet TrackUsage_Modify_Read(Guid trackID)
         {
@@ -248,19 +270,26 @@ namespace DirectorServer
             {
                 var ds = new TrackUsageModifyDataSet();
                 Store.Fill(ds.Projects, Store.Table("Project").Select());
-                Store.Fill(ds.TrackUsage, new[] { Store.Find("Track", trackID) });
+                _usageTrackID = trackID;
+                var track = Store.Find("Track", trackID);
+                var usage = Store.Fill(ds.TrackUsage, new[] { track })[0];
+                if (track["ProjectID"] is Guid)
+                {
+                    usage.TrackUsageID = trackID;
+                }
+                ArchiveLabels(track, usage);
                 ds.AcceptChanges();
                 return ds;
             }
         }
 
+        /// <summary>A usage without ID leaves the track unused: without project, so out of the pulse.</summary>
         [WebMethod]
         public void TrackUsage_Modify_CreateOrUpdate(TrackUsageModifyDataSet ds)
         {
             lock (Store.Data)
             {
-                var usage = ds.TrackUsage[0];
-                Store.Copy(usage, Store.Find("Track", usage.TrackID));
+                Store.Copy(ds.TrackUsage[0], Store.Find("Track", _usageTrackID));
             }
         }
 
@@ -272,7 +301,10 @@ namespace DirectorServer
                 var ds = new TrackLinkModifyDataSet();
                 foreach (var track in Store.Table("Track").Select().Where(t => !trackID.Equals(t["TrackID"])))
                 {
-                    ds.Tracks.AddTracksRow((Guid)track["TrackID"], TrackLabel(track));
+                    var row = ds.Tracks.NewRow();
+                    row.TrackID = (Guid)track["TrackID"];
+                    row.TrackLabel = TrackLabel(track);
+                    ds.Tracks.Rows.Add(row);
                 }
                 Store.Fill(ds.Link, new[] { Store.Find("Track", trackID) });
                 ds.AcceptChanges();
@@ -297,10 +329,10 @@ namespace DirectorServer
                 var ds = new ServersDataSet();
                 foreach (var server in Store.Table("Server").Select())
                 {
-                    var row = ds.Servers.NewServersRow();
+                    var row = ds.Servers.NewRow();
                     Store.Copy(server, row);
                     row.DataSource = DataSource(server["MachineName"] as string, server["QualifiedName"] as string, server["InstanceName"] as string, server["Port"] as int?);
-                    ds.Servers.AddServersRow(row);
+                    ds.Servers.Rows.Add(row);
                 }
                 return ds;
             }
@@ -353,40 +385,11 @@ namespace DirectorServer
             }
         }
 
+        /// <summary>The project dialog that reads this set is not in the client, so the set has no tables yet.</summary>
         [WebMethod]
         public ProjectModifyDataSet Project_Modify_Read(Guid? projectID)
         {
-            lock (Store.Data)
-            {
-                var ds = new ProjectModifyDataSet();
-                Store.Fill(ds.Engines, Store.Table("Engine").Select());
-                if (projectID.HasValue)
-                {
-                    Store.Fill(ds.Project, new[] { Store.Find("Project", projectID.Value) });
-                }
-                ds.AcceptChanges();
-                return ds;
-            }
-        }
-
-        [WebMethod]
-        public void Project_Modify_CreateOrUpdate(ProjectModifyDataSet ds)
-        {
-            lock (Store.Data)
-            {
-                var source = ds.Project[0];
-                var project = Store.Table("Project").Rows.Find(source.ProjectID);
-                if (project == null)
-                {
-                    project = Store.Table("Project").NewRow();
-                    Store.Copy(source, project);
-                    Store.Table("Project").Rows.Add(project);
-                }
-                else
-                {
-                    Store.Copy(source, project);
-                }
-            }
+            return new ProjectModifyDataSet();
         }
 
         [WebMethod]
@@ -483,6 +486,20 @@ namespace DirectorServer
         internal static string TrackLabel(DataRow track)
         {
             return Store.Find("Server", track["ServerId"])["MachineName"] + " #" + track["NumberOnServer"];
+        }
+
+        /// <summary>Sets the row's ArchiveTo and ArchiveFor to the labels of the tracks the track archives to and for.</summary>
+        private static void ArchiveLabels(DataRow track, DataRow row)
+        {
+            if (track["ArchiveToID"] is Guid archiveTo)
+            {
+                row["ArchiveTo"] = TrackLabel(Store.Find("Track", archiveTo));
+            }
+            var archiveFor = Store.Rows("Track", "ArchiveToID", track["TrackID"]).FirstOrDefault();
+            if (archiveFor != null)
+            {
+                row["ArchiveFor"] = TrackLabel(archiveFor);
+            }
         }
 
         private static string DataSource(string machineName, string qualifiedName, string instanceName, int? port)

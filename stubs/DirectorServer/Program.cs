@@ -10,14 +10,17 @@ namespace DirectorServer
 {
     public static class Program
     {
+        // The services' URLs are http://server/Director/<Service>.asmx (the Model's settings).
+        private const string _virtualDir = "/Director";
+
         public static void Main(string[] args)
         {
             int port = int.Parse(args[0]);
-            var host = (Host)ApplicationHost.CreateApplicationHost(typeof(Host), "/", AppDomain.CurrentDomain.BaseDirectory);
+            var host = (Host)ApplicationHost.CreateApplicationHost(typeof(Host), _virtualDir, AppDomain.CurrentDomain.BaseDirectory);
             var listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             listener.Start();
-            Console.WriteLine("Director server stand-in listening on http://127.0.0.1:" + port + "/");
+            Console.WriteLine("Director server stand-in listening on http://127.0.0.1:" + port + _virtualDir + "/");
             while (true)
             {
                 var context = listener.GetContext();
@@ -31,9 +34,14 @@ namespace DirectorServer
             var response = context.Response;
             try
             {
+                if (!request.Url.AbsolutePath.StartsWith(_virtualDir + "/", StringComparison.OrdinalIgnoreCase))
+                {
+                    response.StatusCode = 404;
+                    return;
+                }
                 var body = new MemoryStream();
                 request.InputStream.CopyTo(body);
-                var result = host.Process(request.HttpMethod, request.Url.AbsolutePath.TrimStart('/'), request.Url.Query.TrimStart('?'),
+                var result = host.Process(request.HttpMethod, request.Url.AbsolutePath.Substring(_virtualDir.Length + 1), request.Url.Query.TrimStart('?'),
                     request.ContentType, request.Headers["SOAPAction"], body.ToArray());
                 response.StatusCode = result.Status;
                 response.ContentType = result.ContentType;

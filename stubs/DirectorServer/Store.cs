@@ -25,6 +25,8 @@ namespace DirectorServer
             "Track: #TrackID:Guid, ServerId:Int32, ProjectID:Guid, NumberOnServer:Int32, ProcessState:Int32, ProcessId:Int32, ProcessError, Description, IsArchive:Boolean, "
                 + "MigrationDB_ServerId:Int32, MigrationDB_Name, MigrationDB_CSFormat, StagingDB_ServerId:Int32, StagingDB_Name, StagingDB_CSFormat, "
                 + "ArchiveToID:Guid, Publish:Boolean, ExpireDateOnWeb:DateTime, MaxConcurrency:Int32, GarbageEnabled:Boolean",
+            "Folder: #Label, DefaultPath, Hint",
+            "FolderPath: #TrackID:Guid, #Label, Path",
             "UserProfile: #TrackID:Guid, #UserId, Profile",
             "Job: #JobId:Int32, TrackID:Guid, Name, Header, JobTypeId:Int32, Parameters, TimeSubmit:DateTime, TimeStart:DateTime, TimeEnd:DateTime, "
                 + "JobStateNum:Int32, ExecutionState:Int32, PriorityNum:Int32, BatchSize:Int32, LastInstanceId:Int32, Cancelable:Boolean, Restartable:Boolean",
@@ -35,7 +37,7 @@ namespace DirectorServer
             "Event: TrackID:Guid, Export:Boolean, EntityID:Guid, EntityName, EventID:Guid, EventName, Message, EngineLabel, Severity:Int32, SeverityLabel, Receiver:Int32, ReceiverLabel, Count:Int32",
             "Valueset: TrackID:Guid, ProjectID:Guid, ItemID:Guid, Name, ProjectType, ValuesetType:Int32, LastUpdateDate:DateTime, Count:Int32, Baseline:Int32",
             "RunParameter: TrackID:Guid, ProjectID:Guid, ItemID:Guid, Name, Value, DataTypeXml, Description, ProjectType",
-            "Extension: #ExtensionClassName, Name, _ExtensionTypeCode:Byte, ParameterXml",
+            "Extension: #ExtensionClassName, Name, _ExtensionTypeCode:Byte, Parameters",
             "ExtensionUsage: #ID:Guid, TrackID:Guid, Name, IsDefault:Boolean, _ExtensionTypeCode:Byte, ExtensionDisplayName, ExtensionClassName, Parameters",
         };
 

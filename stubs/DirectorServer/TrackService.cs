@@ -5,11 +5,12 @@ using System.Linq;
 using System.Web.Services;
 using System.Xml;
 using SelvaVex.Director;
+using SelvaVex.Director.Client.Model;
 using SelvaVex.Director.Client.Model.TrackProxy;
 
 namespace DirectorServer
 {
-    [WebService(Namespace = Namespaces.Track)]
+    [WebService(Namespace = ProxyDataSet.ServiceNamespace)]
     public class TrackService : WebService
     {
         // Panel classes are relative to SelvaVex.Director.Client (see the client's Core/MenuMgr.cs).
@@ -112,13 +113,13 @@ namespace DirectorServer
                 var ds = new JobListDataSet();
                 foreach (var job in Store.Rows("Job", "TrackID", trackID))
                 {
-                    var row = ds.Job.NewJobRow();
+                    var row = ds.Job.NewRow();
                     Store.Copy(job, row);
                     if (job["TimeStart"] is DateTime start && job["TimeEnd"] is DateTime end)
                     {
                         row.Elapsed = end - start;
                     }
-                    ds.Job.AddJobRow(row);
+                    ds.Job.Rows.Add(row);
                 }
                 return ds;
             }
@@ -143,13 +144,13 @@ namespace DirectorServer
                 var ds = new JobInstanceDataSet();
                 foreach (var instance in Store.Rows("JobInstance", "JobId", jobId))
                 {
-                    var row = ds.JobInstance.NewJobInstanceRow();
+                    var row = ds.JobInstance.NewRow();
                     Store.Copy(instance, row);
                     if (instance["TimeStart"] is DateTime start && instance["TimeEnd"] is DateTime end)
                     {
                         row.Elapsed = end - start;
                     }
-                    ds.JobInstance.AddJobInstanceRow(row);
+                    ds.JobInstance.Rows.Add(row);
                 }
                 return ds;
             }
@@ -157,23 +158,23 @@ namespace DirectorServer
 
         /// <summary>The instance and its log rows, found by the instance's client ID.</summary>
         [WebMethod]
-        public JobInstanceLogDataSet JobInstanceListLog(Guid trackID, Guid instanceOrClientID)
+        public JobInstanceLogDataSet JobInstanceListLog(Guid trackID, Guid instanceID)
         {
             lock (Store.Data)
             {
                 var ds = new JobInstanceLogDataSet();
-                foreach (var instance in Store.Rows("JobInstance", "ClientID", instanceOrClientID))
+                foreach (var instance in Store.Rows("JobInstance", "ClientID", instanceID))
                 {
-                    var row = ds.JobInstance.NewJobInstanceRow();
+                    var row = ds.JobInstance.NewRow();
                     Store.Copy(instance, row);
                     if (instance["TimeStart"] is DateTime start && instance["TimeEnd"] is DateTime end)
                     {
                         row.Elapsed = end - start;
                         row.ElapsedSeconds = (int)(end - start).TotalSeconds;
                     }
-                    ds.JobInstance.AddJobInstanceRow(row);
+                    ds.JobInstance.Rows.Add(row);
                 }
-                Store.Fill(ds.JobInstanceLog, Store.Rows("JobInstanceLog", "ClientID", instanceOrClientID));
+                Store.Fill(ds.JobInstanceLog, Store.Rows("JobInstanceLog", "ClientID", instanceID));
                 return ds;
             }
         }
@@ -257,7 +258,9 @@ namespace DirectorServer
             lock (Store.Data)
             {
                 var ds = new JobConcurrencyDataSet();
-                ds.Max.AddMaxRow((int)Store.Find("Track", trackID)["MaxConcurrency"]);
+                var max = ds.Max.NewRow();
+                max.MaxConcurrency = (int)Store.Find("Track", trackID)["MaxConcurrency"];
+                ds.Max.Rows.Add(max);
                 return ds;
             }
         }
@@ -464,11 +467,11 @@ namespace DirectorServer
         {
             int instanceId = Store.NextId("JobInstance", "JobInstanceId");
             var now = DateTime.Now;
-            var instance = Store.Table("JobInstance").Rows.Add(instanceId, job["JobId"], job["TrackID"], clientID, (int)JobStateCode.Succeeded, 0, now, now, userName, 0, "Director.Engine", "4.0");
+            var instance = Store.Table("JobInstance").Rows.Add(instanceId, job["JobId"], job["TrackID"], clientID, (int)JobStateCode.Succeeded, (int)ExecutionStateCode.Ended, now, now, userName, 0, "Director.Engine", "4.0");
             job["TimeStart"] = now;
             job["TimeEnd"] = now;
             job["JobStateNum"] = (int)JobStateCode.Succeeded;
-            job["ExecutionState"] = 0;
+            job["ExecutionState"] = (int)ExecutionStateCode.Ended;
             job["LastInstanceId"] = instanceId;
             _Log(instance, "Job " + job["JobId"] + " started by " + userName);
             _Log(instance, "Job " + job["JobId"] + " finished");
