@@ -4,13 +4,14 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using SelvaVex.Director.Client.Model.MasterProxy;
-using SelvaVex.Director.Client.Model.TrackProxy;
+using System.Threading;
+using SelvaVex.Connection;
+using SelvaVex.Director.Client.Model;
 using Xunit;
 
 namespace SelvaVex.Director.Client.Tests
 {
-	/// <summary>Starts the Director server stand-in with mono on a free port of 127.0.0.1 and stops it after the test.</summary>
+	/// <summary>Starts the Director server stand-in with mono on a free port of 127.0.0.1 and stops it when disposed.</summary>
 	public sealed class ServerProcess : IDisposable
 	{
 		private readonly Process _process;
@@ -26,10 +27,10 @@ namespace SelvaVex.Director.Client.Tests
 			var exe = Path.Combine(testDir.Parent.Parent.Parent.Parent.FullName, "stubs", "DirectorServer", "bin", testDir.Parent.Name, testDir.Name, "DirectorServer.exe");
 			_process = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + port) { UseShellExecute = false, RedirectStandardOutput = true });
 			_process.StandardOutput.ReadLine();
-			Server = "127.0.0.1:" + port;
+			MasterServer = "127.0.0.1:" + port;
 		}
 
-		public string Server { get; }
+		public string MasterServer { get; }
 
 		public void Dispose()
 		{
@@ -42,15 +43,79 @@ namespace SelvaVex.Director.Client.Tests
 	{
 		private static readonly Guid _payrollTest = new Guid("a3828876-e0fb-4b44-a87f-a5c719b58d33");
 		private readonly ServerProcess _server = new ServerProcess();
+		private readonly Domain _domain = Domain.Instance;
 
 		public void Dispose()
 		{
+			_domain.Connect(null);
 			_server.Dispose();
 		}
 
 		[Fact]
-		public void PingAndPulseShowTheDataFile()
+		public void ConnectAndPulseShowTheServersProjectsAndTracks()
 		{
+			_domain.Connect(new TestConnection(_server.MasterServer));
+			_PulseUntil(() => _domain.Tracks.ContainsKey(_payrollTest));
+
+			Assert.Equal(new[] { "Payroll", "Warehouse" }, _domain.Projects.Values.Select(p => p.ProjectName).OrderBy(n => n));
+			Assert.Equal(2, _domain.Projects.Values.Single(p => p.ProjectName == "Payroll").Tracks.Count);
+			Assert.Equal(ProcessState.Ready, _domain.Servers[1].ProcessState);
+			Assert.Equal(ProcessState.Stopped, _domain.Tracks[_payrollTest].ProcessState);
+		}
+
+		[Fact]
+		public void StartedTrackAndSubmittedJobShowInTheNextCalls()
+		{
+			_domain.Connect(new TestConnection(_server.MasterServer));
+			_PulseUntil(() => _domain.Tracks.ContainsKey(_payrollTest));
+			var track = _domain.Tracks[_payrollTest];
+
+			track.StartTrack();
+			var job = track.JobSubmit(new TestJob(), "Test header", false);
+			job.Wait(true);
+
+			_PulseUntil(() => _domain.Tracks[_payrollTest].ProcessState == ProcessState.Running);
+			Assert.Equal(JobStateCode.Succeeded, job.State);
+			Assert.Contains("finished", job.Log);
+			Assert.Contains(track.JobList().Job.Cast<Model.TrackProxy.JobListDataSet.JobRow>(), j => j.Header == "Test header");
+		}
+
+		/// <summary>Starts the pulse and waits for a successful beat after which the condition holds.</summary>
+		private void _PulseUntil(Func<bool> condition)
+		{
+			using (var done = new ManualResetEventSlim())
+			{
+				EventHandler<DomainPulseEventArgs> handler = (sender, e) => { if (e.Succes && condition()) done.Set(); };
+				_domain.Pulse += handler;
+				_domain.StartPulse();
+				Assert.True(done.Wait(TimeSpan.FromSeconds(60)), "no such pulse from the server");
+				_domain.Pulse -= handler;
+			}
+		}
+
+		private class TestJob : JobParameters.JobParameters
+		{
+			public TestJob() : base(3)
+			{
+			}
+		}
+
+		private class TestConnection : IRemoteConnection
+		{
+			public TestConnection(string masterServer)
+			{
+				MasterServer = masterServer;
+			}
+
+			public string MasterServer { get; }
+			public RemoteConnectionMode Mode { get; set; } = RemoteConnectionMode.Database;
+			public string User { get; set; } = "admin";
+			public string Password { get; set; } = "admin";
+			public bool RememberPassword { get; set; }
+			public bool SSL { get; set; }
+			public bool AcceptUntrusted { get; set; }
+			public DateTime LastConnect { get; set; }
+			public bool CanAutoConnect => true;
 		}
 	}
 }
