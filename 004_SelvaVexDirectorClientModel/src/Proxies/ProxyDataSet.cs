@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Reflection;
@@ -32,7 +34,7 @@ namespace SelvaVex.Director.Client.Model
     /// A typed table: its columns are the settable properties of the row type, its key the
     /// column a FindByX method names.
     /// </summary>
-    public class ProxyTable<TRow> : TypedTableBase<TRow> where TRow : DataRow
+    public class ProxyTable<TRow> : DataTable, IEnumerable<TRow> where TRow : DataRow
     {
         public ProxyTable()
         {
@@ -62,6 +64,16 @@ namespace SelvaVex.Director.Client.Model
         public new TRow NewRow()
         {
             return (TRow)base.NewRow();
+        }
+
+        public IEnumerator<TRow> GetEnumerator()
+        {
+            return Rows.Cast<TRow>().GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return Rows.GetEnumerator();
         }
 
         protected TRow Find(object key)
