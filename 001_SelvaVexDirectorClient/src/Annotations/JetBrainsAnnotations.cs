@@ -48,4 +48,11 @@ namespace SelvaVex.Director.Client.Annotations
 		/// </summary>
 		UpdatedContent = ModifyExistingContent | 4
 	}
+	/// <summary>
+	/// Marks the method that raises PropertyChanged.
+	/// </summary>
+	[AttributeUsage(AttributeTargets.Method)]
+	public sealed class NotifyPropertyChangedInvocatorAttribute : Attribute
+	{
+	}
 }

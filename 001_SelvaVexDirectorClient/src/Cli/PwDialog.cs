@@ -1,4 +1,3 @@
-using SelvaVex.Branding.NorretraGraphics;
 using System;
 using System.Windows.Forms;
 

@@ -11,7 +11,7 @@ namespace SelvaVex.Director.Client.Core
 		/// Rebinds the grid to new data, then restores the previous sort and reselects the row at
 		/// the same index if it still exists. dg.DataSource must already be a BindingSource.
 		/// </summary>
-		public static void RefreshList(DataGridView dg, object dataSource, Action<bool> beforeAfter = null)
+		public static void RefreshList(this DataGridView dg, object dataSource, Action<bool> beforeAfter = null)
 		{
 			DataGridViewColumn SortedColumn = null;
 			var SortOrder = dg.SortOrder;

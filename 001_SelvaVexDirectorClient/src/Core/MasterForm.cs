@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using SelvaVex.Branding.NorretraGraphics;
 
 namespace SelvaVex.Director.Client.Core
 {

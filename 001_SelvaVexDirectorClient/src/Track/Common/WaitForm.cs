@@ -1,5 +1,4 @@
 using SelvaVex.Branding;
-using SelvaVex.Branding.HoppGraphics;
 using SelvaVex.Director.Client.Model;
 using System;
 using System.Threading;

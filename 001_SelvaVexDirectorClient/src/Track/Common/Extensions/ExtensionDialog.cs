@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using SelvaVex.Branding;
-using SelvaVex.Branding.NorretraGraphics;
 using SelvaVex.Director.Client.Model.TrackProxy;
 
 namespace SelvaVex.Director.Client.Track.Common.Extensions

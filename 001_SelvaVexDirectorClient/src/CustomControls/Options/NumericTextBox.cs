@@ -1,0 +1,6 @@
+namespace SelvaVex.Director.Client.CustomControls.Options
+{
+    class NumericTextBox : CustomControls.NumericTextBox
+    {
+    }
+}
