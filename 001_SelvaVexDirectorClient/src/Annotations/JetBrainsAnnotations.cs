@@ -48,6 +48,7 @@ namespace SelvaVex.Director.Client.Annotations
 		/// </summary>
 		UpdatedContent = ModifyExistingContent | 4
 	}
+
 	/// <summary>
 	/// Marks the method that raises PropertyChanged.
 	/// </summary>

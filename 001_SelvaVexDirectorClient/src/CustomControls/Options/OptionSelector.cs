@@ -4,7 +4,8 @@ using System.Windows.Forms;
 namespace SelvaVex.Director.Client.CustomControls.Options {
 	public enum OptionMode {
 		Master,
-		Track
+		Track,
+		Configure
 	}
 
 	/// <summary>
