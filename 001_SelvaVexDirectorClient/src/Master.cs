@@ -14,6 +14,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.Diagnostics.Contracts;
+using Message = SelvaVex.Director.Client.CustomControls.Message;
 
 namespace SelvaVex.Director.Client
 {
@@ -459,10 +460,13 @@ namespace SelvaVex.Director.Client
 				{
 					// NotifyIcon has no public way to open its menu, so the non-public
 					// ShowContextMenu is called by reflection. This makes a left click act like a
-					// right click, and it depends on that member existing.
+					// right click. Where that member is absent (Mono) the menu is shown at the cursor.
 					var mi = typeof(NotifyIcon).GetMethod("ShowContextMenu",
 						System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-					mi.Invoke(_icon, null);
+					if (mi != null)
+						mi.Invoke(_icon, null);
+					else
+						_menu.Show(Control.MousePosition);
 				}
 			}
 
