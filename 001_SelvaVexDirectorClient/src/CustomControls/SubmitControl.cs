@@ -7,6 +7,8 @@ using System.ComponentModel;
 
 namespace SelvaVex.Director.Client.CustomControls
 {
+    using Track = SelvaVex.Director.Client.Model.Track;
+
     public partial class SubmitControl : UserControl, ISubmitter
     {
         /// <summary>

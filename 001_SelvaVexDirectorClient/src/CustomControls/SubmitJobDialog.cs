@@ -6,6 +6,8 @@ using SelvaVex.Director.Client.Model;
 
 namespace SelvaVex.Director.Client.CustomControls
 {
+    using Track = SelvaVex.Director.Client.Model.Track;
+
     /// <summary>
     /// Confirmation dialog that hosts a SubmitControl. Once the submit reports back, it switches to
     /// showing the result text with a plain Ok button.
