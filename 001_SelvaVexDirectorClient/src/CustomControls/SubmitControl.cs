@@ -7,6 +7,8 @@ using System.ComponentModel;
 
 namespace SelvaVex.Director.Client.CustomControls
 {
+    using Track = SelvaVex.Director.Client.Model.Track;
+
     public partial class SubmitControl : UserControl, ISubmitter
     {
         /// <summary>
@@ -45,7 +47,7 @@ namespace SelvaVex.Director.Client.CustomControls
             get { return _buttonOk; }
         }
 
-        public SelvaVex.Director.IJobInstance SubmitJob(JobParameters jobPrm, string header)
+        public SelvaVex.Director.IJobInstance SubmitJob(JobParameters.JobParameters jobPrm, string header)
         {
             lock (_synchRoot)
             {
