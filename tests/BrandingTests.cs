@@ -8,16 +8,18 @@ using Xunit;
 
 namespace SelvaVex.Director.Client.Tests
 {
+	[Collection("Windows Forms")]
 	public class BrandingTests
 	{
 		[Fact]
 		public void Splash_ShowsAndClosesOnlyAfterFourSeconds()
 		{
+			ISplash splash = null;
+			ConnectionFormsThread.Invoke(() => splash = Splash.ShowSpinner(NorretraGraphics.SelvaVex.Director.Splash, NorretraGraphics.SelvaVex.Director.Spinner, "Director", "1.2.3.4"));
 			var watch = Stopwatch.StartNew();
-			ISplash splash = Splash.ShowSpinner(NorretraGraphics.SelvaVex.Director.Splash, NorretraGraphics.SelvaVex.Director.Spinner, "Director", "1.2.3.4");
 			Assert.True(SpinWait.SpinUntil(() => Application.OpenForms.OfType<SplashForm>().Any(f => f.Visible), 10000));
 
-			splash.Close();
+			ConnectionFormsThread.Invoke(() => splash.Close());
 
 			Assert.True(3900 <= watch.ElapsedMilliseconds);
 			Assert.True(SpinWait.SpinUntil(() => !Application.OpenForms.OfType<SplashForm>().Any(), 10000));

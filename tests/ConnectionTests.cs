@@ -8,6 +8,7 @@ using Xunit;
 
 namespace SelvaVex.Director.Client.Tests
 {
+	[Collection("Windows Forms")]
 	public class ConnectionTests
 	{
 		[Fact]
@@ -20,27 +21,23 @@ namespace SelvaVex.Director.Client.Tests
 			{
 				IRemoteConnection connected = null;
 				bool? success = null;
-				var thread = new Thread(() =>
+				var done = new ManualResetEventSlim();
+				ConnectionFormsThread.Invoke(() =>
 				{
 					var form = new Form();
 					var control = new RemoteConnectControl();
 					form.Controls.Add(control);
-					form.Shown += delegate
-					{
-						control.Controls.Find("_cbMasterServer", true)[0].Text = "localhost:8080";
-						((ComboBox)control.Controls.Find("_cbAuthentication", true)[0]).SelectedValue = RemoteConnectionMode.Database;
-						control.Controls.Find("_tbUser", true)[0].Text = "alice";
-						control.Controls.Find("_tbPassword", true)[0].Text = "secret";
-						((CheckBox)control.Controls.Find("_cbRememberPw", true)[0]).Checked = true;
-						((CheckBox)control.Controls.Find("_cbSSL", true)[0]).Checked = true;
-						control.ConnectionAttemptCompleted += ok => { success = ok; form.Close(); };
-						control.Execute(cn => connected = cn);
-					};
-					Application.Run(form);
+					form.Show();
+					control.Controls.Find("_cbMasterServer", true)[0].Text = "localhost:8080";
+					((ComboBox)control.Controls.Find("_cbAuthentication", true)[0]).SelectedValue = RemoteConnectionMode.Database;
+					control.Controls.Find("_tbUser", true)[0].Text = "alice";
+					control.Controls.Find("_tbPassword", true)[0].Text = "secret";
+					((CheckBox)control.Controls.Find("_cbRememberPw", true)[0]).Checked = true;
+					((CheckBox)control.Controls.Find("_cbSSL", true)[0]).Checked = true;
+					control.ConnectionAttemptCompleted += ok => { success = ok; form.Close(); done.Set(); };
+					control.Execute(cn => connected = cn);
 				});
-				thread.SetApartmentState(ApartmentState.STA);
-				thread.Start();
-				Assert.True(thread.Join(30000));
+				Assert.True(done.Wait(30000));
 				Assert.True(success);
 				Assert.Equal("alice", connected.User);
 

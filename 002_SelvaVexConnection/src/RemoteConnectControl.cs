@@ -49,6 +49,7 @@ namespace SelvaVex.Connection
             _cbAuthentication.DataSource =
                 Enum.GetValues(typeof(RemoteConnectionMode))
                     .Cast<RemoteConnectionMode>()
+                    .Distinct()
                     .Select(m => new { Display = m.GetLabel(), Value = m })
                     .ToList();
             // Assigning DataSource selects the first mode, so reset to no selection. The handler

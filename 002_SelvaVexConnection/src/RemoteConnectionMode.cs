@@ -6,7 +6,10 @@ namespace SelvaVex.Connection
         Windows,
         [Label("Director user and password")]
         Database,
-        [Label("Anonymous")]
-        Anonymous
+        /// <summary>
+        /// Windows mode as the proxy factory names it: no credentials of its own are sent, so the
+        /// current user's are used.
+        /// </summary>
+        Anonymous = Windows
     }
 }

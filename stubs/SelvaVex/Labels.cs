@@ -1,5 +1,6 @@
 // Stand-in for the maker's SelvaVex library: display labels on enum members.
 using System;
+using System.Linq;
 using System.Reflection;
 
 namespace SelvaVex
@@ -18,13 +19,18 @@ namespace SelvaVex
     public static class LabelExtensions
     {
         /// <summary>
-        /// The [Label] text of the enum member, else its name.
+        /// The [Label] text of the enum member, else its name. Of several names for one value the
+        /// first declared counts.
         /// </summary>
         public static string GetLabel(this Enum value)
         {
-            var field = value.GetType().GetField(value.ToString());
+            var field = value.GetType().GetFields(BindingFlags.Public | BindingFlags.Static).FirstOrDefault(f => value.Equals(f.GetValue(null)));
             var attribute = null == field ? null : field.GetCustomAttribute<LabelAttribute>();
-            return null == attribute ? value.ToString() : attribute.Label;
+            if (null != attribute)
+            {
+                return attribute.Label;
+            }
+            return null == field ? value.ToString() : field.Name;
         }
     }
 }
