@@ -43,7 +43,19 @@ namespace SelvaVex.Director.Client.Tests
 	{
 		private static readonly Guid _payrollTest = new Guid("a3828876-e0fb-4b44-a87f-a5c719b58d33");
 		private readonly ServerProcess _server = new ServerProcess();
-		private readonly Domain _domain = Domain.Instance;
+		private readonly Domain _domain;
+
+		public ServerTests()
+		{
+			// Pulse completions go to the thread pool, not to xunit's few threads that the waiting test holds.
+			SynchronizationContext.SetSynchronizationContext(null);
+			_domain = Domain.Instance;
+			// xunit runs a shadow copy of the assemblies; the portal stand-in reads its users file beside its assembly.
+			if (!File.Exists(PortalAuthenticator.UsersFile))
+			{
+				File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PortalUsers.xml"), PortalAuthenticator.UsersFile);
+			}
+		}
 
 		public void Dispose()
 		{
@@ -88,7 +100,7 @@ namespace SelvaVex.Director.Client.Tests
 				EventHandler<DomainPulseEventArgs> handler = (sender, e) => { if (e.Succes && condition()) done.Set(); };
 				_domain.Pulse += handler;
 				_domain.StartPulse();
-				Assert.True(done.Wait(TimeSpan.FromSeconds(60)), "no such pulse from the server");
+				Assert.True(done.Wait(TimeSpan.FromMinutes(2)), "no such pulse from the server");
 				_domain.Pulse -= handler;
 			}
 		}

@@ -1,1 +1,0 @@
-<%@ WebService Class="DirectorServer.PingService, DirectorServer" %>
