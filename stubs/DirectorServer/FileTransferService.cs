@@ -8,7 +8,7 @@ namespace DirectorServer
     [WebService(Namespace = SelvaVex.Director.Client.Model.ProxyDataSet.ServiceNamespace)]
     public class FileTransferService : WebService
     {
-        private static readonly string _folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "DirectorServer")).FullName;
+        internal static readonly string Folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "DirectorServer")).FullName;
 
         [WebMethod]
         public string Put_Initiate()
@@ -56,7 +56,7 @@ namespace DirectorServer
         /// <summary>Remote names are plain file names inside the transfer folder.</summary>
         private static string _Path(string remoteFileName)
         {
-            return Path.Combine(_folder, Path.GetFileName(remoteFileName));
+            return Path.Combine(Folder, Path.GetFileName(remoteFileName));
         }
     }
 }

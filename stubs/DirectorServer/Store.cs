@@ -34,9 +34,14 @@ namespace DirectorServer
                 + "CreatedBy, ProcessId:Int32, ProcessName, RuntimeVersion",
             "JobInstanceLog: ClientID:Guid, Message, LogTypeNum:Int32, LogTime:DateTime",
             "ItemSet: TrackID:Guid, SetId:Int32, Type, Source, ItemCount:Int32, OrderDate:DateTime, Ready:Boolean",
-            "Event: TrackID:Guid, Export:Boolean, EntityID:Guid, EntityName, EventID:Guid, EventName, Message, EngineLabel, Severity:Int32, SeverityLabel, Receiver:Int32, ReceiverLabel, Count:Int32",
+            "Event: TrackID:Guid, JobId:Int32, Export:Boolean, EntityID:Guid, EntityName, EventID:Guid, EventName, Message, EngineLabel, Severity:Int32, SeverityLabel, Receiver:Int32, ReceiverLabel, Count:Int32",
             "Valueset: TrackID:Guid, ProjectID:Guid, ItemID:Guid, Name, ProjectType, ValuesetType:Int32, LastUpdateDate:DateTime, Count:Int32, Baseline:Int32",
             "RunParameter: TrackID:Guid, ProjectID:Guid, ItemID:Guid, Name, Value, DataTypeXml, Description, ProjectType",
+            "Entity: #EntityID:Guid, TrackID:Guid, BusinessEntityID:Guid, BusinessEntityName, EntityName, Ready, Source:Int32, Dropped:Int32, Rejected:Int32, Exported:Int32, Difference, Ignored:Boolean",
+            "SourceView: TrackID:Guid, ItemID:Guid, FullName, ViewName, HasQueryPlan:Boolean, InScope:Boolean, ForceInScope:Boolean, OptimizeIterations:Int32, LoadedElapsedTicks:Int64, "
+                + "Ready:Boolean, LoadedDate:DateTime, BaselineCount:Int32, LoadedCount:Int32, ErrorCount:Int32, AcceptedQueryPlan, CurrentQueryPlan",
+            "SourceTable: TrackID:Guid, ItemID:Guid, FullName, TableSchema, TableName, InScope:Boolean, ForceInScope:Boolean, ReformatExtensionID:Guid, FileCount:Int32, "
+                + "FileDate:DateTime, FormattedFileDate:DateTime, LoadedFileDate:DateTime, LoadedDate:DateTime, Ready:Boolean, BaselineCount:Int32, LoadedCount:Int32",
             "Extension: #ExtensionClassName, Name, _ExtensionTypeCode:Byte, Parameters",
             "ExtensionUsage: #ID:Guid, TrackID:Guid, Name, IsDefault:Boolean, _ExtensionTypeCode:Byte, ExtensionDisplayName, ExtensionClassName, Parameters",
         };

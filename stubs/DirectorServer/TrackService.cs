@@ -1,9 +1,12 @@
 // Stand-in for the Director master server's TrackService: track state, jobs and the track window's menu, kept in Store.
 using System;
 using System.Data;
+using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Web.Services;
 using System.Xml;
+using System.Xml.Linq;
 using SelvaVex.Director;
 using SelvaVex.Director.Client.Model;
 using SelvaVex.Director.Client.Model.TrackProxy;
@@ -458,6 +461,237 @@ namespace DirectorServer
                 foreach (var other in Store.Rows("ExtensionUsage", "TrackID", trackID).Where(u => usage["_ExtensionTypeCode"].Equals(u["_ExtensionTypeCode"])))
                 {
                     other["IsDefault"] = other == usage;
+                }
+            }
+        }
+
+        [WebMethod]
+        public JobEventListDataSet JobEventList(Guid trackID, int jobId, int lowestSeverity)
+        {
+            lock (Store.Data)
+            {
+                var ds = new JobEventListDataSet();
+                Store.Fill(ds.Event, Store.Rows("Event", "JobId", jobId).Where(e => (int)e["Severity"] >= lowestSeverity));
+                return ds;
+            }
+        }
+
+        [WebMethod]
+        public int JobCreateDebug(Guid trackID, string userName, int jobTypeId, Guid clientID, XmlElement parameters, string header)
+        {
+            lock (Store.Data)
+            {
+                JobSubmit(trackID, userName, jobTypeId, clientID, header, true, parameters);
+                return (int)Store.Rows("JobInstance", "ClientID", clientID).Single()["JobInstanceId"];
+            }
+        }
+
+        [WebMethod]
+        public PipelineConcurrencyDataSet PipelineConcurrency_List(Guid trackID)
+        {
+            lock (Store.Data)
+            {
+                var ds = new PipelineConcurrencyDataSet();
+                Store.Fill(ds.Concurrency, Store.Table("Concurrency").Select());
+                return ds;
+            }
+        }
+
+        [WebMethod]
+        public void PipelineConcurrency_Set(Guid trackID, string tag, short trackLimit, short masterLimit)
+        {
+            lock (Store.Data)
+            {
+                var concurrency = Store.Find("Concurrency", tag);
+                concurrency["LimitTrack"] = trackLimit;
+                concurrency["LimitMaster"] = masterLimit;
+            }
+        }
+
+        /// <summary>The track's entities as the Model's MigBusinessEntity reads them.</summary>
+        [WebMethod]
+        public XmlNode EntityListElement(Guid trackID)
+        {
+            lock (Store.Data)
+            {
+                var doc = new XmlDocument();
+                doc.LoadXml(new XElement("Entities", Store.Rows("Entity", "TrackID", trackID).Select(e => new XElement("Entity",
+                    new XAttribute("businessEntityID", e["BusinessEntityID"]), new XAttribute("businessEntityName", e["BusinessEntityName"]),
+                    new XAttribute("entityID", e["EntityID"]), new XAttribute("entityName", e["EntityName"])))).ToString());
+                return doc.DocumentElement;
+            }
+        }
+
+        [WebMethod]
+        public ExportEntityStatusList ExportEntityStatusList(Guid trackID, bool includeIgnored, string userName)
+        {
+            lock (Store.Data)
+            {
+                var ds = new ExportEntityStatusList();
+                Store.Fill(ds.Entity, Store.Rows("Entity", "TrackID", trackID).Where(e => includeIgnored || !(bool)e["Ignored"]));
+                return ds;
+            }
+        }
+
+        [WebMethod]
+        public void ExportEntitySetIgnored(Guid trackID, Guid entityID, bool ignored)
+        {
+            lock (Store.Data)
+            {
+                Store.Find("Entity", entityID)["Ignored"] = ignored;
+            }
+        }
+
+        [WebMethod]
+        public ExportSourceViewStatusList ExportSourceViewStatusList(Guid trackID, string userName)
+        {
+            lock (Store.Data)
+            {
+                var ds = new ExportSourceViewStatusList();
+                Store.Fill(ds.SourceView, Store.Rows("SourceView", "TrackID", trackID));
+                return ds;
+            }
+        }
+
+        [WebMethod]
+        public string ExportSourceViewAcceptedQueryPlan(Guid trackID, string userName, Guid viewID)
+        {
+            lock (Store.Data)
+            {
+                return Store.Rows("SourceView", "ItemID", viewID).Single()["AcceptedQueryPlan"] as string;
+            }
+        }
+
+        [WebMethod]
+        public string ExportSourceViewCurrentQueryPlan(Guid trackID, string userName, Guid viewID)
+        {
+            lock (Store.Data)
+            {
+                return Store.Rows("SourceView", "ItemID", viewID).Single()["CurrentQueryPlan"] as string;
+            }
+        }
+
+        [WebMethod]
+        public void ExportSourceViewSetForceInScope(Guid trackID, string fullName, bool forceInScope)
+        {
+            lock (Store.Data)
+            {
+                Store.Rows("SourceView", "TrackID", trackID).Single(v => fullName.Equals(v["FullName"]))["ForceInScope"] = forceInScope;
+            }
+        }
+
+        [WebMethod]
+        public void ExportSourceViewSaveBaseline(Guid trackID)
+        {
+            _SaveBaseline("SourceView", trackID);
+        }
+
+        /// <summary>The tables, the track's reformatter extensions, and the folders of received and of formatted files.</summary>
+        [WebMethod]
+        public ExportSourceTableStatusList ExportSourceTableStatusList(Guid trackID, string userName)
+        {
+            lock (Store.Data)
+            {
+                var ds = new ExportSourceTableStatusList();
+                Store.Fill(ds.SourceTable, Store.Rows("SourceTable", "TrackID", trackID));
+                Store.Fill(ds.Reformatter, Store.Rows("ExtensionUsage", "TrackID", trackID).Where(u => ((byte)ExtensionType.ExportFilesUnloader).Equals(u["_ExtensionTypeCode"])));
+                foreach (var path in new[] { _TrackFolder(trackID, MigTrackFolder.ExportSourceRoot), Path.Combine(_TrackFolder(trackID, MigTrackFolder.ExportSourceRoot), "Formatted") })
+                {
+                    var location = ds.Location.NewRow();
+                    location.Path = path;
+                    ds.Location.Rows.Add(location);
+                }
+                return ds;
+            }
+        }
+
+        [WebMethod]
+        public void ExportSourceTableSetForceInScope(Guid trackID, string fullName, bool forceInScope)
+        {
+            lock (Store.Data)
+            {
+                Store.Rows("SourceTable", "TrackID", trackID).Single(t => fullName.Equals(t["FullName"]))["ForceInScope"] = forceInScope;
+            }
+        }
+
+        [WebMethod]
+        public void ExportSourceTableSetReformat(Guid trackID, string fullName, Guid reformatExtensionID)
+        {
+            lock (Store.Data)
+            {
+                Store.Rows("SourceTable", "TrackID", trackID).Single(t => fullName.Equals(t["FullName"]))["ReformatExtensionID"] = reformatExtensionID;
+            }
+        }
+
+        [WebMethod]
+        public void ExportSourceTableSaveBaseline(Guid trackID)
+        {
+            _SaveBaseline("SourceTable", trackID);
+        }
+
+        /// <summary>The valueset's rows: the stand-in keeps no valueset content, so the set has its name and count only.</summary>
+        [WebMethod]
+        public DataSet ValuesetGet(Guid trackID, Guid projectID, Guid itemID)
+        {
+            lock (Store.Data)
+            {
+                var valueset = Store.Rows("Valueset", "ItemID", itemID).Single();
+                var ds = new DataSet("Valueset");
+                var table = ds.Tables.Add((string)valueset["Name"]);
+                table.Columns.Add("Name");
+                table.Columns.Add("Count", typeof(int));
+                table.Rows.Add(valueset["Name"], valueset["Count"]);
+                return ds;
+            }
+        }
+
+        /// <summary>The folders under the track's folder, nested.</summary>
+        [WebMethod]
+        public string GetFolderTree(Guid trackID, MigTrackFolder trackFolder, string userName)
+        {
+            Func<DirectoryInfo, XElement> tree = null;
+            tree = dir => new XElement("Folder", new XAttribute("name", dir.Name), dir.GetDirectories().Select(tree));
+            return tree(new DirectoryInfo(_TrackFolder(trackID, trackFolder))).ToString();
+        }
+
+        /// <summary>The files of a folder under the track's folder, size in kB.</summary>
+        [WebMethod]
+        public string GetFolderContent(Guid trackID, MigTrackFolder trackFolder, string subFolder, string userName)
+        {
+            var dir = new DirectoryInfo(Path.Combine(_TrackFolder(trackID, trackFolder), subFolder.Replace('\\', '/')));
+            return new XElement("Folder", dir.GetFiles().Select(f => new XElement("File", new XAttribute("size", (f.Length + 1023) / 1024),
+                new XAttribute("date", f.LastWriteTime.ToString("s")), f.Name))).ToString();
+        }
+
+        /// <summary>Zips the files into the file transfer folder; returns the remote file name to get.</summary>
+        [WebMethod]
+        public string ZipFiles(Guid trackID, MigTrackFolder trackFolder, string subFolder, string[] files, string userName)
+        {
+            var dir = Path.Combine(_TrackFolder(trackID, trackFolder), subFolder.Replace('\\', '/'));
+            var remoteFileName = Guid.NewGuid().ToString("N") + ".zip";
+            using (var zip = ZipFile.Open(Path.Combine(FileTransferService.Folder, remoteFileName), ZipArchiveMode.Create))
+            {
+                foreach (var file in files)
+                {
+                    zip.CreateEntryFromFile(Path.Combine(dir, file), file);
+                }
+            }
+            return remoteFileName;
+        }
+
+        /// <summary>A track's folder on this machine, made when first asked for.</summary>
+        private static string _TrackFolder(Guid trackID, MigTrackFolder trackFolder)
+        {
+            return Directory.CreateDirectory(Path.Combine(FileTransferService.Folder, "Tracks", trackID.ToString(), trackFolder.ToString())).FullName;
+        }
+
+        private static void _SaveBaseline(string table, Guid trackID)
+        {
+            lock (Store.Data)
+            {
+                foreach (var row in Store.Rows(table, "TrackID", trackID))
+                {
+                    row["BaselineCount"] = row["LoadedCount"];
                 }
             }
         }
