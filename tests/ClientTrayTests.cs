@@ -132,7 +132,7 @@ namespace SelvaVex.Director.Client.Tests
 		{
 			Type argsType = typeof(Domain).GetNestedType("PrivatePulseEventArgs", BindingFlags.NonPublic);
 			object[] ctorArgs = data == null ? new object[] { "server down", 1000 } : new object[] { _domain, data, 1000 };
-			object args = Activator.CreateInstance(argsType, Hidden, null, ctorArgs, null);
+			object args = Activator.CreateInstance(argsType, Hidden | BindingFlags.Public, null, ctorArgs, null);
 			typeof(Domain).GetMethod("_privatePulse_Beat", Hidden).Invoke(_domain, new[] { args });
 		}
 
