@@ -39,6 +39,9 @@ namespace SelvaVex.Director.Client
 			{
 				try
 				{
+					// Under Mono every WindowsFormsSynchronizationContext posts to the thread that made
+					// the first one, so it is made here on the UI thread before the splash thread runs.
+					SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
 					ISplash splash = Splash.ShowSpinner(SelvaVex.Branding.NorretraGraphics.SelvaVex.Director.Splash, SelvaVex.Branding.NorretraGraphics.SelvaVex.Director.Spinner, "Director", Master.Version);
 					// The splash stays for a fixed five seconds before the main form starts.
 					System.Threading.Thread.Sleep(5000);
