@@ -7,7 +7,7 @@ namespace SelvaVex.Director.Client.CustomControls
 	/// </summary>
 	public interface ISubmitter
 	{
-		IJobInstance SubmitJob(JobParameters jobPrm, string header);
+		IJobInstance SubmitJob(JobParameters.JobParameters jobPrm, string header);
 
 		void RestartJob(int jobId);
 	}

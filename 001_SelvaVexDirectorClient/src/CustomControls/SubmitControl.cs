@@ -47,7 +47,7 @@ namespace SelvaVex.Director.Client.CustomControls
             get { return _buttonOk; }
         }
 
-        public SelvaVex.Director.IJobInstance SubmitJob(JobParameters jobPrm, string header)
+        public SelvaVex.Director.IJobInstance SubmitJob(JobParameters.JobParameters jobPrm, string header)
         {
             lock (_synchRoot)
             {

@@ -26,7 +26,7 @@ namespace SelvaVex.Director
         Error = Faulted,
         Canceled = 5,
         Cancelled = Canceled,
-        Aborted = Canceled,
+        Aborted = 7,
         Stopped = 6
     }
 

@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using System.Xml;
+using SelvaVex.Director.Public;
 
 namespace SelvaVex.Director.Client.Track.Common
 {

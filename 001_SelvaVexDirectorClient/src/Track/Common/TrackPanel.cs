@@ -308,9 +308,9 @@ namespace SelvaVex.Director.Client.Track.Common
             ((ISupportInitialize) this._dataGridViewExecuting).BeginInit();
             base.SuspendLayout();
             this._bsRunning.AllowNew = false;
-            this._bsRunning.DataSource = typeof(TrackProxy.JobConcurrencyDataSet.ExecutorRow);
+            this._bsRunning.DataSource = typeof(Model.TrackProxy.JobConcurrencyDataSet.ExecutorRow);
             this._bsCounters.DataMember = "GlobalCounter";
-            this._bsCounters.DataSource = typeof(TrackProxy.GlobalCounterDataSet);
+            this._bsCounters.DataSource = typeof(Model.TrackProxy.GlobalCounterDataSet);
             this._groupBoxTrack.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             this._groupBoxTrack.Controls.Add(this._textBoxTrackID);
             this._groupBoxTrack.Controls.Add(this.label8);

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
+using SelvaVex.Director.Public;
 
 namespace SelvaVex.Director.Client.Track.Common.JobList
 {

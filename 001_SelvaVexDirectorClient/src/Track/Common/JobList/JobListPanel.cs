@@ -9,6 +9,7 @@ using SelvaVex.Director.Client.CustomControls;
 using SelvaVex.Director.Client.Model;
 using SelvaVex.Director.Client.Model.TrackProxy;
 using SelvaVex.Director.Client.Properties;
+using Message = SelvaVex.Director.Client.CustomControls.Message;
 using JobInfoDataSet = SelvaVex.Director.Client.Model.TrackProxy.JobInfoDataSet;
 
 namespace SelvaVex.Director.Client.Track.Common.JobList

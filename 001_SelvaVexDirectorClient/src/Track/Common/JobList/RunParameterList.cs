@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using SelvaVex.Director.Client.Model.TrackProxy;
-using SelvaVex.Director.Client.Track.Common.Extensions;
 
 namespace SelvaVex.Director.Client.Track.Common.JobList
 {
