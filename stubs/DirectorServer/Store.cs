@@ -28,11 +28,13 @@ namespace DirectorServer
             "Folder: #Label, DefaultPath, Hint",
             "FolderPath: #TrackID:Guid, #Label, Path",
             "UserProfile: #TrackID:Guid, #UserId, Profile",
-            "Job: #JobId:Int32, TrackID:Guid, Name, Header, JobTypeId:Int32, Parameters, TimeSubmit:DateTime, TimeStart:DateTime, TimeEnd:DateTime, "
+            "Job: #JobId:Int32, TrackID:Guid, Name, Header, JobTypeId:Int32, Parameters, RestartArea, TimeSubmit:DateTime, TimeStart:DateTime, TimeEnd:DateTime, "
                 + "JobStateNum:Int32, ExecutionState:Int32, PriorityNum:Int32, BatchSize:Int32, LastInstanceId:Int32, Cancelable:Boolean, Restartable:Boolean",
             "JobInstance: #JobInstanceId:Int32, JobId:Int32, TrackID:Guid, ClientID:Guid, JobStateNum:Int32, ExecutionStateNum:Int32, TimeStart:DateTime, TimeEnd:DateTime, "
-                + "CreatedBy, ProcessId:Int32, ProcessName, RuntimeVersion",
+                + "CreatedBy, ProcessId:Int32, ProcessName, RuntimeVersion, Profile",
             "JobInstanceLog: ClientID:Guid, Message, LogTypeNum:Int32, LogTime:DateTime",
+            "JobEvent: JobId:Int32, EntityID:Guid, EntityName, EventID:Guid, EventName, Message, Severity:Int32, Receiver:Int32, ItemKey, Parameters",
+            "ProfileFrame: JobInstanceId:Int32, FrameId, ParentFrameId, ProfilingType, Scope, Count:Int32, TicksInclusive:Int64, TicksExclusive:Int64",
             "ItemSet: TrackID:Guid, SetId:Int32, Type, Source, ItemCount:Int32, OrderDate:DateTime, Ready:Boolean",
             "Event: TrackID:Guid, Export:Boolean, EntityID:Guid, EntityName, EventID:Guid, EventName, Message, EngineLabel, Severity:Int32, SeverityLabel, Receiver:Int32, ReceiverLabel, Count:Int32",
             "Valueset: TrackID:Guid, ProjectID:Guid, ItemID:Guid, Name, ProjectType, ValuesetType:Int32, LastUpdateDate:DateTime, Count:Int32, Baseline:Int32",

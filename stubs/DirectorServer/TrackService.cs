@@ -11,34 +11,15 @@ using SelvaVex.Director.Client.Model.TrackProxy;
 namespace DirectorServer
 {
     [WebService(Namespace = ProxyDataSet.ServiceNamespace)]
-    public class TrackService : WebService
+    public partial class TrackService : WebService
     {
-        // Panel classes are relative to SelvaVex.Director.Client (see the client's Core/MenuMgr.cs).
+        // Panel classes are relative to SelvaVex.Director.Client (see the client's Core/MenuMgr.cs); only
+        // the panels in the client's build are named, since MenuMgr refuses an unknown class.
         private const string _menu =
             "<menu>" +
             "<node text='Track' panel='Track.Common.TrackPanel' permission='Everyone'/>" +
-            "<node text='Jobs' panel='Track.Common.JobList.JobListPanel' permission='Everyone'/>" +
-            "<node text='Setup' panel='Track.Common.Setup.SetupPanel' permission='Everyone'/>" +
-            "<node text='Source' permission='Everyone'>" +
-            "<node text='Entities' panel='Track.Export.EntitiesPanel' permission='Everyone'/>" +
-            "<node text='Events' panel='Track.Export.EventPanel' permission='Everyone'/>" +
-            "<node text='Tables' panel='Track.Export.TablesPanel' permission='Everyone'/>" +
-            "<node text='Views' panel='Track.Export.ViewsPanel' permission='Everyone'/>" +
-            "</node>" +
-            "<node text='Conversion' permission='Everyone'>" +
-            "<node text='Events' panel='Track.Import.EventPanel' permission='Everyone'/>" +
-            "</node>" +
-            "<node text='Item Sets' panel='Track.ItemSet.ItemSetPanel' permission='Everyone'/>" +
-            "<node text='Valuesets' permission='Everyone'>" +
-            "<node text='Source' panel='Track.Common.ValuesetPanel' parameter='Source' permission='Everyone'/>" +
-            "<node text='Target' panel='Track.Common.ValuesetPanel' parameter='Target' permission='Everyone'/>" +
-            "</node>" +
-            "<node text='Parameters' permission='Everyone'>" +
-            "<node text='Source' panel='Track.Common.RunParametersPanel' parameter='Source' permission='Everyone'/>" +
-            "<node text='Target' panel='Track.Common.RunParametersPanel' parameter='Target' permission='Everyone'/>" +
-            "</node>" +
+            "<node text='Jobs' panel='Track.Common.JobList.JobListPanel' permission='ViewJobList'/>" +
             "<node text='Options' panel='Track.Common.OptionsPanel' permission='Everyone'/>" +
-            "<node text='Extensions' panel='Track.Common.Extensions.ExtensionsPanel' permission='Everyone'/>" +
             "<node text='Garbage' panel='Track.Common.GarbagePanel' permission='Everyone'/>" +
             "</menu>";
 

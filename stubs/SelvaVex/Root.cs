@@ -13,6 +13,10 @@ namespace SelvaVex
 
     public enum EventSeverity
     {
+        Reject = 1,
+        Error = 2,
+        Warning = 3,
+        Information = 4
     }
 
     public enum EventReceiver

@@ -453,6 +453,15 @@ namespace SelvaVex.Director.Client.Model.TrackProxy
 
     public class AssemblyDataSet : ProxyDataSet
     {
+        public ProxyTable<AssemblyRow> Assembly { get; private set; }
+
+        public class AssemblyRow : ProxyRow
+        {
+            internal AssemblyRow(DataRowBuilder builder) : base(builder) { }
+            public string Name { get { return Get<string>(); } set { Set(value); } }
+            public string Version { get { return Get<string>(); } set { Set(value); } }
+            public string Location { get { return Get<string>(); } set { Set(value); } }
+        }
     }
 
     public class ImportEntityStatusList : ProxyDataSet
@@ -461,6 +470,14 @@ namespace SelvaVex.Director.Client.Model.TrackProxy
 
     public class JobEventParameterDataSet : ProxyDataSet
     {
+        public ProxyTable<SampleRow> Sample { get; private set; }
+
+        public class SampleRow : ProxyRow
+        {
+            internal SampleRow(DataRowBuilder builder) : base(builder) { }
+            public string ItemKey { get { return Get<string>(); } set { Set(value); } }
+            public string Parameters { get { return Get<string>(); } set { Set(value); } }
+        }
     }
 
     public class PerformanceCounterDataSet : ProxyDataSet
