@@ -18,7 +18,9 @@ namespace DirectorServer
             int port = int.Parse(args[0]);
             var host = (Host)ApplicationHost.CreateApplicationHost(typeof(Host), _virtualDir, AppDomain.CurrentDomain.BaseDirectory);
             var listener = new HttpListener();
+            // Both names of 127.0.0.1, since HttpListener matches the request's host name.
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Prefixes.Add("http://localhost:" + port + "/");
             listener.Start();
             Console.WriteLine("Director server stand-in listening on http://127.0.0.1:" + port + _virtualDir + "/");
             while (true)
