@@ -9,6 +9,10 @@ using SelvaVex.Director.Client.Model;
 using SelvaVex.Director.Client.Model.MasterProxy;
 using Xunit;
 
+// The Domain and the connection store are process-wide singletons that several test classes drive,
+// so test classes run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace SelvaVex.Director.Client.Tests
 {
 	/// <summary>
@@ -21,6 +25,7 @@ namespace SelvaVex.Director.Client.Tests
 		private readonly Domain _domain;
 		private readonly MainForm _mainForm;
 		private readonly ContextMenuStrip _menu;
+		private readonly object _pulseHandlers;
 
 		public ClientTrayTests()
 		{
@@ -28,6 +33,7 @@ namespace SelvaVex.Director.Client.Tests
 			_domain = Domain.Instance;
 			_domain.Connect(null);
 			typeof(Domain).GetField("_permissions", Hidden).SetValue(_domain, null);
+			_pulseHandlers = typeof(Domain).GetField("Pulse", Hidden).GetValue(_domain);
 			_mainForm = new MainForm();
 			_menu = _mainForm.Notfyicon.ContextMenuStrip;
 		}
@@ -36,7 +42,7 @@ namespace SelvaVex.Director.Client.Tests
 		{
 			foreach (var form in Application.OpenForms.Cast<Form>().ToArray())
 				form.Close();
-			typeof(Domain).GetField("Pulse", Hidden).SetValue(_domain, null);
+			typeof(Domain).GetField("Pulse", Hidden).SetValue(_domain, _pulseHandlers);
 			_mainForm.Dispose();
 		}
 
