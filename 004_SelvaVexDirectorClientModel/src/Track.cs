@@ -62,13 +62,13 @@ namespace SelvaVex.Director.Client.Model
 
 		internal override void SetRow(MasterPulseDataSet.TrackTableRow row)
 		{
-			// When the row moves to another project, the track is re-registered under the new
-			// row's TrackID. This runs before base.SetRow, because Project and TrackID still read
-			// the old row until then.
+			// When the row moves to another project, the track moves from the old project to the
+			// new one. This runs before base.SetRow, because Project and TrackID still read the old
+			// row until then.
 			if (!row.ProjectID.Equals(Project.ProjectID))
 			{
 				Project.Tracks.Remove(TrackID);
-				Project.Tracks.Add(row.TrackID, this);
+				Domain.Projects[row.ProjectID].Tracks.Add(row.TrackID, this);
 			}
 
 			// Same re-registration for a server change. Server still resolves through the old
@@ -76,7 +76,7 @@ namespace SelvaVex.Director.Client.Model
 			if (!row.ServerId.Equals(Server.ServerId))
 			{
 				Server.Tracks.Remove(TrackID);
-				Server.Tracks.Add(row.TrackID, this);
+				Domain.Servers[row.ServerId].Tracks.Add(row.TrackID, this);
 			}
 
 			base.SetRow(row);

@@ -26,8 +26,8 @@ namespace SelvaVex.Director
         Error = Faulted,
         Canceled = 5,
         Cancelled = Canceled,
-        Aborted = Canceled,
-        Stopped = 6
+        Stopped = 6,
+        Aborted = 7
     }
 
     /// <summary>
@@ -38,10 +38,10 @@ namespace SelvaVex.Director
         Offline = 0,
         NotAvailable = 1,
         Stopped = 2,
+        Idle = Stopped,
         Starting = 3,
         Ready = 4,
         Connected = Ready,
-        Idle = Ready,
         Running = 5,
         Error = 6,
         Faulted = Error,
@@ -107,6 +107,18 @@ namespace SelvaVex.Director
         ImportDeserializer = 4,
         ExportFilesUnloader = 5,
         ImportFilesUnloader = 6
+    }
+
+    public enum ProfilingLevel
+    {
+        None = 0,
+        Detailed = 1
+    }
+
+    public enum ExportImportMode
+    {
+        Full = 0,
+        ScanDiff = 1
     }
 
     public enum MigTrackFolder

@@ -1,6 +1,6 @@
 // Stand-in for the maker's SelvaVex.Director.JobParameters: the parameters a job is submitted with, kept in an InfoList.
 using System.Runtime.CompilerServices;
-using SelvaVex.Director.Public;
+using SelvaVex.Director;
 
 namespace SelvaVex.Director.JobParameters
 {

@@ -16,7 +16,7 @@ namespace SelvaVex.Director
 
     public class PortalAuthenticator
     {
-        public static readonly string UsersFile = Path.Combine(Path.GetDirectoryName(typeof(PortalAuthenticator).Assembly.Location), "PortalUsers.xml");
+        public static readonly string UsersFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PortalUsers.xml");
 
         public PortalAuthenticator(string url, bool acceptUntrusted)
         {

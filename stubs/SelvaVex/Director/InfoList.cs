@@ -1,17 +1,26 @@
-// Stand-in for the maker's SelvaVex.Director.Public: the name/value list jobs carry as XML, table helpers.
+// Stand-in for the maker's SelvaVex.Director libraries: the name/value list jobs carry as XML (InfoList), table helpers (Public).
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Xml;
 
-namespace SelvaVex.Director.Public
+namespace SelvaVex.Director
 {
     /// <summary>
     /// Named values and named sub-lists, kept in insertion order; serialized as
     /// &lt;name&gt;&lt;value key=".."&gt;text&lt;/value&gt;&lt;list key=".."&gt;...&lt;/list&gt;&lt;/name&gt;.
     /// </summary>
-    public class InfoList
+    /// <summary>
+    /// The named values a job or an extension is given.
+    /// </summary>
+    public interface IInfoList
+    {
+        void SetValue(string key, string value);
+        string GetString(string key);
+    }
+
+    public class InfoList : IInfoList
     {
         private readonly List<KeyValuePair<string, object>> _items = new List<KeyValuePair<string, object>>();
 
@@ -104,7 +113,10 @@ namespace SelvaVex.Director.Public
             }
         }
     }
+}
 
+namespace SelvaVex.Director.Public
+{
     public static class DataTableExtensions
     {
         /// <summary>
