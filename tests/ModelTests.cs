@@ -113,6 +113,21 @@ namespace SelvaVex.Director.Client.Tests
 			Assert.Null(received.Value);
 		}
 
+		[Fact]
+		public void JobParametersTravelAsXml()
+		{
+			var setup = new SelvaVex.Director.JobParameters.Setup { Action = "Director" };
+			setup.Director.DirectorDb = SelvaVex.Director.Setup.DirectorDbCode.Setup;
+			setup.Parameters.SetValue("Client Version", "4.0.0.0");
+
+			// The track server keeps the XML; the job list reads it back into an InfoList.
+			var received = new SelvaVex.Director.InfoList(setup.Parameters.Serialize());
+
+			Assert.Equal("Director", received.GetString("Action"));
+			Assert.Equal("4.0.0.0", received.GetString("Client Version"));
+			Assert.Equal("Setup", received.GetList("Director").GetString("DirectorDb"));
+		}
+
 		private static PortalAuthenticationService _Portal(string user, string password)
 		{
 			return new PortalAuthenticationService("https://localhost/Portal/", new NetworkCredential(user, password), false);

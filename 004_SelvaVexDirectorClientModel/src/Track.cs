@@ -406,7 +406,7 @@ namespace SelvaVex.Director.Client.Model
 		/// <param name="jobPrm">Job parameters</param>
 		/// <param name="header">Job logs header (Source Track and Target Track Names)</param>
 		/// <returns>returns an instance of JobInstance class for the created job</returns>
-		public IJobInstance JobSubmit(JobParameters.JobParameters jobPrm, string header, bool waitForDebug)
+		public IJobInstance JobSubmit(JobParameters.JobParameters jobPrm, string header, bool waitForDebug = false)
 		{
 			// Stamps the caller's version into the parameters before serializing. This overwrites
 			// any "Client Version" the caller set and changes the passed JobParameters object
