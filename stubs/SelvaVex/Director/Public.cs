@@ -11,7 +11,7 @@ namespace SelvaVex.Director.Public
     /// Named values and named sub-lists, kept in insertion order; serialized as
     /// &lt;name&gt;&lt;value key=".."&gt;text&lt;/value&gt;&lt;list key=".."&gt;...&lt;/list&gt;&lt;/name&gt;.
     /// </summary>
-    public class InfoList
+    public class InfoList : IInfoList
     {
         private readonly List<KeyValuePair<string, object>> _items = new List<KeyValuePair<string, object>>();
 

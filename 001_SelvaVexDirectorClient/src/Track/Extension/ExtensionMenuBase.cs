@@ -29,7 +29,7 @@ namespace SelvaVex.Director.Client.Track.Extension
 
         protected IExtensionMenuNode AddExtensionItem(MenuMgr.MenuNode node, string text, Permission requiredPermission)
         {
-            return new ExtensionMenuItem(_menuBroker.AddExtensionItem(node, text, requiredPermission), _menuBroker);
+            return new ExtensionMenuItem(_menuBroker.AddExtensionItem(node, text, requiredPermission.ToDirectorPermission()), _menuBroker);
         }
     }
 }

@@ -32,7 +32,7 @@ namespace SelvaVex.Director.Client.Track.Extension
         {
             // SetHostedPanel must run before this property is read, because _hostedPanel is null
             // until then.
-            get { return _hostedPanel.RequiredPermission; }
+            get { return _hostedPanel.RequiredPermission.ToDirectorPermission(); }
         }
 
         public Guid TrackID
@@ -90,7 +90,7 @@ namespace SelvaVex.Director.Client.Track.Extension
             if (Domain == null)
                 return false;
 
-            return Domain.CheckAccess(permission);
+            return Domain.CheckAccess(permission.ToDirectorPermission());
         }
 
         public ExtensionJobBase Createjob(string extensionTask)
