@@ -1,0 +1,72 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Xml;
+using SelvaVex.Connection;
+using SelvaVex.Director.Client.Main;
+using SelvaVex.Director.Client.Model;
+using SelvaVex.Director.Extension;
+using SelvaVex.Director.Public;
+using Xunit;
+
+namespace SelvaVex.Director.Client.Tests
+{
+	/// <summary>
+	/// Plug-ins: the managers found beside the program, and the extension job a plug-in panel submits.
+	/// </summary>
+	public class ExtensionTests
+	{
+		private static readonly Assembly _client = typeof(MainForm).Assembly;
+
+		[Fact]
+		public void OnlyLibrariesMarkedAsExtensionsGiveManagers()
+		{
+			// ExamplePlugin.dll beside the tests is marked; this library is not, though it holds UnmarkedManager.
+			var managers = (IEnumerable<ExtensionManagerBase>)_client.GetType("SelvaVex.Director.Client.Track.Extension.ExtensionManager")
+				.GetField("_managers", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+			Assert.Equal(new[] { "ExamplePlugin.ExampleManager" }, managers.Select(m => m.GetType().FullName));
+		}
+
+		[Fact]
+		public void ExtensionJobIsRecordedWithItsParameters()
+		{
+			using (var server = new ServerProcess())
+			{
+				var domain = Domain.Instance;
+				domain.Connect(new Anonymous { MasterServer = server.Server });
+				var track = new Model.Track(domain, domain.Master.GetMasterPulse().TrackTable.First());
+				var job = (ExtensionJobBase)Activator.CreateInstance(_client.GetType("SelvaVex.Director.Client.Track.Extension.ExtensionJob"), track, "Example");
+				job.Parameters.SetValue("Value", "42");
+				job.Submit("Example job", false);
+
+				var row = track.JobList().Job.Single(j => j.Header == "Example job");
+				var document = new XmlDocument();
+				document.LoadXml(track.JobGet(row.JobId).Job[0].Parameters);
+				var parameters = new InfoList(document);
+				Assert.Equal("Example", parameters.GetString("ExtensionName"));
+				Assert.Equal("42", parameters.GetList("ExtensionParameters").GetString("Value"));
+			}
+		}
+
+		private class UnmarkedManager : ExtensionManagerBase
+		{
+			public override void Initialize(IExtensionManagerContext context)
+			{
+			}
+		}
+
+		private class Anonymous : IRemoteConnection
+		{
+			public string MasterServer { get; set; }
+			public RemoteConnectionMode Mode { get; set; } = RemoteConnectionMode.Anonymous;
+			public string User { get; set; }
+			public string Password { get; set; }
+			public bool RememberPassword { get; set; }
+			public bool SSL { get; set; }
+			public bool AcceptUntrusted { get; set; }
+			public DateTime LastConnect { get; set; }
+			public bool CanAutoConnect { get { return true; } }
+		}
+	}
+}
