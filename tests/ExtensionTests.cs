@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Xml;
 using SelvaVex.Connection;
 using SelvaVex.Director.Client.Main;
@@ -33,8 +34,11 @@ namespace SelvaVex.Director.Client.Tests
 		{
 			using (var server = new ServerProcess())
 			{
-				var domain = Domain.Instance;
-				domain.Connect(new Anonymous { MasterServer = server.Server });
+				// A domain of its own, so tests that connect Domain.Instance elsewhere don't redirect it; made
+				// outside xunit's context, which would wait for the pulse operation the domain opens.
+				SynchronizationContext.SetSynchronizationContext(null);
+				var domain = (Domain)Activator.CreateInstance(typeof(Domain), true);
+				domain.Connect(new Anonymous { MasterServer = server.MasterServer });
 				var track = new Model.Track(domain, domain.Master.GetMasterPulse().TrackTable.First());
 				var job = (ExtensionJobBase)Activator.CreateInstance(_client.GetType("SelvaVex.Director.Client.Track.Extension.ExtensionJob"), track, "Example");
 				job.Parameters.SetValue("Value", "42");
