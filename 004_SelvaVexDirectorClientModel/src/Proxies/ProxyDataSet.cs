@@ -25,7 +25,7 @@ namespace SelvaVex.Director.Client.Model
                 var table = (DataTable)Activator.CreateInstance(property.PropertyType);
                 table.TableName = property.Name;
                 Tables.Add(table);
-                property.SetValue(this, table);
+                property.DeclaringType.GetProperty(property.Name).SetValue(this, table);
             }
         }
     }

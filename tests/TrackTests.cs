@@ -1,0 +1,233 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using SelvaVex.Connection;
+using SelvaVex.Director;
+using SelvaVex.Director.Client.Main;
+using SelvaVex.Director.Client.Model;
+using SelvaVex.Director.Client.Model.TrackProxy;
+using Xunit;
+
+// Every test class drives the one Domain.Instance, so they run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace SelvaVex.Director.Client.Tests
+{
+	/// <summary>
+	/// The track window and its Track, Jobs, Options and Garbage panels against the server
+	/// stand-in, with the pulse given by hand.
+	/// </summary>
+	public class TrackTests : IDisposable
+	{
+		private const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+		private static readonly Assembly _client = typeof(MainForm).Assembly;
+		private static readonly Guid _payrollTest = new Guid("a3828876-e0fb-4b44-a87f-a5c719b58d33");
+		private readonly ServerProcess _server = new ServerProcess();
+		private readonly Domain _domain = Domain.Instance;
+		private readonly Model.Track _track;
+
+		public TrackTests()
+		{
+			typeof(Domain).GetField("Pulse", Hidden).SetValue(_domain, null);
+			_domain.Connect(new Connection { MasterServer = _server.MasterServer });
+			_Beat();
+			_SetPermissions(DirectorPermission.ViewJobList, DirectorPermission.ManageTrack);
+			_track = _domain.Tracks[_payrollTest];
+		}
+
+		public void Dispose()
+		{
+			foreach (var form in Application.OpenForms.Cast<Form>().ToArray())
+				form.Close();
+			typeof(Domain).GetField("Pulse", Hidden).SetValue(_domain, null);
+			_domain.Connect(null);
+			_server.Dispose();
+		}
+
+		[Fact]
+		public void TrackWindowShowsTheServersMenu()
+		{
+			var form = _OpenTrackForm();
+			var tree = (TreeView)_Field(form, "_treeMenu");
+			Assert.Equal(new[] { "Track", "Jobs", "Options", "Garbage" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
+			Assert.Equal(_payrollTest, ((Core.MasterForm)form).Id);
+		}
+
+		[Fact]
+		public void StartedTrackRunsInThePulseAndKeepsItsConcurrency()
+		{
+			_track.StartTrack();
+			_Beat();
+			Assert.Equal(ProcessState.Running, _track.ProcessState);
+
+			_track.JobSetConcurrencyMax(5);
+			Assert.Equal(5, _track.JobGetConcurrency().Max[0].MaxConcurrency);
+
+			_track.StopTrack();
+			_Beat();
+			Assert.Equal(ProcessState.Stopped, _track.ProcessState);
+		}
+
+		[Fact]
+		public void JobSettingsCancelAndRestartShowInTheJobList()
+		{
+			_track.JobSetBatchSize(2, 250);
+			_track.JobSetPriority(2, PriorityCode.High);
+			_track.CancelJob(2);
+			_track.JobRestart(1, false);
+
+			var jobs = _track.JobList().Job;
+			Assert.Equal(250, _track.JobGet(2).Job[0].BatchSize);
+			Assert.Equal((int)PriorityCode.High, jobs.Single(j => j.JobId == 2).PriorityNum);
+			Assert.Equal((int)JobStateCode.Canceled, jobs.Single(j => j.JobId == 2).JobStateNum);
+			var instances = _track.JobInstanceList(1).JobInstance;
+			Assert.Equal(2, instances.Count);
+			var log = _track.JobInstanceListLog(instances.Single(i => i.JobInstanceId == jobs.Single(j => j.JobId == 1).LastInstanceId).ClientID);
+			Assert.NotEmpty(log.JobInstanceLog);
+		}
+
+		[Fact]
+		public void JobEventsCountTheirSamplesAtTheChosenSeverity()
+		{
+			var events = _track.JobEventList(2, 4).Event;
+			Assert.Equal(3, events.Count);
+			var tooLong = events.Single(e => e.Message.StartsWith("Name is longer"));
+			Assert.Equal(2, tooLong.Count);
+			Assert.DoesNotContain(_track.JobEventList(2, 2).Event, e => e.EntityName == "Employee");
+
+			var samples = _track.JobEventParameterList(2, tooLong.EntityID, tooLong.EventID, tooLong.Message, 1, (SelvaVex.EventSeverity)tooLong.Severity, (SelvaVex.EventReceiver)tooLong.Receiver);
+			Assert.Single(samples.Tables[0].Rows.Cast<System.Data.DataRow>());
+		}
+
+		[Fact]
+		public void ProfileSumsFramesAndFindsCallersAndCallees()
+		{
+			var frames = _track.Profile_ListAll(2).Frame;
+			var extensions = _client.GetType("SelvaVex.Director.Client.Track.Common.Profile.FrameDataTableExtenstions");
+			var all = ((IEnumerable<object>)extensions.GetMethod("GetAllItems").Invoke(null, new object[] { frames })).ToList();
+			Assert.Equal(5, all.Count);
+
+			var employee = all.Single(i => (string)_Property(i, "Scope") == "Employee");
+			Assert.Equal(TimeSpan.FromTicks(1600000000), _Property(employee, "ElapsedInclusive"));
+			var parents = (IEnumerable<object>)extensions.GetMethod("GetParentItems").Invoke(null, new[] { frames, employee });
+			var children = (IEnumerable<object>)extensions.GetMethod("GetChildItems").Invoke(null, new[] { frames, employee });
+			Assert.Equal(new[] { "Export entities" }, parents.Select(i => _Property(i, "Scope")));
+			Assert.Equal(new[] { "Read Employee" }, children.Select(i => _Property(i, "Scope")));
+		}
+
+		[Fact]
+		public void GarbageSwitchIsKept()
+		{
+			Assert.False(_track.Garbage_EnabledSet(false));
+			Assert.False(_track.Garbage_EnabledGet());
+			Assert.True(_track.Garbage_EnabledSet(true));
+		}
+
+		[Fact]
+		public void TrackOptionModifiedThroughTheControllerIsListedBack()
+		{
+			var controller = Activator.CreateInstance(_client.GetType("SelvaVex.Director.Client.Track.Common.OptionsController"), _track);
+			controller.GetType().GetMethod("Update").Invoke(controller, new object[] { "JobRetentionDays", "7" });
+
+			var options = (OptionsDataSet)controller.GetType().GetMethod("GetDataSource").Invoke(controller, null);
+			var row = options.Options.Single(o => o.OptionName == "JobRetentionDays");
+			Assert.True(row.Overridden);
+			Assert.Equal("7", row.OverriddenValue);
+		}
+
+		[Fact]
+		public void MenuShowsPermittedNodesOfTheProjectsModeOnly()
+		{
+			const string xml = "<menu>"
+				+ "<node text='Run' panel='Track.Common.OptionsPanel' permission='ChangeRunPlan'/>"
+				+ "<node text='Engine only' panel='Track.Common.OptionsPanel' includeInModes='Engine'/>"
+				+ "<node text='Folder'><node text='Master' panel='Track.Common.OptionsPanel' permission='Master'/></node>"
+				+ "<node text='All' panel='Track.Common.OptionsPanel' includeInModes='Migration, Engine'/>"
+				+ "</menu>";
+			var tree = (TreeView)Activator.CreateInstance(_client.GetType("SelvaVex.Director.Client.CustomControls.TreeMenu"), true);
+			var menuType = _client.GetType("SelvaVex.Director.Client.Core.MenuMgr");
+			Func<XmlElement> getXml = () => { var d = new XmlDocument(); d.LoadXml(xml); return d.DocumentElement; };
+			var callback = Delegate.CreateDelegate(menuType.GetNestedType("GetTreeXmlCallback", BindingFlags.Public), getXml.Target, getXml.Method);
+			var menu = Activator.CreateInstance(menuType, _domain, callback, tree, new Panel(), new Label(), ProjectMode.Migration);
+
+			menuType.GetMethod("DisplayMenu").Invoke(menu, null);
+			Assert.Equal(new[] { "Run", "All" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
+
+			_SetPermissions(DirectorPermission.ManageSelvaVex);
+			menuType.GetMethod("DisplayMenu").Invoke(menu, null);
+			Assert.Equal(new[] { "Folder", "All" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
+		}
+
+		[Fact]
+		public void PausedPulseWaitsForTheLastPauseAndThenRefreshes()
+		{
+			var form = _OpenTrackForm();
+			var panel = ((Control)_Field(form, "_canvasPanel")).Controls.Cast<Control>().Single(c => c.GetType().Name == "TrackPanel");
+			var max = (TextBox)_Field(panel, "_tbConcurrency");
+			var pausePulse = _client.GetType("SelvaVex.Director.Client.Track.TrackPanelBase").GetMethod("PausePulse", Hidden);
+			_track.StartTrack();
+			_Beat();
+			Application.DoEvents();
+			Assert.Equal("2", max.Text);
+
+			var outer = (IDisposable)pausePulse.Invoke(panel, new object[] { true });
+			var inner = (IDisposable)pausePulse.Invoke(panel, new object[] { false });
+			_track.JobSetConcurrencyMax(6);
+			_Beat();
+			inner.Dispose();
+			inner.Dispose();
+			_Beat();
+			Assert.Equal("2", max.Text);
+
+			outer.Dispose();
+			Assert.Equal("6", max.Text);
+		}
+
+		private Form _OpenTrackForm()
+		{
+			var form = (Form)Activator.CreateInstance(_client.GetType("SelvaVex.Director.Client.Track.TrackForm"), _payrollTest, new Master(_domain));
+			form.Show();
+			Application.DoEvents();
+			return form;
+		}
+
+		/// <summary>One pulse with the server's data, through the Domain's own pulse handler.</summary>
+		private void _Beat()
+		{
+			Type argsType = typeof(Domain).GetNestedType("PrivatePulseEventArgs", BindingFlags.NonPublic);
+			object args = Activator.CreateInstance(argsType, Hidden | BindingFlags.Public, null, new object[] { _domain, _domain.Master.GetMasterPulse(), 1000 }, null);
+			typeof(Domain).GetMethod("_privatePulse_Beat", Hidden).Invoke(_domain, new[] { args });
+		}
+
+		private void _SetPermissions(params DirectorPermission[] permissions)
+		{
+			typeof(Domain).GetField("_permissions", Hidden).SetValue(_domain, permissions.ToDictionary(p => p, p => true));
+		}
+
+		private static object _Field(object target, string name)
+		{
+			return target.GetType().GetField(name, Hidden).GetValue(target);
+		}
+
+		private static object _Property(object target, string name)
+		{
+			return target.GetType().GetProperty(name).GetValue(target);
+		}
+
+		private class Connection : IRemoteConnection
+		{
+			public string MasterServer { get; set; }
+			public RemoteConnectionMode Mode { get; set; } = RemoteConnectionMode.Anonymous;
+			public string User { get; set; }
+			public string Password { get; set; }
+			public bool RememberPassword { get; set; }
+			public bool SSL { get; set; }
+			public bool AcceptUntrusted { get; set; }
+			public DateTime LastConnect { get; set; }
+			public bool CanAutoConnect { get { return true; } }
+		}
+	}
+}
