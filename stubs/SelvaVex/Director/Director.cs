@@ -109,18 +109,6 @@ namespace SelvaVex.Director
         ImportFilesUnloader = 6
     }
 
-    public enum ProfilingLevel
-    {
-        None = 0,
-        Detailed = 1
-    }
-
-    public enum ExportImportMode
-    {
-        Full = 0,
-        ScanDiff = 1
-    }
-
     public enum MigTrackFolder
     {
         Valueset,

@@ -11,15 +11,6 @@ namespace SelvaVex.Director
     /// Named values and named sub-lists, kept in insertion order; serialized as
     /// &lt;name&gt;&lt;value key=".."&gt;text&lt;/value&gt;&lt;list key=".."&gt;...&lt;/list&gt;&lt;/name&gt;.
     /// </summary>
-    /// <summary>
-    /// The named values a job or an extension is given.
-    /// </summary>
-    public interface IInfoList
-    {
-        void SetValue(string key, string value);
-        string GetString(string key);
-    }
-
     public class InfoList : IInfoList
     {
         private readonly List<KeyValuePair<string, object>> _items = new List<KeyValuePair<string, object>>();
