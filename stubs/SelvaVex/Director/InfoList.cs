@@ -1,17 +1,17 @@
-// Stand-in for the maker's SelvaVex.Director.Public: the name/value list jobs carry as XML, table helpers.
+// Stand-in for the maker's SelvaVex.Director libraries: the name/value list jobs carry as XML (InfoList), table helpers (Public).
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Xml;
 
-namespace SelvaVex.Director.Public
+namespace SelvaVex.Director
 {
     /// <summary>
     /// Named values and named sub-lists, kept in insertion order; serialized as
     /// &lt;name&gt;&lt;value key=".."&gt;text&lt;/value&gt;&lt;list key=".."&gt;...&lt;/list&gt;&lt;/name&gt;.
     /// </summary>
-    public class InfoList
+    public class InfoList : IInfoList
     {
         private readonly List<KeyValuePair<string, object>> _items = new List<KeyValuePair<string, object>>();
 
@@ -104,7 +104,10 @@ namespace SelvaVex.Director.Public
             }
         }
     }
+}
 
+namespace SelvaVex.Director.Public
+{
     public static class DataTableExtensions
     {
         /// <summary>
