@@ -10,7 +10,7 @@ namespace SelvaVex.Director.Client.Admin
 {
 	partial class AdminForm : MasterForm
 	{
-		public AdminForm(Guid id, Client.Admin.Master master)
+		public AdminForm(Guid id, Client.Master master)
 			: base(id, master)
 		{
 			InitializeComponent();

@@ -42,9 +42,7 @@ namespace SelvaVex.Director.Client.Admin
             {
                 PipelineConcurrencyDataSet.ConcurrencyRow r = this._dgv.GetTypedRowsSelected<PipelineConcurrencyDataSet.ConcurrencyRow>().First();
 
-                // The dialog starts from the row's LimitTrack value, not the LimitMaster value
-                // shown in the grid.
-                using( var d = new ModifyConcurrencyDialog( r.Tag, r.LimitTrack))
+                using( var d = new ModifyConcurrencyDialog( r.Tag, r.LimitMaster))
                 {
                     if( DialogResult.OK == d.ShowDialog())
                     {

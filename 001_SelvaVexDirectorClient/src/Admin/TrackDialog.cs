@@ -13,7 +13,7 @@ namespace SelvaVex.Director.Client.Admin
 	public partial class TrackDialog : Form
 	{
 		private TrackModifyDataSet _ds;
-		private Master _master;
+		private Model.Master _master;
 
 		bool _userEditedMigrationDb;
 		bool _userEditedStagingDb;
@@ -39,7 +39,7 @@ namespace SelvaVex.Director.Client.Admin
 			_btPaths.Click += new EventHandler(_BtPaths_Click);
 		}
 
-		internal TrackDialog(Master master, TrackModifyDataSet ds)
+		internal TrackDialog(Model.Master master, TrackModifyDataSet ds)
 			: this()
 		{
 			_master = master;
