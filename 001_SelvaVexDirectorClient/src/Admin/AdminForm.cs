@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using SelvaVex.Director.Common;
-using SelvaVex.Common.Public;
 using SelvaVex.Director.Client.CustomControls;
 using SelvaVex.Director.Client.Core;
 using SelvaVex.Director.Client.Properties;

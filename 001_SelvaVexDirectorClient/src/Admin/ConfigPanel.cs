@@ -10,7 +10,6 @@ using SelvaVex.Director.Client;
 using SelvaVex.Director.Client.CustomControls;
 using SelvaVex.Director.Client.Model;
 using SelvaVex.Director.Client.Model.MasterProxy;
-using SelvaVex.Director.Client.WebProxy;
 using SelvaVex.Utilities.SqlOptions;
 
 namespace SelvaVex.Director.Client.Admin

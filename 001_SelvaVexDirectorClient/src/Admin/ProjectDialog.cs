@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using SelvaVex.Director.Client.Model;
 using SelvaVex.Director.Client.Model.MasterProxy;
 
 namespace SelvaVex.Director.Client.Admin
@@ -35,7 +36,7 @@ namespace SelvaVex.Director.Client.Admin
 
             _cbMode.DataSource = Enum.GetValues(typeof(ProjectMode)).Cast<ProjectMode>()
                 .Select(m => new d<ProjectMode, string>(m, m.GetLabel())).ToList();
-            var engines = ds.Engines.Cast<ProjectModifyDataSet.EnginesRow>()
+            var engines = ds.Engines
                 .Select(r => new d<Guid, string>(r.EngineID, r.EngineName + " (" + r.EngineCode.GetLabel() + ")")).OrderBy(r => r.Display);
             _cbSourceEngine.DataSource = engines.ToList();
             _cbTargetEngine.DataSource = engines.ToList();
@@ -98,7 +99,7 @@ namespace SelvaVex.Director.Client.Admin
         private void _BtOk_Click(object sender, EventArgs e)
         {
             _tbError.Text = string.Empty;
-            var project = 0 == _ds.Project.Count ? _ds.Project.NewProjectRow() : _ds.Project[0];
+            var project = 0 == _ds.Project.Count ? _ds.Project.NewRow() : _ds.Project[0];
             if (project.RowState == System.Data.DataRowState.Detached)
             {
                 project.ProjectID = Guid.NewGuid();
@@ -109,7 +110,7 @@ namespace SelvaVex.Director.Client.Admin
             project.TargetEngineID = (Guid)_cbTargetEngine.SelectedValue;
             if (project.RowState == System.Data.DataRowState.Detached)
             {
-                _ds.Project.AddProjectRow(project);
+                _ds.Project.Rows.Add(project);
             }
             try
             {

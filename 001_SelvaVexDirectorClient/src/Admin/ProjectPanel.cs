@@ -5,6 +5,7 @@ namespace SelvaVex.Director.Client.Admin
 	using System;
 	using System.Linq;
 	using System.Windows.Forms;
+	using Message = SelvaVex.Director.Client.CustomControls.Message;
 	
 	/// <summary>
 	/// GUI for handling Director Projects.

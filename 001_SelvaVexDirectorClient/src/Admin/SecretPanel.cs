@@ -3,6 +3,7 @@ namespace SelvaVex.Director.Client.Admin
 	using SelvaVex.Director.Client.CustomControls;
 	using System;
 	using System.Windows.Forms;
+	using Message = SelvaVex.Director.Client.CustomControls.Message;
 	
 	/// <summary>
 	/// GUI to handle secrets.

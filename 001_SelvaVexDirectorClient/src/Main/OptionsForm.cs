@@ -13,7 +13,7 @@ namespace SelvaVex.Director.Client.Main
 	/// </summary>
 	public class OptionsForm : MasterForm
 	{
-		private readonly OptionsPanel<MasterProxy.OptionsDataSet.OptionsRow> _optionsPanel;
+		private readonly OptionsPanel<Model.MasterProxy.OptionsDataSet.OptionsRow> _optionsPanel;
 
 		public OptionsForm(Guid id, Master master)
 			: base(id, master)
@@ -21,7 +21,7 @@ namespace SelvaVex.Director.Client.Main
 			Text = "Options";
 			ClientSize = new Size(800, 500);
 			StartPosition = FormStartPosition.CenterScreen;
-			Controls.Add(_optionsPanel = new OptionsPanel<MasterProxy.OptionsDataSet.OptionsRow> { Dock = DockStyle.Fill });
+			Controls.Add(_optionsPanel = new OptionsPanel<Model.MasterProxy.OptionsDataSet.OptionsRow> { Dock = DockStyle.Fill });
 			Load += (sender, e) =>
 			{
 				_optionsPanel.SetModifyPermission(Master.Domain.CheckAccess(DirectorPermission.Administration));

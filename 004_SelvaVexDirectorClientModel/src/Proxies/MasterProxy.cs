@@ -354,8 +354,23 @@ namespace SelvaVex.Director.Client.Model.MasterProxy
         }
     }
 
+    /// <summary>
+    /// One project to edit (no row for a new one) and the engines it may use.
+    /// </summary>
     public class ProjectModifyDataSet : ProxyDataSet
     {
+        public ProxyTable<ProjectRow> Project { get; private set; }
+        public ProxyTable<EnginesDataSet.EnginesRow> Engines { get; private set; }
+
+        public class ProjectRow : ProxyRow
+        {
+            internal ProjectRow(DataRowBuilder builder) : base(builder) { }
+            public Guid ProjectID { get { return Get<Guid>(); } set { Set(value); } }
+            public string ProjectName { get { return Get<string>(); } set { Set(value); } }
+            public ProjectMode ProjectMode { get { return Get<ProjectMode>(); } set { Set(value); } }
+            public Guid SourceEngineID { get { return Get<Guid>(); } set { Set(value); } }
+            public Guid TargetEngineID { get { return Get<Guid>(); } set { Set(value); } }
+        }
     }
 
     /// <summary>
