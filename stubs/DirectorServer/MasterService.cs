@@ -11,7 +11,7 @@ using SelvaVex.Director.Client.Model.MasterProxy;
 namespace DirectorServer
 {
     [WebService(Namespace = ProxyDataSet.ServiceNamespace)]
-    public class MasterService : WebService
+    public partial class MasterService : WebService
     {
         [WebMethod]
         public void Ping()
@@ -383,13 +383,6 @@ namespace DirectorServer
                 Store.Fill(ds.Projects, Store.Table("Project").Select());
                 return ds;
             }
-        }
-
-        /// <summary>The project dialog that reads this set is not in the client, so the set has no tables yet.</summary>
-        [WebMethod]
-        public ProjectModifyDataSet Project_Modify_Read(Guid? projectID)
-        {
-            return new ProjectModifyDataSet();
         }
 
         [WebMethod]
