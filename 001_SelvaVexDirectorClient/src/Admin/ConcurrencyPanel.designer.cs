@@ -110,7 +110,7 @@ namespace SelvaVex.Director.Client.Admin
             // 
             this._bs.AllowNew = false;
             this._bs.DataMember = "Concurrency";
-            this._bs.DataSource = typeof(Model.TrackProxy.PipelineConcurrencyDataSet);
+            this._bs.DataSource = new Model.MasterProxy.PipelineConcurrencyDataSet();
             this._bs.Filter = "";
             // 
             // _btRefresh

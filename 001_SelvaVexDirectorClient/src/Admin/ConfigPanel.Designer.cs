@@ -227,7 +227,7 @@ namespace SelvaVex.Director.Client.Admin
             // _bs
             // 
             this._bs.DataMember = "Setting";
-            this._bs.DataSource = typeof(SelvaVex.Director.Client.Model.MasterProxy.ConfigDataSet);
+            this._bs.DataSource = new SelvaVex.Director.Client.Model.MasterProxy.ConfigDataSet();
             // 
             // _sqlOptions
             // 

@@ -84,7 +84,7 @@ namespace SelvaVex.Director.Client.Admin
             // 
             this._bs.AllowNew = false;
             this._bs.DataMember = "Engines";
-            this._bs.DataSource = typeof(Model.MasterProxy.EnginesDataSet);
+            this._bs.DataSource = new Model.MasterProxy.EnginesDataSet();
             // 
             // _btRefresh
             // 

@@ -62,7 +62,7 @@ namespace SelvaVex.Director.Client.Admin
 			// 
 			this._bs.AllowNew = false;
 			this._bs.DataMember = "Projects";
-			this._bs.DataSource = typeof(SelvaVex.Director.Client.Model.MasterProxy.ProjectsDataSet);
+			this._bs.DataSource = new SelvaVex.Director.Client.Model.MasterProxy.ProjectsDataSet();
 			// 
 			// _btRefresh
 			// 

@@ -207,7 +207,7 @@ namespace SelvaVex.Director.Client.Admin
             //
             _bs.AllowNew = false;
             _bs.DataMember = "Servers";
-            _bs.DataSource = typeof(ServersDataSet);
+            _bs.DataSource = new ServersDataSet();
             //
             // _columnMachineName
             //

@@ -96,7 +96,7 @@ namespace SelvaVex.Director.Client.Admin
             // 
             this._bs.AllowNew = false;
             this._bs.DataMember = "Tracks";
-            this._bs.DataSource = typeof(SelvaVex.Director.Client.Model.MasterProxy.TracksDataSet);
+            this._bs.DataSource = new SelvaVex.Director.Client.Model.MasterProxy.TracksDataSet();
             // 
             // _dgv
             // 

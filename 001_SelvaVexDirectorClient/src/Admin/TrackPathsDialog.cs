@@ -229,7 +229,7 @@ namespace SelvaVex.Director.Client.Admin
 			// 
 			// _bsPaths
 			// 
-			this._bsPaths.DataSource = typeof(SelvaVex.Director.Client.Model.MasterProxy.TrackModifyDataSet.FolderRow);
+			this._bsPaths.DataSource = new SelvaVex.Director.Client.Model.MasterProxy.TrackModifyDataSet().Folder;
 			// 
 			// _btOk
 			// 
