@@ -2,6 +2,7 @@ namespace SelvaVex.Director.Client.Admin
 {
 	using SelvaVex.Director.Client.CustomControls;
 	using System;
+	using System.Linq;
 	using System.Windows.Forms;
 	using Message = SelvaVex.Director.Client.CustomControls.Message;
 	
@@ -18,7 +19,7 @@ namespace SelvaVex.Director.Client.Admin
 			this.InitializeComponent();
 
 			// Events and stuff.
-			_btRefresh.Run = () => this.Master.Secret_List();
+			_btRefresh.Run = () => this.Master.Secret_List().ToList();
 			// The result is bound as is, and the grid shows only the Name column.
 			_btRefresh.Done = r => { _bs.DataSource = r; };
 			_btRefresh.Text = "Refresh";
