@@ -5,9 +5,6 @@ using SelvaVex.Director.Client.Model;
 using SelvaVex.Director.Client.Model.MasterProxy;
 using Xunit;
 
-// Domain is one instance per process, and the test classes connect it to their own servers.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace SelvaVex.Director.Client.Tests
 {
 	/// <summary>The Administration window's jobs through the Model.Master calls its panels and dialogs make, against the stand-in.</summary>
