@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using SelvaVex.Director.Common;
-using SelvaVex.Common.Public;
 using SelvaVex.Director.Client.CustomControls;
 using SelvaVex.Director.Client.Core;
 using SelvaVex.Director.Client.Properties;
@@ -10,7 +8,7 @@ namespace SelvaVex.Director.Client.Admin
 {
 	partial class AdminForm : MasterForm
 	{
-		public AdminForm(Guid id, Client.Admin.Master master)
+		public AdminForm(Guid id, Client.Master master)
 			: base(id, master)
 		{
 			InitializeComponent();
