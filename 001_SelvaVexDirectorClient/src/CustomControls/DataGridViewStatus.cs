@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace SelvaVex.Director.Client.CustomControls
 {
     /// <summary>
-    /// Grid of job states. Double buffered, so the animated state images do not flicker. Under Mono a
+    /// Grid of job states (and of job events and logs). Double buffered, so the animated state images do not flicker. Under Mono a
     /// grid does not follow a new DataSource of its BindingSource, and a BindingSource given a type
     /// at design time drops its DataMember; this grid rebinds and puts the member back.
     /// </summary>
@@ -24,6 +24,8 @@ namespace SelvaVex.Director.Client.CustomControls
             if (_bs != null || !(DataSource is BindingSource))
                 return;
             _bs = (BindingSource)DataSource;
+            if (_bs.DataMember.Length > 0)
+                _dataMember = _bs.DataMember;
             _bs.DataMemberChanged += (sender, args) => _dataMember = _bs.DataMember.Length > 0 ? _bs.DataMember : _dataMember;
             _bs.DataSourceChanged += (sender, args) =>
             {

@@ -12,7 +12,7 @@ namespace SelvaVex.Director.Client.Track.Common
 		private System.Windows.Forms.GroupBox _gbLog;
 		private System.Windows.Forms.GroupBox _gbDetail;
 		private CustomControls.AsyncButton _btRefreshLog;
-		private System.Windows.Forms.DataGridView _dgvLog;
+		private SelvaVex.Director.Client.CustomControls.DataGridViewStatus _dgvLog;
 		private CustomControls.AsyncButton _btRefreshDetail;
 		private System.Windows.Forms.DataGridView _dgvLogDetail;
 		private System.Windows.Forms.Button _btToggle;
@@ -59,7 +59,7 @@ namespace SelvaVex.Director.Client.Track.Common
 			this._btRefreshDetail = new SelvaVex.Director.Client.CustomControls.AsyncButton();
 			this._gbLog = new System.Windows.Forms.GroupBox();
 			this._btRefreshLog = new SelvaVex.Director.Client.CustomControls.AsyncButton();
-			this._dgvLog = new System.Windows.Forms.DataGridView();
+			this._dgvLog = new SelvaVex.Director.Client.CustomControls.DataGridViewStatus();
 			this._dgvLogStartTime = new System.Windows.Forms.DataGridViewTextBoxColumn();
 			this._dgvLogEndTime = new System.Windows.Forms.DataGridViewTextBoxColumn();
 			this._dgvLogElapsed = new System.Windows.Forms.DataGridViewTextBoxColumn();

@@ -149,7 +149,7 @@ namespace SelvaVex.Director.Client.Track.Common.JobList
         {
             this.components = new System.ComponentModel.Container();
             this.panel1 = new System.Windows.Forms.Panel();
-            this._dgvEvent = new System.Windows.Forms.DataGridView();
+            this._dgvEvent = new SelvaVex.Director.Client.CustomControls.DataGridViewStatus();
             this._dgvEvent_ColumnEventID = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this._dgvEvent_ColumnEntityName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this._dgvEvent_ColumnEventName = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -387,7 +387,7 @@ namespace SelvaVex.Director.Client.Track.Common.JobList
         #endregion
 
         private Panel panel1;
-        private DataGridView _dgvEvent;
+        private DataGridViewStatus _dgvEvent;
         private BindingSource _bsEvent;
         private Label label2;
         private ThreadsafeComboBox _cbSeverity;

@@ -29,7 +29,7 @@ namespace SelvaVex.Director.Client.Track.Common.JobList {
       this._btRefreshLog = new System.Windows.Forms.Button();
       this._pnl = new System.Windows.Forms.Panel();
       this._log = new System.Windows.Forms.RichTextBox();
-      this._dgvInstance = new System.Windows.Forms.DataGridView();
+      this._dgvInstance = new SelvaVex.Director.Client.CustomControls.DataGridViewStatus();
       this._columnProfile = new System.Windows.Forms.DataGridViewLinkColumn();
       this._columnState = new System.Windows.Forms.DataGridViewImageColumn();
       this._columnTimeStart = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -353,7 +353,7 @@ namespace SelvaVex.Director.Client.Track.Common.JobList {
     private System.Windows.Forms.Panel _pnl;
     private System.Windows.Forms.RichTextBox _log;
     private System.Windows.Forms.BindingSource _bs;
-    private System.Windows.Forms.DataGridView _dgvInstance;
+    private SelvaVex.Director.Client.CustomControls.DataGridViewStatus _dgvInstance;
     private System.Windows.Forms.DataGridViewLinkColumn _columnProfile;
     private System.Windows.Forms.DataGridViewImageColumn _columnState;
     private System.Windows.Forms.DataGridViewTextBoxColumn _columnTimeStart;
