@@ -40,6 +40,7 @@ namespace SelvaVex.Director.Client.Tests
 			foreach (var form in Application.OpenForms.Cast<Form>().ToArray())
 				form.Close();
 			typeof(Domain).GetField("Pulse", Hidden).SetValue(_domain, null);
+			typeof(Domain).GetField("AccessChanged", Hidden).SetValue(_domain, null);
 			_domain.Connect(null);
 			_server.Dispose();
 		}
