@@ -26,6 +26,8 @@ namespace SelvaVex.Director.Client.Track
 			_treeMenu.HideSelection = false;
 
 			_menu = new MenuMgr(master.Domain, Track.TrackGetMenuTree, _treeMenu, _canvasPanel, _titleLabel, Track.Project.ProjectMode);
+			// Plug-in nodes are added before the menu is shown, so they show at once.
+			Extension.ExtensionManager.Intialize(_menu);
 			_menu.DisplayMenu();
 		}
 
