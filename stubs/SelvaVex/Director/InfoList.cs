@@ -1,11 +1,11 @@
-// Stand-in for the maker's SelvaVex.Director.Public: the name/value list jobs carry as XML, table helpers.
+// Stand-in for the maker's SelvaVex.Director libraries: the name/value list jobs carry as XML (InfoList), table helpers (Public).
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Xml;
 
-namespace SelvaVex.Director.Public
+namespace SelvaVex.Director
 {
     /// <summary>
     /// Named values and named sub-lists, kept in insertion order; serialized as
@@ -104,7 +104,10 @@ namespace SelvaVex.Director.Public
             }
         }
     }
+}
 
+namespace SelvaVex.Director.Public
+{
     public static class DataTableExtensions
     {
         /// <summary>
