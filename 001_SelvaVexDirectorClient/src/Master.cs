@@ -413,6 +413,7 @@ namespace SelvaVex.Director.Client
 						_projectMenuItems.Add(project.ProjectID, projectMenuItem = new IdMenuItem(project.ProjectID, project.ProjectName));
 						_menu.Items.Insert(_projectsInsertionPoint, projectMenuItem);
 					}
+					projectMenuItem.Text = project.ProjectName;
 
 					// Travers over tracks
 					foreach(var trk in project.Tracks.Values.OrderBy(s => s.Description))
