@@ -33,9 +33,6 @@ namespace SelvaVex.Branding
         private static Splash _ShowSplash(Func<SplashForm> getForm)
         {
             SplashForm splash = null;
-            // Mono sends every Windows Forms post to the thread that made the first such context;
-            // made here, that is the caller's UI thread and not the short-lived splash thread.
-            new System.Windows.Forms.WindowsFormsSynchronizationContext();
             Task.Factory.StartNew (() => {
                 splash = getForm.Invoke ();
                 splash.ShowDialog ();
