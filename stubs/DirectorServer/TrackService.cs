@@ -22,6 +22,13 @@ namespace DirectorServer
             "<menu>" +
             "<node text='Track' panel='Track.Common.TrackPanel' permission='Everyone'/>" +
             "<node text='Jobs' panel='Track.Common.JobList.JobListPanel' permission='ViewJobList'/>" +
+            "<node text='Source' permission='Everyone'>" +
+            "<node text='Events' panel='Track.Export.EventPanel' permission='ViewDataServices'/>" +
+            "</node>" +
+            "<node text='Conversion' permission='Everyone'>" +
+            "<node text='Events' panel='Track.Import.EventPanel' permission='ViewDataServices'/>" +
+            "</node>" +
+            "<node text='Item Sets' panel='Track.ItemSet.ItemSetPanel' permission='ViewDataServices'/>" +
             "<node text='Options' panel='Track.Common.OptionsPanel' permission='Everyone'/>" +
             "<node text='Garbage' panel='Track.Common.GarbagePanel' permission='Everyone'/>" +
             "</menu>";
@@ -330,7 +337,7 @@ namespace DirectorServer
             lock (Store.Data)
             {
                 var ds = new EventListDataSet();
-                Store.Fill(ds.Event, Store.Rows("Event", "TrackID", trackID).Where(e => export.Equals(e["Export"]) && (int)e["Severity"] >= lowestSeverity));
+                Store.Fill(ds.Event, Store.Rows("Event", "TrackID", trackID).Where(e => export.Equals(e["Export"]) && (int)e["Severity"] <= lowestSeverity));
                 return ds;
             }
         }

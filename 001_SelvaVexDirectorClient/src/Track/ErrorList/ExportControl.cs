@@ -5,6 +5,7 @@ using System.IO;
 using SelvaVex.Director.Client.Properties;
 using SelvaVex.Director.Client.CustomControls;
 using SelvaVex.Director.Client.Model.TrackProxy;
+using Message = SelvaVex.Director.Client.CustomControls.Message;
 
 namespace SelvaVex.Director.Client.Track.ErrorList
 {

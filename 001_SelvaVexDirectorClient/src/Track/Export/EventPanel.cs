@@ -111,7 +111,7 @@ namespace SelvaVex.Director.Client.Track.Export {
         private void _btItemSet_Click (object sender, EventArgs e) {
             SubmitJobDialog.Ask(this.Track, submitter => {
                 foreach (var row in _dgv.GetTypedRowsSelected<EventListDataSet.EventRow>()) {
-                    var itemSet_ = new ItemSet {
+                    var itemSet_ = new JobParameters.ItemSet {
                         EntityID = row.EntityID,
                         Message = row.Message,
                         Engine = row.EngineLabel,

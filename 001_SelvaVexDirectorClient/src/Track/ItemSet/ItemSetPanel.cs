@@ -6,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using SelvaVex.Director.Client.WebProxy;
 using SelvaVex.Director.JobParameters;
 
 namespace SelvaVex.Director.Client.Track.ItemSet
@@ -174,7 +173,7 @@ namespace SelvaVex.Director.Client.Track.ItemSet
         if (DialogResult.OK == dialog.ShowDialog())
         {
           JobParameters.ItemSet job = new JobParameters.ItemSet { Action = "CreateSql", Source = dialog.Sql };
-          Track.JobSubmit(job, "Create from Sql");
+          Track.JobSubmit(job, "Create from Sql", false);
           // This is the only action here that confirms submission with a message.
           CustomControls.Message.Show("Job submitted");
         }
