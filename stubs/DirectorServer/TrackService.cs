@@ -23,12 +23,12 @@ namespace DirectorServer
             "<node text='Track' panel='Track.Common.TrackPanel' permission='Everyone'/>" +
             "<node text='Jobs' panel='Track.Common.JobList.JobListPanel' permission='ViewJobList'/>" +
             "<node text='Source' permission='Everyone'>" +
-            "<node text='Events' panel='Track.Export.EventPanel' permission='ViewDataServices'/>" +
+            "<node text='Events' panel='Track.Export.EventPanel' permission='Everyone'/>" +
             "</node>" +
             "<node text='Conversion' permission='Everyone'>" +
-            "<node text='Events' panel='Track.Import.EventPanel' permission='ViewDataServices'/>" +
+            "<node text='Events' panel='Track.Import.EventPanel' permission='Everyone'/>" +
             "</node>" +
-            "<node text='Item Sets' panel='Track.ItemSet.ItemSetPanel' permission='ViewDataServices'/>" +
+            "<node text='Item Sets' panel='Track.ItemSet.ItemSetPanel' permission='Everyone'/>" +
             "<node text='Options' panel='Track.Common.OptionsPanel' permission='Everyone'/>" +
             "<node text='Garbage' panel='Track.Common.GarbagePanel' permission='Everyone'/>" +
             "</menu>";

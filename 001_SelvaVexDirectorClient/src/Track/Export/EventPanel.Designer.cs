@@ -155,7 +155,7 @@ namespace SelvaVex.Director.Client.Track.Export {
             // _bs
             // 
             this._bs.DataMember = "Event";
-            this._bs.DataSource = typeof(SelvaVex.Director.Client.Model.TrackProxy.EventListDataSet);
+            this._bs.DataSource = new SelvaVex.Director.Client.Model.TrackProxy.EventListDataSet();
             // 
             // _btRefresh
             // 

@@ -455,7 +455,7 @@ namespace SelvaVex.Director.Client.Track.Export
             // _bsSourceView
             // 
             this._bsSourceView.DataMember = "SourceView";
-            this._bsSourceView.DataSource = typeof(SelvaVex.Director.Client.Model.TrackProxy.ExportSourceViewStatusList);
+            this._bsSourceView.DataSource = new SelvaVex.Director.Client.Model.TrackProxy.ExportSourceViewStatusList();
             // 
             // _ds
             // 

@@ -446,7 +446,7 @@ namespace SelvaVex.Director.Client.Track.Import
             // _bs
             // 
             this._bs.DataMember = "Event";
-            this._bs.DataSource = typeof(SelvaVex.Director.Client.Model.TrackProxy.EventListDataSet);
+            this._bs.DataSource = new SelvaVex.Director.Client.Model.TrackProxy.EventListDataSet();
             // 
             // label1
             // 

@@ -241,7 +241,7 @@ namespace SelvaVex.Director.Client.Track.ItemSet
       // 
       _bs.AllowNew = false;
       _bs.DataMember = "ItemSet";
-      _bs.DataSource = typeof(ItemSetListDataSet);
+      _bs.DataSource = new ItemSetListDataSet();
       // 
       // _btSql
       // 

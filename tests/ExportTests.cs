@@ -1,0 +1,191 @@
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Xml;
+using SelvaVex.Connection;
+using SelvaVex.Director;
+using SelvaVex.Director.Client.Main;
+using SelvaVex.Director.Client.Model;
+using SelvaVex.Director.Client.Model.TrackProxy;
+using SelvaVex.Director.Client.Track.ErrorList;
+using SelvaVex.Director.JobParameters;
+using Xunit;
+
+namespace SelvaVex.Director.Client.Tests
+{
+	/// <summary>
+	/// The jobs of the export, conversion and item set panels through the Model calls they make,
+	/// against the server stand-in; then the error list's merge and the grouped sort.
+	/// </summary>
+	public class ExportTests : IDisposable
+	{
+		private static readonly Assembly _client = typeof(MainForm).Assembly;
+		private static readonly Guid _payrollTest = new Guid("a3828876-e0fb-4b44-a87f-a5c719b58d33");
+		private readonly ServerProcess _server = new ServerProcess();
+		private readonly Domain _domain = Domain.Instance;
+		private readonly Model.Track _track;
+
+		public ExportTests()
+		{
+			_domain.Connect(new Connection { MasterServer = _server.MasterServer });
+			Type argsType = typeof(Domain).GetNestedType("PrivatePulseEventArgs", BindingFlags.NonPublic);
+			object args = Activator.CreateInstance(argsType, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance, null, new object[] { _domain, _domain.Master.GetMasterPulse(), 1000 }, null);
+			typeof(Domain).GetMethod("_privatePulse_Beat", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_domain, new[] { args });
+			_track = _domain.Tracks[_payrollTest];
+		}
+
+		public void Dispose()
+		{
+			_domain.Connect(null);
+			_server.Dispose();
+		}
+
+		[Fact]
+		public void ItemSetsAreListedAndTheirJobsRecorded()
+		{
+			var sets = _track.ItemSetList().ItemSet;
+			Assert.Equal(new[] { 1, 2 }, sets.Select(s => s.SetId));
+
+			var import = new ImportEntityImport { Action = "ImportByItemSet", IncludeDescendants = true };
+			foreach (var set in sets)
+				import.AddSet(set.SetId, set.Source);
+			_track.JobSubmit(import, "ItemSet", false);
+			_track.JobSubmit(new JobParameters.ItemSet { Action = "CreateSql", Source = "select 1" }, "Create from Sql", false);
+
+			var jobs = _track.JobList().Job.Where(j => j.JobId > 2).ToList();
+			Assert.Equal(new[] { "ItemSet", "Create from Sql" }, jobs.Select(j => j.Header));
+			var parameters = _Parameters(jobs[0].JobId);
+			Assert.Equal("True", parameters.SelectSingleNode("value[@key='IncludeDescendants']").InnerText);
+			Assert.Equal(new[] { "Initial load", "Rejected departments" }, parameters.SelectNodes("list[@key='Sets']/list/value[@key='Name']").Cast<XmlNode>().Select(n => n.InnerText));
+		}
+
+		[Fact]
+		public void EventsAreListedDownToTheLowestSeverityAndExportedByEntity()
+		{
+			Assert.Equal(new[] { "Reject" }, _track.EventList(true, (int)SeverityLevel.Reject).Event.Select(e => e.SeverityLabel));
+			var events = _track.EventList(true, (int)SeverityLevel.Warning).Event.ToList();
+			Assert.Equal(2, events.Count);
+			Assert.DoesNotContain(_track.EventList(false, 4).Event, e => e.EventName == "MissingManager");
+
+			var job = new ExportEntityExport { Action = "ExportByEvent", Limit = 500 };
+			foreach (var e in events)
+			{
+				var entity = job.AddEntityEvents(e.EntityID, e.EntityName);
+				if (Guid.Empty == e.EventID)
+					entity.AddSystemEvent(e.EngineLabel, e.Message);
+				else
+					entity.AddUserEvent(e.EngineLabel, e.EventID, e.Message);
+			}
+			_track.JobSubmit(job, "Event 500", false);
+
+			var parameters = _Parameters(_track.JobList().Job.Single(j => j.Header == "Event 500").JobId);
+			Assert.Equal("Duplicate key in source", parameters.SelectSingleNode("list[@key='Entities']/list[@key='Department']/list[starts-with(@key,'System')]/value[@key='Message']").InnerText);
+			Assert.NotNull(parameters.SelectSingleNode("list[@key='Entities']/list[@key='Employee']/list[starts-with(@key,'User')]/value[@key='EventID']"));
+		}
+
+		[Fact]
+		public void ErrorListMergeCountsKeepsLastAndClosesTheGoneErrors()
+		{
+			var file = Path.GetTempFileName();
+			try
+			{
+				var first = _Events(("Employee", "MissingManager", 14), ("Department", "TooLong", 3));
+				ExcelProcessor.CreateNew("Payroll").Merge("Export", first).Save(file);
+				var doc = ExcelProcessor.OpenExisting(file).Merge("Export", _Events(("Employee", "MissingManager", 9)));
+
+				var ns = new XmlNamespaceManager(doc.NameTable);
+				ns.AddNamespace("ss", "urn:schemas-microsoft-com:office:spreadsheet");
+				var rows = doc.SelectNodes("//ss:Worksheet[@ss:Name='Export']/ss:Table/ss:Row", ns).Cast<XmlNode>().Skip(1)
+					.Select(r => r.ChildNodes.Cast<XmlNode>().Select(c => c.InnerText).ToArray()).ToList();
+				Assert.Equal(new[] { "Department", "TooLong", "Message", "Business", "Error", "0", "", "3", "Done" }, rows[0]);
+				Assert.Equal(new[] { "Employee", "MissingManager", "Message", "Business", "Error", "9", "", "14", "Open" }, rows[1]);
+				Assert.Empty(doc.SelectNodes("//ss:Worksheet[@ss:Name='Conversion']/ss:Table/ss:Row", ns).Cast<XmlNode>().Skip(1));
+			}
+			finally
+			{
+				File.Delete(file);
+			}
+		}
+
+		[Fact]
+		public void ErrorListRefusesAnotherWorkbookAndAnUnknownStatus()
+		{
+			var file = Path.GetTempFileName();
+			try
+			{
+				File.WriteAllText(file, "<Workbook xmlns='urn:schemas-microsoft-com:office:spreadsheet'/>");
+				Assert.Throws<ApplicationException>(() => ExcelProcessor.OpenExisting(file));
+
+				var events = _Events(("Employee", "MissingManager", 1));
+				var doc = ExcelProcessor.CreateNew("Payroll").Merge("Conversion", events);
+				doc.InnerXml = doc.InnerXml.Replace(">Open<", ">Parked<").Replace(">New<", ">Parked<");
+				doc.Save(file);
+				Assert.Throws<ApplicationException>(() => ExcelProcessor.OpenExisting(file).Merge("Conversion", events));
+			}
+			finally
+			{
+				File.Delete(file);
+			}
+		}
+
+		[Fact]
+		public void GroupedSortComparesTheColumnTextInTheChosenDirection()
+		{
+			var table = new DataTable();
+			table.Columns.Add("Name");
+			table.Columns.Add("Type");
+			var rows = new[] { "9", "10", "Personnel" }.Select(t => table.Rows.Add("x", t)).ToList();
+			var comparerType = _client.GetType("SelvaVex.Director.Client.Track.GroupedDgvDataRowComparer");
+			var ascending = (IComparer)Activator.CreateInstance(comparerType, 1, ListSortDirection.Ascending);
+			var descending = (IComparer)Activator.CreateInstance(comparerType, 1, ListSortDirection.Descending);
+
+			rows.Sort(ascending.Compare);
+			Assert.Equal(new[] { "10", "9", "Personnel" }, rows.Select(r => r[1]));
+			rows.Sort(descending.Compare);
+			Assert.Equal(new[] { "Personnel", "9", "10" }, rows.Select(r => r[1]));
+		}
+
+		private enum SeverityLevel { Reject = 1, Error = 2, Warning = 3 }
+
+		private XmlElement _Parameters(int jobId)
+		{
+			var doc = new XmlDocument();
+			doc.LoadXml(_track.JobGet(jobId).Job[0].Parameters);
+			return doc.DocumentElement;
+		}
+
+		private static EventListDataSet _Events(params (string Entity, string Event, int Count)[] events)
+		{
+			var ds = new EventListDataSet();
+			foreach (var e in events)
+			{
+				var row = ds.Event.NewRow();
+				row.EntityName = e.Entity;
+				row.EventName = e.Event;
+				row.Message = "Message";
+				row.ReceiverLabel = "Business";
+				row.SeverityLabel = "Error";
+				row.Count = e.Count;
+				ds.Event.Rows.Add(row);
+			}
+			return ds;
+		}
+
+		private class Connection : IRemoteConnection
+		{
+			public string MasterServer { get; set; }
+			public RemoteConnectionMode Mode { get; set; } = RemoteConnectionMode.Anonymous;
+			public string User { get; set; }
+			public string Password { get; set; }
+			public bool RememberPassword { get; set; }
+			public bool SSL { get; set; }
+			public bool AcceptUntrusted { get; set; }
+			public DateTime LastConnect { get; set; }
+			public bool CanAutoConnect { get { return true; } }
+		}
+	}
+}
