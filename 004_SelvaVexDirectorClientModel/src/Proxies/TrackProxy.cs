@@ -443,12 +443,32 @@ namespace SelvaVex.Director.Client.Model.TrackProxy
         }
     }
 
+    /// <summary>The valuesets a data services setup fills again.</summary>
     public class DataServicesPreviewDataSet : ProxyDataSet
     {
+        public ProxyTable<ValuesetRow> Valueset { get; private set; }
+
+        public class ValuesetRow : ProxyRow
+        {
+            internal ValuesetRow(DataRowBuilder builder) : base(builder) { }
+            public string ProjectType { get { return Get<string>(); } set { Set(value); } }
+            public string Name { get { return Get<string>(); } set { Set(value); } }
+            public int Count { get { return Get<int>(); } set { Set(value); } }
+        }
     }
 
+    /// <summary>The source tables a source setup drops or loads again.</summary>
     public class ExportSetupPreview : ProxyDataSet
     {
+        public ProxyTable<TableRow> Table { get; private set; }
+
+        public class TableRow : ProxyRow
+        {
+            internal TableRow(DataRowBuilder builder) : base(builder) { }
+            public string FullName { get { return Get<string>(); } set { Set(value); } }
+            public int LoadedCount { get { return Get<int>(); } set { Set(value); } }
+            public string Action { get { return Get<string>(); } set { Set(value); } }
+        }
     }
 
     public class AssemblyDataSet : ProxyDataSet
@@ -486,6 +506,17 @@ namespace SelvaVex.Director.Client.Model.TrackProxy
 
     public class BaselineDataSet : ProxyDataSet
     {
+        public ProxyTable<BaselineRow> Baseline { get; private set; }
+
+        public class BaselineRow : ProxyRow
+        {
+            internal BaselineRow(DataRowBuilder builder) : base(builder) { }
+            public int BaselineId { get { return Get<int>(); } set { Set(value); } }
+            public DateTime Time { get { return Get<DateTime>(); } set { Set(value); } }
+            public string Title { get { return Get<string>(); } set { Set(value); } }
+            public string Comment { get { return Get<string>(); } set { Set(value); } }
+            public bool IsCurrent { get { return Get<bool>(); } set { Set(value); } }
+        }
     }
 
     /// <summary>
