@@ -1,4 +1,4 @@
-// Stand-in for the Director master server's FileTransferService: files go to and come from a folder under the temp path.
+// Stand-in for the Director master server's FileTransferService: files go to and come from a folder of this server's run under the temp path.
 using System;
 using System.IO;
 using System.Web.Services;
@@ -8,7 +8,7 @@ namespace DirectorServer
     [WebService(Namespace = SelvaVex.Director.Client.Model.ProxyDataSet.ServiceNamespace)]
     public class FileTransferService : WebService
     {
-        internal static readonly string Folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "DirectorServer")).FullName;
+        internal static readonly string Folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "DirectorServer", System.Diagnostics.Process.GetCurrentProcess().Id.ToString())).FullName;
 
         [WebMethod]
         public string Put_Initiate()

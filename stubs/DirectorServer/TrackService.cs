@@ -179,6 +179,7 @@ namespace DirectorServer
             lock (Store.Data)
             {
                 Store.Find("Track", trackID);
+                _FileServices(trackID, jobTypeId, parameters);
                 int jobId = Store.NextId("Job", "JobId");
                 var job = Store.Table("Job").NewRow();
                 job["JobId"] = jobId;
@@ -624,16 +625,16 @@ namespace DirectorServer
             return tree(new DirectoryInfo(_TrackFolder(trackID, trackFolder))).ToString();
         }
 
-        /// <summary>The files of a folder under the track's folder, size in kB.</summary>
+        /// <summary>The files of a folder under the track's folder, size in bytes.</summary>
         [WebMethod]
         public string GetFolderContent(Guid trackID, MigTrackFolder trackFolder, string subFolder, string userName)
         {
-            var dir = new DirectoryInfo(Path.Combine(_TrackFolder(trackID, trackFolder), subFolder.Replace('\\', '/')));
-            return new XElement("Folder", dir.GetFiles().Select(f => new XElement("File", new XAttribute("size", (f.Length + 1023) / 1024),
+            var dir = Directory.CreateDirectory(Path.Combine(_TrackFolder(trackID, trackFolder), subFolder.Replace('\\', '/')));
+            return new XElement("Folder", dir.GetFiles().Select(f => new XElement("File", new XAttribute("size", f.Length),
                 new XAttribute("date", f.LastWriteTime.ToString("s")), f.Name))).ToString();
         }
 
-        /// <summary>Zips the files into the file transfer folder; returns the remote file name to get.</summary>
+        /// <summary>Zips the files (no files: the whole folder) into the file transfer folder; returns the remote file name to get.</summary>
         [WebMethod]
         public string ZipFiles(Guid trackID, MigTrackFolder trackFolder, string subFolder, string[] files, string userName)
         {
@@ -641,7 +642,7 @@ namespace DirectorServer
             var remoteFileName = Guid.NewGuid().ToString("N") + ".zip";
             using (var zip = ZipFile.Open(Path.Combine(FileTransferService.Folder, remoteFileName), ZipArchiveMode.Create))
             {
-                foreach (var file in files)
+                foreach (var file in files.Any() ? files : Directory.GetFiles(dir, "*", SearchOption.AllDirectories).Select(f => f.Substring(dir.Length + 1)))
                 {
                     zip.CreateEntryFromFile(Path.Combine(dir, file), file);
                 }

@@ -14,7 +14,7 @@ namespace SelvaVex.Director.Client.FileServices {
     /// OK only if all three steps succeed.
     /// </summary>
     public class DownloadProgressDialog : Form {
-        private readonly Track _track;
+        private readonly Model.Track _track;
         private readonly MigTrackFolder _folder;
         private readonly string _subFolder;
         private readonly string _tmpFolder;
@@ -26,7 +26,7 @@ namespace SelvaVex.Director.Client.FileServices {
         private Label _lblProgress;
         private Label _lblInfo;
 
-        public DownloadProgressDialog(Track track, MigTrackFolder folder, string subFolder, string tmpFolder
+        public DownloadProgressDialog(Model.Track track, MigTrackFolder folder, string subFolder, string tmpFolder
             , System.Collections.Generic.IEnumerable<string> remoteFiles = null) {
             InitializeComponent();
             _track = track;

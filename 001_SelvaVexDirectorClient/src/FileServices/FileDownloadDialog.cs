@@ -15,7 +15,7 @@ namespace SelvaVex.Director.Client.FileServices
 {
     public class FileDownloadDialog : Form
     {
-        private readonly Track _track;
+        private readonly Model.Track _track;
         private readonly MigTrackFolder _folder;
         private string _subFolder;
         private CancellationTokenSource _cts;
@@ -28,7 +28,7 @@ namespace SelvaVex.Director.Client.FileServices
         private FileControl _fileControl;
         private FolderTreeView _tvFolder;
 
-        public FileDownloadDialog(Track track, MigTrackFolder folder)
+        public FileDownloadDialog(Model.Track track, MigTrackFolder folder)
         {
             InitializeComponent();
             _track = track;

@@ -15,7 +15,7 @@ namespace SelvaVex.Director.Client.FileServices
 {
     public class FileUploadDialog : Form
     {
-        private readonly Track _track;
+        private readonly Model.Track _track;
         private readonly MigTrackFolder _folder;
         private readonly string _subFolder;
         private CancellationTokenSource _cts;
@@ -28,7 +28,7 @@ namespace SelvaVex.Director.Client.FileServices
         private ProgressBar _pb;
         private CheckBox _cbDebug;
 
-        public FileUploadDialog(Track track, MigTrackFolder folder, string subFolder = null)
+        public FileUploadDialog(Model.Track track, MigTrackFolder folder, string subFolder = null)
         {
             InitializeComponent();
             _track = track;

@@ -45,5 +45,7 @@ namespace SelvaVex.Director.Client.Properties
         internal static Bitmap Running_19 { get { return _Blank(); } }
         internal static Bitmap Leave { get { return _Blank(); } }
         internal static Bitmap Delete { get { return _Blank(); } }
+        internal static Bitmap Add { get { return _Blank(); } }
+        internal static Bitmap Update { get { return _Blank(); } }
     }
 }

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-#if FILESERVICES // the file transfer dialogs are not in the build yet
 using SelvaVex.Director.Client.FileServices;
-#endif
 using SelvaVex.Director.Client.Model;
 using SelvaVex.Director.Client.Model.TrackProxy;
 using SelvaVex.Director.Client.CustomControls;
@@ -85,13 +83,11 @@ namespace SelvaVex.Director.Client.Track.Common
 
         private void _BtTransferOnClick(object sender, EventArgs e)
         {
-#if FILESERVICES
             using (var dlg = new FileUploadDialog(this.Track, MigTrackFolder.Valueset, null))
             {
                 dlg.Text = "Valuesets files";
                 dlg.ShowDialog();
             }
-#endif
         }
 
         private void Valuesets_Load(object sender, EventArgs e)

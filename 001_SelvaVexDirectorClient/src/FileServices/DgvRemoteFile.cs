@@ -1,0 +1,31 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace SelvaVex.Director.Client.FileServices {
+    /// <summary>
+    /// The file grid: raises DragStart when the mouse, pressed on a row, moves beyond the drag
+    /// size.
+    /// </summary>
+    public class DgvRemoteFile : DataGridView {
+        private Rectangle _dragBox = Rectangle.Empty;
+
+        public event Action DragStart;
+
+        protected override void OnMouseDown(MouseEventArgs e) {
+            base.OnMouseDown(e);
+            var size = SystemInformation.DragSize;
+            _dragBox = e.Button == MouseButtons.Left && 0 <= HitTest(e.X, e.Y).RowIndex
+                ? new Rectangle(new Point(e.X - size.Width / 2, e.Y - size.Height / 2), size)
+                : Rectangle.Empty;
+        }
+
+        protected override void OnMouseMove(MouseEventArgs e) {
+            base.OnMouseMove(e);
+            if(e.Button == MouseButtons.Left && _dragBox != Rectangle.Empty && !_dragBox.Contains(e.Location)) {
+                _dragBox = Rectangle.Empty;
+                DragStart?.Invoke();
+            }
+        }
+    }
+}
