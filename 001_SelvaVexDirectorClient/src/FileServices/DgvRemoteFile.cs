@@ -1,11 +1,12 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace SelvaVex.Director.Client.FileServices {
     /// <summary>
     /// The file grid: raises DragStart when the mouse, pressed on a row, moves beyond the drag
-    /// size.
+    /// size; DEL offers each selected row to UserDeletingRow before removing it.
     /// </summary>
     public class DgvRemoteFile : DataGridView {
         private Rectangle _dragBox = Rectangle.Empty;
@@ -26,6 +27,19 @@ namespace SelvaVex.Director.Client.FileServices {
                 _dragBox = Rectangle.Empty;
                 DragStart?.Invoke();
             }
+        }
+
+        /// <summary>Mono's grid removes the rows on DEL without raising UserDeletingRow, which marks the files.</summary>
+        protected override bool ProcessDataGridViewKey(KeyEventArgs e) {
+            if(e.KeyCode != Keys.Delete || !AllowUserToDeleteRows)
+                return base.ProcessDataGridViewKey(e);
+            foreach(var row in SelectedRows.Cast<DataGridViewRow>().ToList()) {
+                var args = new DataGridViewRowCancelEventArgs(row);
+                OnUserDeletingRow(args);
+                if(!args.Cancel)
+                    BindingContext[DataSource, DataMember].RemoveAt(row.Index);
+            }
+            return true;
         }
     }
 }
