@@ -46,6 +46,7 @@ namespace DirectorServer
                 + "FileDate:DateTime, FormattedFileDate:DateTime, LoadedFileDate:DateTime, LoadedDate:DateTime, Ready:Boolean, BaselineCount:Int32, LoadedCount:Int32",
             "Extension: #ExtensionClassName, Name, _ExtensionTypeCode:Byte, Parameters",
             "ExtensionUsage: #ID:Guid, TrackID:Guid, Name, IsDefault:Boolean, _ExtensionTypeCode:Byte, ExtensionDisplayName, ExtensionClassName, Parameters",
+            "Baseline: #BaselineId:Int32, TrackID:Guid, Time:DateTime, Title, Comment, IsCurrent:Boolean",
         };
 
         internal static readonly DataSet Data = _Load();

@@ -22,7 +22,17 @@ namespace DirectorServer
             "<menu>" +
             "<node text='Track' panel='Track.Common.TrackPanel' permission='Everyone'/>" +
             "<node text='Jobs' panel='Track.Common.JobList.JobListPanel' permission='ViewJobList'/>" +
+            "<node text='Setup' panel='Track.Common.Setup.SetupPanel' permission='Everyone'/>" +
+            "<node text='Valuesets' permission='Everyone'>" +
+            "<node text='Source' panel='Track.Common.ValuesetPanel' parameter='Source' permission='Everyone'/>" +
+            "<node text='Target' panel='Track.Common.ValuesetPanel' parameter='Target' permission='Everyone'/>" +
+            "</node>" +
+            "<node text='Parameters' permission='Everyone'>" +
+            "<node text='Source' panel='Track.Common.RunParametersPanel' parameter='Source' permission='Everyone'/>" +
+            "<node text='Target' panel='Track.Common.RunParametersPanel' parameter='Target' permission='Everyone'/>" +
+            "</node>" +
             "<node text='Options' panel='Track.Common.OptionsPanel' permission='Everyone'/>" +
+            "<node text='Extensions' panel='Track.Common.Extensions.ExtensionsPanel' permission='Everyone'/>" +
             "<node text='Garbage' panel='Track.Common.GarbagePanel' permission='Everyone'/>" +
             "</menu>";
 
@@ -341,7 +351,7 @@ namespace DirectorServer
             lock (Store.Data)
             {
                 var ds = new ValuesetListDataSet();
-                Store.Fill(ds.Valueset, Store.Rows("Valueset", "TrackID", trackID));
+                Store.Fill(ds.Valueset, Store.Rows("Valueset", "TrackID", trackID).Where(r => _ProjectTypes(projectTypesXml).Contains((string)r["ProjectType"])));
                 return ds;
             }
         }
@@ -351,7 +361,7 @@ namespace DirectorServer
         {
             lock (Store.Data)
             {
-                foreach (var valueset in Store.Rows("Valueset", "TrackID", trackID))
+                foreach (var valueset in Store.Rows("Valueset", "TrackID", trackID).Where(v => (source ? "Source" : "Target").Equals(v["ProjectType"])))
                 {
                     valueset["Baseline"] = valueset["Count"];
                 }
@@ -364,7 +374,7 @@ namespace DirectorServer
             lock (Store.Data)
             {
                 var ds = new RunparameterDataSet();
-                Store.Fill(ds.RunParameter, Store.Rows("RunParameter", "TrackID", trackID));
+                Store.Fill(ds.RunParameter, Store.Rows("RunParameter", "TrackID", trackID).Where(r => _ProjectTypes(projectTypesXml).Contains((string)r["ProjectType"])));
                 return ds;
             }
         }
