@@ -24,7 +24,10 @@ namespace DirectorServer
             "<node text='Jobs' panel='Track.Common.JobList.JobListPanel' permission='ViewJobList'/>" +
             "<node text='Setup' panel='Track.Common.Setup.SetupPanel' permission='Everyone'/>" +
             "<node text='Source' permission='Everyone'>" +
+            "<node text='Entities' panel='Track.Export.EntitiesPanel' permission='Everyone'/>" +
             "<node text='Events' panel='Track.Export.EventPanel' permission='Everyone'/>" +
+            "<node text='Tables' panel='Track.Export.TablesPanel' permission='Everyone'/>" +
+            "<node text='Views' panel='Track.Export.ViewsPanel' permission='Everyone'/>" +
             "</node>" +
             "<node text='Conversion' permission='Everyone'>" +
             "<node text='Events' panel='Track.Import.EventPanel' permission='Everyone'/>" +

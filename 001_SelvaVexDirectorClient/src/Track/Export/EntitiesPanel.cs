@@ -260,7 +260,7 @@ namespace SelvaVex.Director.Client.Track.Export {
         private void _btDependencies_Click(object sender, EventArgs e) {
             var selectedRow = _dgv.GetSelected().ToList()[0];
             using (var f = new DependencyForm(_ds)) {
-                f.Display(selectedRow.Cells[_idxEntityID].Value as String);
+                f.Display(selectedRow.Cells[_idxEntityID].Value.ToString());
             }
         }
 
@@ -409,7 +409,7 @@ namespace SelvaVex.Director.Client.Track.Export {
                 _dgv.SelectionChanged += _dgv_SelectionChanged;
                 foreach (var guid in prevSelectDesired) {
                     // Entities that are no longer in the list simply stay unselected.
-                    var newRow = _dgv.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => guid.Equals(r.Cells[_idxEntityID].Value));
+                    var newRow = _dgv.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => guid.Equals(r.Cells[_idxEntityID].Value?.ToString()));
                     if (null != newRow) {
                         newRow.Selected = true;
                     }

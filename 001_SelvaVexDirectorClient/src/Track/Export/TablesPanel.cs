@@ -13,6 +13,7 @@ namespace SelvaVex.Director.Client.Track.Export
    using SelvaVex.Director.JobParameters;
    using Client.Core;
    using Message = SelvaVex.Director.Client.CustomControls.Message;
+   using TrackProxy = SelvaVex.Director.Client.Model.TrackProxy;
    
    internal class TablesPanel : TrackPanelBase
    {

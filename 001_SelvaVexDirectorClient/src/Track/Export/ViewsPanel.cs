@@ -12,7 +12,7 @@ using SelvaVex.Director.Client.CustomControls;
 using SelvaVex.Director.Client.Model.TrackProxy;
 using ViewTypedRow = SelvaVex.Director.Client.Model.TrackProxy.ExportSourceViewStatusList.SourceViewRow;
 using SelvaVex.Director.Client.Properties;
-using SelvaVex.Director.Client.WebProxy;
+using Message = SelvaVex.Director.Client.CustomControls.Message;
 
 namespace SelvaVex.Director.Client.Track.Export
 {
