@@ -21,7 +21,11 @@ namespace SelvaVex.Director.Client.Track.Export
             StartPosition = FormStartPosition.CenterParent;
             MinimizeBox = false;
             _tree = new TreeView { Dock = DockStyle.Fill, HideSelection = false };
+            var ok = new Button { Text = "Ok", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
             Controls.Add(_tree);
+            Controls.Add(ok);
+            AcceptButton = ok;
+            CancelButton = ok;
         }
 
         public void Display(string viewFullName)
