@@ -88,6 +88,45 @@ namespace SelvaVex.Director.Client.Tests
 		}
 
 		[Fact]
+		public void EntityIgnoreAndSourceScopeReformatAndBaselineAreListedBack()
+		{
+			var employee = _track.ExportListEntityStatus(false).Entity.Single(e => e.EntityName == "Employee");
+			_track.ExportEntitySetIgnored(employee.EntityID, true);
+			Assert.DoesNotContain(_track.ExportListEntityStatus(false).Entity, e => e.EntityName == "Employee");
+			Assert.True(_track.ExportListEntityStatus(true).Entity.FindByEntityID(employee.EntityID).Ignored);
+
+			var tables = _track.ExportSourceTableStatusList();
+			var reformatter = tables.Reformatter.First();
+			_track.ExportSourceTableSetForceInScope("dbo.Department", true);
+			_track.ExportSourceTableSetReformat("dbo.Department", reformatter.ID);
+			_track.ExportSourceTableSaveBaseline();
+			var department = _track.ExportSourceTableStatusList().SourceTable.Single(t => t.FullName == "dbo.Department");
+			Assert.True(department.ForceInScope);
+			Assert.Equal(reformatter.ID, department.ReformatExtensionID);
+			Assert.Equal(department.LoadedCount, department.BaselineCount);
+
+			_track.ExportSourceViewSetForceInScope("dbo.vEmployee", true);
+			Assert.True(_track.ExportSourceViewStatusList().SourceView.Single().ForceInScope);
+		}
+
+		[Fact]
+		public void SourceTableAndViewJobsCarryTheirItems()
+		{
+			var table = _track.ExportSourceTableStatusList().SourceTable.First();
+			var clear = new ExportSourceTable { Action = "Clear all files" };
+			clear.AddTable(table.ItemID, table.FullName);
+			_track.JobSubmit(clear, "Clear Files", false);
+			var view = _track.ExportSourceViewStatusList().SourceView.Single();
+			var load = new ExportSourceView { Action = "Load", IncludeDescendants = true };
+			load.AddView(view.ItemID, view.FullName);
+			_track.JobSubmit(load, "Load " + view.ViewName, false);
+
+			var jobs = _track.JobList().Job;
+			Assert.Equal(table.FullName, _Parameters(jobs.Single(j => j.Header == "Clear Files").JobId).SelectSingleNode("list[@key='Tables']/list/value[@key='Name']").InnerText);
+			Assert.Equal(view.ItemID.ToString(), _Parameters(jobs.Single(j => j.Header == "Load vEmployee").JobId).SelectSingleNode("list[@key='Views']/list/value[@key='ID']").InnerText);
+		}
+
+		[Fact]
 		public void ErrorListMergeCountsKeepsLastAndClosesTheGoneErrors()
 		{
 			var file = Path.GetTempFileName();

@@ -42,7 +42,10 @@ namespace SelvaVex.Director.Client.Track.Export
                 Width = 150
             });
             _dgv.CurrentCellDirtyStateChanged += _dgv_CurrentCellDirtyStateChanged;
+            var ok = new Button { Text = "Ok", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
             Controls.Add(_dgv);
+            Controls.Add(ok);
+            CancelButton = ok;
         }
 
         public void Display(string tableFullName)
