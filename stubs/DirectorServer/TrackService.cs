@@ -22,7 +22,27 @@ namespace DirectorServer
             "<menu>" +
             "<node text='Track' panel='Track.Common.TrackPanel' permission='Everyone'/>" +
             "<node text='Jobs' panel='Track.Common.JobList.JobListPanel' permission='ViewJobList'/>" +
+            "<node text='Setup' panel='Track.Common.Setup.SetupPanel' permission='Everyone'/>" +
+            "<node text='Source' permission='Everyone'>" +
+            "<node text='Entities' panel='Track.Export.EntitiesPanel' permission='Everyone'/>" +
+            "<node text='Events' panel='Track.Export.EventPanel' permission='Everyone'/>" +
+            "<node text='Tables' panel='Track.Export.TablesPanel' permission='Everyone'/>" +
+            "<node text='Views' panel='Track.Export.ViewsPanel' permission='Everyone'/>" +
+            "</node>" +
+            "<node text='Conversion' permission='Everyone'>" +
+            "<node text='Events' panel='Track.Import.EventPanel' permission='Everyone'/>" +
+            "</node>" +
+            "<node text='Item Sets' panel='Track.ItemSet.ItemSetPanel' permission='Everyone'/>" +
+            "<node text='Valuesets' permission='Everyone'>" +
+            "<node text='Source' panel='Track.Common.ValuesetPanel' parameter='Source' permission='Everyone'/>" +
+            "<node text='Target' panel='Track.Common.ValuesetPanel' parameter='Target' permission='Everyone'/>" +
+            "</node>" +
+            "<node text='Parameters' permission='Everyone'>" +
+            "<node text='Source' panel='Track.Common.RunParametersPanel' parameter='Source' permission='Everyone'/>" +
+            "<node text='Target' panel='Track.Common.RunParametersPanel' parameter='Target' permission='Everyone'/>" +
+            "</node>" +
             "<node text='Options' panel='Track.Common.OptionsPanel' permission='Everyone'/>" +
+            "<node text='Extensions' panel='Track.Common.Extensions.ExtensionsPanel' permission='Everyone'/>" +
             "<node text='Garbage' panel='Track.Common.GarbagePanel' permission='Everyone'/>" +
             "</menu>";
 
@@ -179,6 +199,7 @@ namespace DirectorServer
             lock (Store.Data)
             {
                 Store.Find("Track", trackID);
+                _FileServices(trackID, jobTypeId, parameters);
                 int jobId = Store.NextId("Job", "JobId");
                 var job = Store.Table("Job").NewRow();
                 job["JobId"] = jobId;
@@ -330,7 +351,7 @@ namespace DirectorServer
             lock (Store.Data)
             {
                 var ds = new EventListDataSet();
-                Store.Fill(ds.Event, Store.Rows("Event", "TrackID", trackID).Where(e => export.Equals(e["Export"]) && (int)e["Severity"] >= lowestSeverity));
+                Store.Fill(ds.Event, Store.Rows("Event", "TrackID", trackID).Where(e => export.Equals(e["Export"]) && (int)e["Severity"] <= lowestSeverity));
                 return ds;
             }
         }
@@ -341,7 +362,7 @@ namespace DirectorServer
             lock (Store.Data)
             {
                 var ds = new ValuesetListDataSet();
-                Store.Fill(ds.Valueset, Store.Rows("Valueset", "TrackID", trackID));
+                Store.Fill(ds.Valueset, Store.Rows("Valueset", "TrackID", trackID).Where(r => _ProjectTypes(projectTypesXml).Contains((string)r["ProjectType"])));
                 return ds;
             }
         }
@@ -351,7 +372,7 @@ namespace DirectorServer
         {
             lock (Store.Data)
             {
-                foreach (var valueset in Store.Rows("Valueset", "TrackID", trackID))
+                foreach (var valueset in Store.Rows("Valueset", "TrackID", trackID).Where(v => (source ? "Source" : "Target").Equals(v["ProjectType"])))
                 {
                     valueset["Baseline"] = valueset["Count"];
                 }
@@ -364,7 +385,7 @@ namespace DirectorServer
             lock (Store.Data)
             {
                 var ds = new RunparameterDataSet();
-                Store.Fill(ds.RunParameter, Store.Rows("RunParameter", "TrackID", trackID));
+                Store.Fill(ds.RunParameter, Store.Rows("RunParameter", "TrackID", trackID).Where(r => _ProjectTypes(projectTypesXml).Contains((string)r["ProjectType"])));
                 return ds;
             }
         }
@@ -624,16 +645,16 @@ namespace DirectorServer
             return tree(new DirectoryInfo(_TrackFolder(trackID, trackFolder))).ToString();
         }
 
-        /// <summary>The files of a folder under the track's folder, size in kB.</summary>
+        /// <summary>The files of a folder under the track's folder, size in bytes.</summary>
         [WebMethod]
         public string GetFolderContent(Guid trackID, MigTrackFolder trackFolder, string subFolder, string userName)
         {
-            var dir = new DirectoryInfo(Path.Combine(_TrackFolder(trackID, trackFolder), subFolder.Replace('\\', '/')));
-            return new XElement("Folder", dir.GetFiles().Select(f => new XElement("File", new XAttribute("size", (f.Length + 1023) / 1024),
+            var dir = Directory.CreateDirectory(Path.Combine(_TrackFolder(trackID, trackFolder), subFolder.Replace('\\', '/')));
+            return new XElement("Folder", dir.GetFiles().Select(f => new XElement("File", new XAttribute("size", f.Length),
                 new XAttribute("date", f.LastWriteTime.ToString("s")), f.Name))).ToString();
         }
 
-        /// <summary>Zips the files into the file transfer folder; returns the remote file name to get.</summary>
+        /// <summary>Zips the files (no files: the whole folder) into the file transfer folder; returns the remote file name to get.</summary>
         [WebMethod]
         public string ZipFiles(Guid trackID, MigTrackFolder trackFolder, string subFolder, string[] files, string userName)
         {
@@ -641,7 +662,7 @@ namespace DirectorServer
             var remoteFileName = Guid.NewGuid().ToString("N") + ".zip";
             using (var zip = ZipFile.Open(Path.Combine(FileTransferService.Folder, remoteFileName), ZipArchiveMode.Create))
             {
-                foreach (var file in files)
+                foreach (var file in files.Any() ? files : Directory.GetFiles(dir, "*", SearchOption.AllDirectories).Select(f => f.Substring(dir.Length + 1)))
                 {
                     zip.CreateEntryFromFile(Path.Combine(dir, file), file);
                 }

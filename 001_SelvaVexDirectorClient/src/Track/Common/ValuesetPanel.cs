@@ -6,7 +6,6 @@ using SelvaVex.Director.Client.FileServices;
 using SelvaVex.Director.Client.Model;
 using SelvaVex.Director.Client.Model.TrackProxy;
 using SelvaVex.Director.Client.CustomControls;
-using SelvaVex.Director.Client.WebServices;
 using SelvaVex.Director.JobParameters;
 
 namespace SelvaVex.Director.Client.Track.Common

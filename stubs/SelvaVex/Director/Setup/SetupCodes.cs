@@ -1,11 +1,11 @@
-// Stand-in for the maker's SelvaVex.Director.Setup: what each step of a track setup does. Names of one meaning share a value.
+// Stand-in for the maker's SelvaVex.Director.Setup: what each setup step does; the names of one meaning share a value.
 namespace SelvaVex.Director.Setup
 {
     public enum DirectorDbCode
     {
         Skip = 0,
-        Nothing = Skip,
         Undefined = Skip,
+        Nothing = Skip,
         Load = 1,
         Setup = 2,
         Drop = 3
@@ -19,8 +19,8 @@ namespace SelvaVex.Director.Setup
         Populate = Load,
         Setup = 2,
         CreateAndPopulate = Setup,
-        Drop = 3,
-        One = 4
+        One = Setup,
+        Drop = 3
     }
 
     public enum SetupCode
@@ -47,19 +47,22 @@ namespace SelvaVex.Director.Setup
 
     public enum AuditCode
     {
-        Skip = 0
+        Skip = 0,
+        Setup = 1
     }
 
     public enum RejectProcessingCode
     {
-        Skip = 0
+        Skip = 0,
+        Setup = 1
     }
 
     public enum RuntrackingCode
     {
         Skip = 0,
+        Undefined = Skip,
         None = Skip,
-        Undefined = Skip
+        Setup = 1
     }
 
     public enum IndexCode
