@@ -30,8 +30,8 @@ namespace SelvaVex.Director.Client.Cli
 				var parseResult = parser.ParseArguments<CmdDeploy, CmdLocalDebug>(args);
 
 				parseResult
-				 .WithParsed<CmdDeploy>(cmd => cmd.Execute())
-				 .WithParsed<CmdLocalDebug>(cmd => cmd.Execute())
+				 .WithParsed<CmdDeploy>(cmd => Environment.ExitCode = cmd.Execute())
+				 .WithParsed<CmdLocalDebug>(cmd => Environment.ExitCode = cmd.Execute())
 				 .WithNotParsed((errors) => {
 					Console.WriteLine(CommandLine.Text.HelpText.AutoBuild(parseResult, h => {
 						return CommandLine.Text.HelpText.DefaultParsingErrorsHandler(parseResult, h);

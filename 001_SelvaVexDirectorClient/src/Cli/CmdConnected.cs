@@ -13,7 +13,7 @@ namespace SelvaVex.Director.Client.Cli
 	/// </summary>
 	abstract class CmdConnected : Cmd
 	{
-		public Master Master { get; private set; }
+		public Client.Master Master { get; private set; }
 
 		protected override int Execute()
 		{
@@ -40,7 +40,7 @@ namespace SelvaVex.Director.Client.Cli
 				var d1 = Domain.Instance;
 				d1.Connect(curConnection);
 				Console.WriteLine("Connected to remote Director Api");
-				Master = new Master(d1);
+				Master = new Client.Master(d1);
 				return 0;
 			} catch (ApplicationException appx) {
 				Console.Error.WriteLine("Error connecting to remote Director Api: " + appx.Message);

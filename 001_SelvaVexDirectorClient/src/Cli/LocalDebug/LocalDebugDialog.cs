@@ -36,7 +36,7 @@ namespace SelvaVex.Director.Client.Cli.LocalDebug
         private readonly string _buildOutputFolder;
         private DeployDataSet _ds;
         private bool _running;
-        private Track _track;
+        private Model.Track _track;
         private string _runTimeFolder;
         private string _exeFile;
         private int _jobInstanceId;
