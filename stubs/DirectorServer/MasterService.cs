@@ -11,7 +11,7 @@ using SelvaVex.Director.Client.Model.MasterProxy;
 namespace DirectorServer
 {
     [WebService(Namespace = ProxyDataSet.ServiceNamespace)]
-    public class MasterService : WebService
+    public partial class MasterService : WebService
     {
         [WebMethod]
         public void Ping()
@@ -82,16 +82,6 @@ namespace DirectorServer
             {
                 Store.Find("Engine", engineID);
                 return new ApiResultOfString { Success = true, Payload = zipFile };
-            }
-        }
-
-        [WebMethod]
-        public ApiResultOfString RetrieveRuntime(string version)
-        {
-            lock (Store.Data)
-            {
-                // Payload: the master connection string; no archive path, so the client's cached runtime stands.
-                return new ApiResultOfString { Success = true, Payload = string.Format((string)Store.Find("Parameter", "CSFormat")["ParameterValue"], "127.0.0.1", "Director") };
             }
         }
 

@@ -11,7 +11,7 @@ using SelvaVex.Director.Client.Model.TrackProxy;
 namespace DirectorServer
 {
     [WebService(Namespace = ProxyDataSet.ServiceNamespace)]
-    public class TrackService : WebService
+    public partial class TrackService : WebService
     {
         // Panel classes are relative to SelvaVex.Director.Client (see the client's Core/MenuMgr.cs).
         private const string _menu =
