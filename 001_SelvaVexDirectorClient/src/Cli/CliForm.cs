@@ -6,11 +6,12 @@ namespace SelvaVex.Director.Client.Cli
     {
         public CliForm()
         {
-            // Hidden and kept off the taskbar as soon as it loads, so it never stays visible.
+            // Kept off the taskbar from the start (changing it in Load recreates the handle, and Mono then
+            // raises Load again) and hidden as soon as it loads, so it never stays visible.
+            ShowInTaskbar = false;
             Load += (sender, e) =>
             {
                 Visible = false;
-                ShowInTaskbar = false;
             };
         }
     }

@@ -373,7 +373,7 @@ namespace SelvaVex.Director.Client.Cli.LocalDebug
 
         private async Task<bool> _CreateExportJob(CancellationToken ct)
         {
-            JobParameters parms;
+            JobParameters.JobParameters parms;
             string label;
             // Any and Key share one branch. An empty key is sent as "%", and an empty or invalid
             // limit falls back to 1.
@@ -441,7 +441,7 @@ namespace SelvaVex.Director.Client.Cli.LocalDebug
 
         private async Task<bool> _CreateImportJob(CancellationToken ct)
         {
-            JobParameters parms;
+            JobParameters.JobParameters parms;
             string label;
             if (_rbBO.Checked)
             {
