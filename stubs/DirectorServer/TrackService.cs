@@ -31,6 +31,13 @@ namespace DirectorServer
             "<node text='Source' panel='Track.Common.RunParametersPanel' parameter='Source' permission='Everyone'/>" +
             "<node text='Target' panel='Track.Common.RunParametersPanel' parameter='Target' permission='Everyone'/>" +
             "</node>" +
+            "<node text='Source' permission='Everyone'>" +
+            "<node text='Events' panel='Track.Export.EventPanel' permission='ViewDataServices'/>" +
+            "</node>" +
+            "<node text='Conversion' permission='Everyone'>" +
+            "<node text='Events' panel='Track.Import.EventPanel' permission='ViewDataServices'/>" +
+            "</node>" +
+            "<node text='Item Sets' panel='Track.ItemSet.ItemSetPanel' permission='ViewDataServices'/>" +
             "<node text='Options' panel='Track.Common.OptionsPanel' permission='Everyone'/>" +
             "<node text='Extensions' panel='Track.Common.Extensions.ExtensionsPanel' permission='Everyone'/>" +
             "<node text='Garbage' panel='Track.Common.GarbagePanel' permission='Everyone'/>" +
@@ -340,7 +347,7 @@ namespace DirectorServer
             lock (Store.Data)
             {
                 var ds = new EventListDataSet();
-                Store.Fill(ds.Event, Store.Rows("Event", "TrackID", trackID).Where(e => export.Equals(e["Export"]) && (int)e["Severity"] >= lowestSeverity));
+                Store.Fill(ds.Event, Store.Rows("Event", "TrackID", trackID).Where(e => export.Equals(e["Export"]) && (int)e["Severity"] <= lowestSeverity));
                 return ds;
             }
         }
