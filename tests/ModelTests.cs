@@ -33,7 +33,7 @@ namespace SelvaVex.Director.Client.Tests
 			domain.Pulse += (sender, e) => last = e;
 
 			_Beat(domain, _Pulse("5.0", ProjectA, ProjectA));
-			Track track = domain.Tracks[TrackId];
+			Model.Track track = domain.Tracks[TrackId];
 			Assert.Same(track, domain.Projects[ProjectA].Tracks[TrackId]);
 			Assert.Same(track, domain.Servers[1].Tracks[TrackId]);
 			Assert.Equal("A Load [SRV01 - Track 2]", track.ToString());

@@ -11,9 +11,6 @@ using SelvaVex.Director.Client.Model;
 using SelvaVex.Director.Client.Model.TrackProxy;
 using Xunit;
 
-// Every test class drives the one Domain.Instance, so they run one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace SelvaVex.Director.Client.Tests
 {
 	/// <summary>
