@@ -1,0 +1,173 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using SelvaVex.Connection;
+using SelvaVex.Director.Client.Cli;
+using SelvaVex.Director.Client.Cli.Deploy;
+using SelvaVex.Director.Client.Cli.LocalDebug;
+using Xunit;
+
+namespace SelvaVex.Director.Client.Tests
+{
+	/// <summary>
+	/// Command mode as Program runs it: Cmd.Run with the arguments, against the server stand-in
+	/// through the saved connection; the dialogs are driven by a timer on their message loop.
+	/// </summary>
+	public class CliTests : IDisposable
+	{
+		private const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+		private static readonly string _sourceEngine = "490f0cf3-4fd0-4f03-a685-0bc38612f531";
+		private static readonly string _targetEngine = "122a1ec9-d762-40eb-93f8-6fa4ac1d4249";
+		private static readonly Guid _payrollTest = new Guid("a3828876-e0fb-4b44-a87f-a5c719b58d33");
+		private readonly ServerProcess _server = new ServerProcess();
+		private readonly string _buildOutput = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "CliTests", Guid.NewGuid().ToString("N"), "bin")).FullName;
+		private readonly StringWriter _out = new StringWriter();
+		private readonly StringWriter _err = new StringWriter();
+
+		public CliTests()
+		{
+			File.WriteAllText(Path.Combine(_buildOutput, "Engine.dll"), "build output");
+			_SaveConnection(_server.MasterServer);
+		}
+
+		public void Dispose()
+		{
+			_server.Dispose();
+			Directory.Delete(Path.GetDirectoryName(_buildOutput), true);
+		}
+
+		[Fact]
+		public void WrongArgumentsPrintTheHelp()
+		{
+			Assert.Equal(0, _Run("Deploy", "--EngineID", _sourceEngine));
+			Assert.Contains("Required option 'BuildOutput' is missing", _out.ToString());
+			Assert.Equal(0, _Run("LocalDebug"));
+			Assert.Contains("Verb 'LocalDebug' is not recognized", _out.ToString());
+		}
+
+		[Fact]
+		public void ArgumentAndConnectionErrorsGiveTheirExitCodes()
+		{
+			foreach (var verb in new[] { "Deploy", "debug" })
+			{
+				Assert.Equal(100, _Run(verb, "--EngineID", "engine", "--BuildOutput", _buildOutput));
+				Assert.Contains("EngineID: engine is not a valid Guid", _err.ToString());
+				Assert.Equal(200, _Run(verb, "--EngineID", _sourceEngine, "--BuildOutput", _buildOutput + "-missing"));
+				Assert.Contains("folder '" + _buildOutput + "-missing' does not exist", _err.ToString());
+			}
+			_SaveConnection("127.0.0.1:1");
+			Assert.Equal(255, _Run("Deploy", "--EngineID", _sourceEngine, "--BuildOutput", _buildOutput));
+			Assert.Contains("Error connecting to remote Director Api", _err.ToString());
+		}
+
+		[Fact]
+		public void DeployUploadsTheBuildAndStartsTheTickedTrack()
+		{
+			_Drive<DeployDialog>(dlg =>
+			{
+				var deploy = _Get<Button>(dlg, "_btDeploy");
+				if (!deploy.Enabled)
+					return false;
+				_Get<List<ViewModelTrack>>(dlg, "_list").Single(vm => vm.TrackID == _payrollTest).Restart = true;
+				deploy.PerformClick();
+				return true;
+			});
+			Assert.Equal(0, _Run("Deploy", "--EngineID", _sourceEngine, "--BuildOutput", _buildOutput));
+			var output = _out.ToString();
+			Assert.Contains("Deployed successfully to remote location", output);
+			Assert.Contains("localhost #1 Track is Running", output);
+			Assert.Contains("migsrv02 #1 Skipped", output);
+			Assert.False(File.Exists(_buildOutput + ".zip"));
+		}
+
+		[Fact]
+		public void DebugRunsTheRuntimeOnTheBuildWithItsConfig()
+		{
+			_StartTrack(_payrollTest);
+			_Drive<LocalDebugDialog>(dlg =>
+			{
+				var track = _Get<ComboBox>(dlg, "_cbTrack");
+				var itemSet = _Get<ComboBox>(dlg, "_cbItemSet");
+				if (track.DataSource != null && Guid.Empty.Equals(track.SelectedValue))
+					track.SelectedValue = _payrollTest;
+				else if (_Get<Panel>(dlg, "_pnlTrack").Enabled && !_Get<RadioButton>(dlg, "_rbItemSet").Checked)
+					_Get<RadioButton>(dlg, "_rbItemSet").Checked = true;
+				else if (itemSet.Items.Count > 1 && itemSet.SelectedIndex < 1)
+					itemSet.SelectedIndex = 1;
+				else if (_Get<Button>(dlg, "_btStart").Enabled && itemSet.SelectedIndex >= 0)
+				{
+					_Get<Button>(dlg, "_btStart").PerformClick();
+					return true;
+				}
+				return false;
+			});
+			Assert.Equal(0, _Run("Debug", "--EngineID", _targetEngine, "--BuildOutput", _buildOutput));
+			var output = _out.ToString();
+			Assert.Contains($"Director runtime stand-in: runjob {_payrollTest:D} ", output);
+			Assert.Contains("Engine.Target.FactoryDll = Target.Engine.dll", output);
+			Assert.Contains("Debug session terminated", output);
+		}
+
+		private int _Run(params string[] args)
+		{
+			var (stdout, stderr) = (Console.Out, Console.Error);
+			Console.SetOut(_out);
+			Console.SetError(_err);
+			Environment.ExitCode = 0;
+			try
+			{
+				typeof(CliForm).Assembly.GetType("SelvaVex.Director.Client.Cli.Cmd").GetMethod("Run").Invoke(null, new object[] { args });
+				return Environment.ExitCode;
+			}
+			finally
+			{
+				Console.SetOut(stdout);
+				Console.SetError(stderr);
+				Environment.ExitCode = 0;
+			}
+		}
+
+		/// <summary>Calls the step on each tick while a T is open, until it returns true.</summary>
+		private static void _Drive<T>(Func<T, bool> step) where T : Form
+		{
+			var timer = new Timer { Interval = 200 };
+			timer.Tick += (sender, e) =>
+			{
+				var dlg = Application.OpenForms.OfType<T>().FirstOrDefault();
+				if (dlg != null && dlg.IsHandleCreated && step(dlg))
+					timer.Dispose();
+			};
+			timer.Start();
+		}
+
+		private static T _Get<T>(object o, string field)
+		{
+			return (T)o.GetType().GetField(field, Hidden).GetValue(o);
+		}
+
+		private static void _SaveConnection(string server)
+		{
+			var store = RemoteConnectionStore.GetInstance();
+			var cn = store[server];
+			if (cn == null)
+			{
+				store.AddConnection(cn = store.NewConnection(server));
+			}
+			cn.Mode = RemoteConnectionMode.Database;
+			cn.User = "admin";
+			cn.Password = "admin";
+			store.MasterServer = server;
+		}
+
+		private void _StartTrack(Guid trackID)
+		{
+			using (var proxy = new SelvaVex.Director.Client.Model.TrackProxy.TrackService { Url = "http://" + _server.MasterServer + "/Director/TrackService.asmx" })
+			{
+				proxy.StartTrack(trackID, "admin");
+			}
+		}
+	}
+}
