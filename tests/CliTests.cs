@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using SelvaVex.Connection;
 using SelvaVex.Director.Client.Cli;
@@ -113,7 +114,9 @@ namespace SelvaVex.Director.Client.Tests
 
 		private int _Run(params string[] args)
 		{
-			var (stdout, stderr) = (Console.Out, Console.Error);
+			var (stdout, stderr, context) = (Console.Out, Console.Error, SynchronizationContext.Current);
+			// As under Application.Run: the dialogs' awaits resume on the UI thread.
+			SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
 			Console.SetOut(_out);
 			Console.SetError(_err);
 			Environment.ExitCode = 0;
@@ -126,6 +129,7 @@ namespace SelvaVex.Director.Client.Tests
 			{
 				Console.SetOut(stdout);
 				Console.SetError(stderr);
+				SynchronizationContext.SetSynchronizationContext(context);
 				Environment.ExitCode = 0;
 			}
 		}
@@ -133,7 +137,7 @@ namespace SelvaVex.Director.Client.Tests
 		/// <summary>Calls the step on each tick while a T is open, until it returns true.</summary>
 		private static void _Drive<T>(Func<T, bool> step) where T : Form
 		{
-			var timer = new Timer { Interval = 200 };
+			var timer = new System.Windows.Forms.Timer { Interval = 200 };
 			timer.Tick += (sender, e) =>
 			{
 				var dlg = Application.OpenForms.OfType<T>().FirstOrDefault();
