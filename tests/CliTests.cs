@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using SelvaVex.Connection;
 using SelvaVex.Director.Client.Cli;
@@ -114,22 +113,20 @@ namespace SelvaVex.Director.Client.Tests
 
 		private int _Run(params string[] args)
 		{
-			var (stdout, stderr, context) = (Console.Out, Console.Error, SynchronizationContext.Current);
-			// As under Application.Run: the dialogs' awaits resume on the UI thread.
-			SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+			var (stdout, stderr) = (Console.Out, Console.Error);
 			Console.SetOut(_out);
 			Console.SetError(_err);
 			Environment.ExitCode = 0;
 			try
 			{
-				typeof(CliForm).Assembly.GetType("SelvaVex.Director.Client.Cli.Cmd").GetMethod("Run").Invoke(null, new object[] { args });
+				// On the tests' one UI thread, as Program runs it on its own.
+				ConnectionFormsThread.Invoke(() => typeof(CliForm).Assembly.GetType("SelvaVex.Director.Client.Cli.Cmd").GetMethod("Run").Invoke(null, new object[] { args }));
 				return Environment.ExitCode;
 			}
 			finally
 			{
 				Console.SetOut(stdout);
 				Console.SetError(stderr);
-				SynchronizationContext.SetSynchronizationContext(context);
 				Environment.ExitCode = 0;
 			}
 		}
@@ -137,14 +134,17 @@ namespace SelvaVex.Director.Client.Tests
 		/// <summary>Calls the step on each tick while a T is open, until it returns true.</summary>
 		private static void _Drive<T>(Func<T, bool> step) where T : Form
 		{
-			var timer = new System.Windows.Forms.Timer { Interval = 200 };
-			timer.Tick += (sender, e) =>
+			ConnectionFormsThread.Invoke(() =>
 			{
-				var dlg = Application.OpenForms.OfType<T>().FirstOrDefault();
-				if (dlg != null && dlg.IsHandleCreated && step(dlg))
-					timer.Dispose();
-			};
-			timer.Start();
+				var timer = new Timer { Interval = 200 };
+				timer.Tick += (sender, e) =>
+				{
+					var dlg = Application.OpenForms.OfType<T>().FirstOrDefault();
+					if (dlg != null && dlg.IsHandleCreated && step(dlg))
+						timer.Dispose();
+				};
+				timer.Start();
+			});
 		}
 
 		private static T _Get<T>(object o, string field)
