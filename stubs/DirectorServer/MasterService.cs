@@ -86,16 +86,6 @@ namespace DirectorServer
         }
 
         [WebMethod]
-        public ApiResultOfString RetrieveRuntime(string version)
-        {
-            lock (Store.Data)
-            {
-                // Payload: the master connection string; no archive path, so the client's cached runtime stands.
-                return new ApiResultOfString { Success = true, Payload = string.Format((string)Store.Find("Parameter", "CSFormat")["ParameterValue"], "127.0.0.1", "Director") };
-            }
-        }
-
-        [WebMethod]
         public PipelineConcurrencyDataSet Concurrency_List()
         {
             lock (Store.Data)
