@@ -29,6 +29,13 @@ namespace SelvaVex.Director.Client.FileServices {
             }
         }
 
+        /// <summary>Mono reports no key state while dragging: the pressed left button stands in for it.</summary>
+        protected override void OnQueryContinueDrag(QueryContinueDragEventArgs e) {
+            var args = e.KeyState == 0 && MouseButtons == MouseButtons.Left ? new QueryContinueDragEventArgs(1, e.EscapePressed, e.Action) : e;
+            base.OnQueryContinueDrag(args);
+            e.Action = args.Action;
+        }
+
         /// <summary>Mono's grid removes the rows on DEL without raising UserDeletingRow, which marks the files.</summary>
         protected override bool ProcessDataGridViewKey(KeyEventArgs e) {
             if(e.KeyCode != Keys.Delete || !AllowUserToDeleteRows)

@@ -30,7 +30,7 @@ namespace SelvaVex.Director.Client.FileServices {
 
         protected override void OnQueryContinueDrag(QueryContinueDragEventArgs e) {
             base.OnQueryContinueDrag(e);
-            if(e.KeyState == 0 && _transfer != null)
+            if(e.Action == DragAction.Drop && _transfer != null)
                 _transfer.Dragging = false;
         }
     }
