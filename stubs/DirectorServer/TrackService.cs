@@ -23,6 +23,16 @@ namespace DirectorServer
             "<node text='Track' panel='Track.Common.TrackPanel' permission='Everyone'/>" +
             "<node text='Jobs' panel='Track.Common.JobList.JobListPanel' permission='ViewJobList'/>" +
             "<node text='Setup' panel='Track.Common.Setup.SetupPanel' permission='Everyone'/>" +
+            "<node text='Source' permission='Everyone'>" +
+            "<node text='Entities' panel='Track.Export.EntitiesPanel' permission='Everyone'/>" +
+            "<node text='Events' panel='Track.Export.EventPanel' permission='Everyone'/>" +
+            "<node text='Tables' panel='Track.Export.TablesPanel' permission='Everyone'/>" +
+            "<node text='Views' panel='Track.Export.ViewsPanel' permission='Everyone'/>" +
+            "</node>" +
+            "<node text='Conversion' permission='Everyone'>" +
+            "<node text='Events' panel='Track.Import.EventPanel' permission='Everyone'/>" +
+            "</node>" +
+            "<node text='Item Sets' panel='Track.ItemSet.ItemSetPanel' permission='Everyone'/>" +
             "<node text='Valuesets' permission='Everyone'>" +
             "<node text='Source' panel='Track.Common.ValuesetPanel' parameter='Source' permission='Everyone'/>" +
             "<node text='Target' panel='Track.Common.ValuesetPanel' parameter='Target' permission='Everyone'/>" +
@@ -341,7 +351,7 @@ namespace DirectorServer
             lock (Store.Data)
             {
                 var ds = new EventListDataSet();
-                Store.Fill(ds.Event, Store.Rows("Event", "TrackID", trackID).Where(e => export.Equals(e["Export"]) && (int)e["Severity"] >= lowestSeverity));
+                Store.Fill(ds.Event, Store.Rows("Event", "TrackID", trackID).Where(e => export.Equals(e["Export"]) && (int)e["Severity"] <= lowestSeverity));
                 return ds;
             }
         }

@@ -12,7 +12,7 @@ using SelvaVex.Director.Client.CustomControls;
 using SelvaVex.Director.Client.Model.TrackProxy;
 using ViewTypedRow = SelvaVex.Director.Client.Model.TrackProxy.ExportSourceViewStatusList.SourceViewRow;
 using SelvaVex.Director.Client.Properties;
-using SelvaVex.Director.Client.WebProxy;
+using Message = SelvaVex.Director.Client.CustomControls.Message;
 
 namespace SelvaVex.Director.Client.Track.Export
 {
@@ -455,7 +455,7 @@ namespace SelvaVex.Director.Client.Track.Export
             // _bsSourceView
             // 
             this._bsSourceView.DataMember = "SourceView";
-            this._bsSourceView.DataSource = typeof(SelvaVex.Director.Client.Model.TrackProxy.ExportSourceViewStatusList);
+            this._bsSourceView.DataSource = new SelvaVex.Director.Client.Model.TrackProxy.ExportSourceViewStatusList();
             // 
             // _ds
             // 
