@@ -28,7 +28,11 @@ namespace SelvaVex.Director.Client.Tests
 				control = new Control();
 				control.CreateControl();
 				ready.Set();
-				Application.Run();
+				// The tray's Exit ends every message loop (Application.Exit); the next one takes over.
+				while (true)
+				{
+					Application.Run();
+				}
 			});
 			thread.IsBackground = true;
 			thread.SetApartmentState(ApartmentState.STA);
