@@ -8,11 +8,13 @@ namespace SelvaVex.Director.Client.CustomControls
     /// <summary>
     /// Grid of loaded counts: the rows cell is coloured by how its count compares with the
     /// baseline (WeightedBaseline); a row never loaded shows as NeverLoaded. Under Mono a grid does
-    /// not follow a new DataSource of its BindingSource, so the grid rebinds when it changes.
+    /// not follow a new DataSource of its BindingSource, and a BindingSource given a type at design
+    /// time drops its DataMember; this grid rebinds and puts the member back.
     /// </summary>
     public class BaselineGrid : DataGridView
     {
         private BindingSource _bs;
+        private string _dataMember;
 
         public DataGridViewColumn BaselineColumn { get; set; }
         public DataGridViewColumn RowsColumn { get; set; }
@@ -41,8 +43,11 @@ namespace SelvaVex.Director.Client.CustomControls
             if (_bs != null || !(DataSource is BindingSource))
                 return;
             _bs = (BindingSource)DataSource;
+            _bs.DataMemberChanged += (sender, args) => _dataMember = _bs.DataMember.Length > 0 ? _bs.DataMember : _dataMember;
             _bs.DataSourceChanged += (sender, args) =>
             {
+                if (_bs.DataMember.Length == 0 && _dataMember != null && !(_bs.DataSource is Type))
+                    _bs.DataMember = _dataMember;
                 DataSource = null;
                 DataSource = _bs;
             };

@@ -17,7 +17,7 @@ namespace SelvaVex.Director.Client.CustomControls.EnumRadioButton
             Text = label;
             AutoSize = true;
             AutoSizeMode = AutoSizeMode.GrowAndShrink;
-            _flow = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoSize = true, FlowDirection = FlowDirection.TopDown, WrapContents = false };
+            _flow = new FlowLayoutPanel { Location = new System.Drawing.Point(6, 16), AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, FlowDirection = FlowDirection.TopDown, WrapContents = false };
             foreach (Enum value in values.Cast<Enum>().Distinct())
             {
                 var button = new RadioButton { Text = value.GetLabel(), Tag = value, AutoSize = true };

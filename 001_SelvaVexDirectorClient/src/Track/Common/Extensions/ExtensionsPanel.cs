@@ -50,7 +50,7 @@ namespace SelvaVex.Director.Client.Track.Common.Extensions
             _cbType.ValueMember = "Value";
             _cbType.DisplayMember = "Display";
             _cbType.DataSource =
-                Enum.GetValues(typeof(ExtensionType)).Cast<ExtensionType>()
+                Enum.GetValues(typeof(ExtensionType)).Cast<ExtensionType>().Distinct()
                 .Select(t => new
                 {
                     Value = t,
