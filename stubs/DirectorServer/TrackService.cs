@@ -283,10 +283,10 @@ namespace DirectorServer
                 {
                     foreach (var instance in Store.Rows("JobInstance", "JobId", job["JobId"]).ToList())
                     {
-                        Store.Rows("JobInstanceLog", "ClientID", instance["ClientID"]).ToList().ForEach(l => l.Delete());
-                        instance.Delete();
+                        Store.Rows("JobInstanceLog", "ClientID", instance["ClientID"]).ToList().ForEach(l => l.Table.Rows.Remove(l));
+                        instance.Table.Rows.Remove(instance);
                     }
-                    job.Delete();
+                    job.Table.Rows.Remove(job);
                 }
                 Store.Data.AcceptChanges();
             }

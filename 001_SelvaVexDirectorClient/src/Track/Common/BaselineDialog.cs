@@ -37,8 +37,8 @@ namespace SelvaVex.Director.Client.Track.Common
             _dtTime.Value = new System.DateTime(
                 System.DateTime.Now.Year, System.DateTime.Now.Month, System.DateTime.Now.Day,
                 System.DateTime.Now.Hour, System.DateTime.Now.Minute, 0);
-            _dtTime.MaxDate = System.DateTime.MaxValue;
-            _dtTime.MinDate = System.DateTime.MinValue;
+            _dtTime.MaxDate = DateTimePicker.MaximumDateTime;
+            _dtTime.MinDate = DateTimePicker.MinimumDateTime;
 
             // OK stays disabled until the title has text. Setting Title in code also raises
             // TextChanged and enables it.
