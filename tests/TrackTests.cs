@@ -52,7 +52,7 @@ namespace SelvaVex.Director.Client.Tests
 		{
 			var form = _OpenTrackForm();
 			var tree = (TreeView)_Field(form, "_treeMenu");
-			Assert.Equal(new[] { "Track", "Jobs", "Options", "Garbage" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
+			Assert.Equal(new[] { "Track", "Jobs", "Setup", "Valuesets", "Parameters", "Options", "Extensions", "Garbage" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
 			Assert.Equal(_payrollTest, ((Core.MasterForm)form).Id);
 		}
 

@@ -19,7 +19,6 @@ namespace SelvaVex.Director.Client.Track.Common.Setup
         public RuntrackingControl()
         {
             _list = new CheckedListBox { Dock = DockStyle.Fill, CheckOnClick = true, DisplayMember = "Name" };
-            _list.ItemCheck += (sender, e) => BeginInvoke(new Action(() => Valid = 0 < _list.CheckedItems.Count));
             Controls.Add(_list);
         }
 
@@ -53,6 +52,8 @@ namespace SelvaVex.Director.Client.Track.Common.Setup
                 {
                     foreach (var entity in task.Result)
                         _list.Items.Add(entity, true);
+                    // The checked items do not hold the change yet while it is being made.
+                    _list.ItemCheck += (sender, e) => Valid = 0 < _list.CheckedItems.Count + (e.NewValue == CheckState.Checked ? 1 : 0) - (e.CurrentValue == CheckState.Checked ? 1 : 0);
                 }
                 _valid = !task.IsFaulted && 0 < _list.Items.Count;
                 ValidChanged?.Invoke();

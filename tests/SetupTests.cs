@@ -1,0 +1,195 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using SelvaVex.Connection;
+using SelvaVex.Director.Client.CustomControls;
+using SelvaVex.Director.Client.Main;
+using SelvaVex.Director.Client.Model;
+using SelvaVex.Director.Client.Model.TrackProxy;
+using SelvaVex.Director.JobParameters;
+using SelvaVex.Director.Setup;
+using Xunit;
+
+namespace SelvaVex.Director.Client.Tests
+{
+	/// <summary>
+	/// The track window's setup, valueset, run parameter and extension usage jobs against the
+	/// server stand-in; forms run on the one forms thread.
+	/// </summary>
+	public class SetupTests : IDisposable
+	{
+		private const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+		private static readonly Assembly _client = typeof(MainForm).Assembly;
+		private static readonly Guid _payrollTest = new Guid("a3828876-e0fb-4b44-a87f-a5c719b58d33");
+		private readonly ServerProcess _server = new ServerProcess();
+		private readonly Domain _domain = Domain.Instance;
+		private readonly Model.Track _track;
+
+		public SetupTests()
+		{
+			typeof(Domain).GetField("Pulse", Hidden).SetValue(_domain, null);
+			_domain.Connect(new Connection { MasterServer = _server.MasterServer });
+			Type argsType = typeof(Domain).GetNestedType("PrivatePulseEventArgs", BindingFlags.NonPublic);
+			object args = Activator.CreateInstance(argsType, Hidden | BindingFlags.Public, null, new object[] { _domain, _domain.Master.GetMasterPulse(), 1000 }, null);
+			typeof(Domain).GetMethod("_privatePulse_Beat", Hidden).Invoke(_domain, new[] { args });
+			typeof(Domain).GetField("_permissions", Hidden).SetValue(_domain, new[] { DirectorPermission.ManageProject }.ToDictionary(p => p, p => true));
+			_track = _domain.Tracks[_payrollTest];
+		}
+
+		public void Dispose()
+		{
+			ConnectionFormsThread.Invoke(() =>
+			{
+				foreach (var form in Application.OpenForms.Cast<Form>().ToArray())
+					form.Close();
+			});
+			typeof(Domain).GetField("Pulse", Hidden).SetValue(_domain, null);
+			_domain.Connect(null);
+			_server.Dispose();
+		}
+
+		[Fact]
+		public void SetupDirectorStepClearsTheJobsAndRunsBeforeTheOtherSteps()
+		{
+			var panel = _OpenTrackForm().Single(p => p.GetType().Name == "SetupPanel");
+			var submitter = default(SubmitControl);
+			ConnectionFormsThread.Invoke(() =>
+			{
+				submitter = new SubmitControl();
+				submitter.Setup(_track, null, null);
+			});
+			Action others = () => panel.GetType().GetMethod("_GoSourceFiles", Hidden).Invoke(panel, new object[] { submitter, SourceFilesCode.Reset });
+
+			panel.GetType().GetMethod("_GoDirectorDb", Hidden).Invoke(panel, new object[] { submitter, DirectorDbCode.Load, EnvironmentCode.Skip, others });
+
+			var jobs = _track.JobList().Job.OrderBy(j => j.JobId).ToList();
+			Assert.Equal(new[] { "Setup Director", "Setup SourceFiles" }, jobs.Select(j => j.Header));
+			var director = XElement.Parse(_track.JobGet(jobs[0].JobId).Job[0].Parameters);
+			Assert.Equal("Load", director.Descendants("value").Single(v => (string)v.Attribute("key") == "DirectorDb").Value);
+		}
+
+		[Fact]
+		public void SetupPreviewsEnableOkOnceLoaded()
+		{
+			Form dialog = null;
+			Button ok = null;
+			ConnectionFormsThread.Invoke(() =>
+			{
+				dialog = new Track.Common.Setup.ConfirmationDialog(_track, null, DirectorDbCode.Skip, ExportDbCode.Setup, RuntrackingCode.Setup, SetupCode.Load);
+				ok = ((SubmitControl)dialog.GetType().GetField("_submitControl", Hidden).GetValue(dialog)).OkButton;
+				Assert.False(ok.Enabled);
+			});
+
+			Assert.True(SpinWait.SpinUntil(() => { bool enabled = false; ConnectionFormsThread.Invoke(() => enabled = ok.Enabled); return enabled; }, 10000));
+			ConnectionFormsThread.Invoke(() =>
+			{
+				var export = (DataGridView)typeof(Track.Common.Setup.PreviewControlBase).GetField("_dgv", Hidden).GetValue(((Track.Common.Setup.ConfirmationDialog)dialog).Export);
+				Assert.Equal("Drop and load", ((System.Data.DataTable)export.DataSource).Rows[0]["Action"]);
+				Assert.Equal(2, ((Track.Common.Setup.ConfirmationDialog)dialog).Runtracking.Entities.Count());
+				dialog.Dispose();
+			});
+		}
+
+		[Fact]
+		public void BaselinesAreSavedModifiedMadeCurrentAndDeleted()
+		{
+			var saved = _track.SaveBaseline(new DateTime(2026, 12, 5), "Second", "c", true).Baseline.Single(b => b.Title == "Second");
+			Assert.Equal(new[] { saved.BaselineId }, _track.GetBaselineList().Baseline.Where(b => b.IsCurrent).Select(b => b.BaselineId));
+
+			_track.ModifyBaseline(saved.BaselineId, saved.Time, "Renamed", "c");
+			Assert.True(_track.SetBaselineCurrent(1).Baseline.Single(b => b.BaselineId == 1).IsCurrent);
+			Assert.Equal(new[] { "First load" }, _track.DeleteBaseline(saved.BaselineId).Baseline.Select(b => b.Title));
+		}
+
+		[Fact]
+		public void ValuesetsOfOneProjectTypeAreListedBaselinedAndUpdated()
+		{
+			Assert.Equal(new[] { "Cost centre", "Department" }, _track.ValuesetList("Source").Valueset.Select(v => v.Name).OrderBy(n => n));
+
+			_track.ValuesetSaveBaseline(false);
+			Assert.All(_track.ValuesetList("Target").Valueset, v => Assert.Equal(v.Count, v.Baseline));
+			Assert.Contains(_track.ValuesetList("Source").Valueset, v => v.Count != v.Baseline);
+
+			var update = new DataservicesUpdateValuesets { ProjectType = "Target" };
+			var payGrade = _track.ValuesetList("Target").Valueset.Single(v => v.Name == "Pay grade");
+			update.AddValueset(payGrade.ProjectID, payGrade.ItemID, payGrade.Name);
+			_track.JobSubmit(update, "Update Valuesets", false).Wait(true);
+			var job = _track.JobList().Job.Single(j => j.Header == "Update Valuesets");
+			Assert.Contains(payGrade.ItemID.ToString(), _track.JobGet(job.JobId).Job[0].Parameters);
+		}
+
+		[Fact]
+		public void RunParametersSavedToAFileAreLoadedBackAndAFileOfTheOtherTypeIsRefused()
+		{
+			var file = Path.GetTempFileName();
+			var panels = _OpenTrackForm().Where(c => c.GetType().Name == "RunParametersPanel").ToList();
+			ConnectionFormsThread.Invoke(() =>
+			{
+				var target = panels.Single(p => (string)p.GetType().GetProperty("Parameter").GetValue(p) == "Target");
+				var source = panels.Single(p => p != target);
+				target.Visible = source.Visible = true;
+				Application.DoEvents();
+				// Closes the message boxes the panel shows.
+				var closer = new System.Windows.Forms.Timer { Interval = 100 };
+				closer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => f.Close());
+				closer.Start();
+
+				target.GetType().GetMethod("_Save", Hidden).Invoke(target, new object[] { file });
+				_track.Runparameter_Set(new Guid("a2c52544-62a4-4345-b1e6-396544e13ee9"), new Guid("8b9c0d1e-2f3a-4b5c-6d7e-8f9a0b1c2d3e"), "HR");
+				source.GetType().GetMethod("_Load", Hidden).Invoke(source, new object[] { file });
+				Assert.Equal("HR", _track.Runparameter_List("Target").RunParameter.Single(p => p.Name == "CompanyCode").Value);
+				target.GetType().GetMethod("_Load", Hidden).Invoke(target, new object[] { file });
+				closer.Dispose();
+			});
+			Assert.Equal("PAY", _track.Runparameter_List("Target").RunParameter.Single(p => p.Name == "CompanyCode").Value);
+			File.Delete(file);
+		}
+
+		[Fact]
+		public void ExtensionUsagesAreAddedModifiedMadeDefaultAndDeleted()
+		{
+			var values = new XElement("values", new XElement("value", new XAttribute("name", "Separator"), new XAttribute("value", "|")));
+			_track.ExtensionUsageAdd("Pipe", "Director.Extensions.CsvSerializer", "CSV serializer", ExtensionType.ExportSerializer, values);
+			var pipe = _track.ExtensionUsageList().ExtensionUsage.Single(u => u.Name == "Pipe");
+			Assert.False(pipe.IsDefault);
+
+			_track.ExtensionUsageModify(pipe.ID, "Pipe CSV", pipe.ExtensionClassName, pipe.ExtensionDisplayName, values);
+			_track.ExtensionUsageSetDefault(pipe.ID);
+			Assert.Equal(new[] { "Pipe CSV" }, _track.ExtensionUsageTypeList(ExtensionType.ExportSerializer).Where(u => u.IsDefault).Select(u => u.Name));
+
+			_track.ExtensionUsageDelete(pipe.ID);
+			Assert.DoesNotContain(_track.ExtensionUsageList().ExtensionUsage, u => u.ID == pipe.ID);
+		}
+
+		/// <summary>The panels of a new track window of the track.</summary>
+		private System.Collections.Generic.List<Control> _OpenTrackForm()
+		{
+			var panels = new System.Collections.Generic.List<Control>();
+			ConnectionFormsThread.Invoke(() =>
+			{
+				var form = (Form)Activator.CreateInstance(_client.GetType("SelvaVex.Director.Client.Track.TrackForm"), _payrollTest, new Master(_domain));
+				form.Show();
+				Application.DoEvents();
+				panels.AddRange(((Control)form.GetType().GetField("_canvasPanel", Hidden).GetValue(form)).Controls.Cast<Control>());
+			});
+			return panels;
+		}
+
+		private class Connection : IRemoteConnection
+		{
+			public string MasterServer { get; set; }
+			public RemoteConnectionMode Mode { get; set; } = RemoteConnectionMode.Anonymous;
+			public string User { get; set; }
+			public string Password { get; set; }
+			public bool RememberPassword { get; set; }
+			public bool SSL { get; set; }
+			public bool AcceptUntrusted { get; set; }
+			public DateTime LastConnect { get; set; }
+			public bool CanAutoConnect { get { return true; } }
+		}
+	}
+}
