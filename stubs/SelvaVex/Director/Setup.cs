@@ -1,11 +1,11 @@
-// Stand-in for the maker's SelvaVex.Director.Setup: what each setup step does; the names of one meaning share a value.
+// Stand-in for the maker's SelvaVex.Director.Setup: what each step of a track setup does. Names of one meaning share a value.
 namespace SelvaVex.Director.Setup
 {
     public enum DirectorDbCode
     {
         Skip = 0,
-        Undefined = Skip,
         Nothing = Skip,
+        Undefined = Skip,
         Load = 1,
         Setup = 2,
         Drop = 3
@@ -19,8 +19,8 @@ namespace SelvaVex.Director.Setup
         Populate = Load,
         Setup = 2,
         CreateAndPopulate = Setup,
-        One = Setup,
-        Drop = 3
+        Drop = 3,
+        One = 4
     }
 
     public enum SetupCode
@@ -60,8 +60,8 @@ namespace SelvaVex.Director.Setup
     public enum RuntrackingCode
     {
         Skip = 0,
-        Undefined = Skip,
         None = Skip,
+        Undefined = Skip,
         Setup = 1
     }
 
