@@ -111,6 +111,99 @@ namespace SelvaVex.Director.JobParameters
         }
     }
 
+    public class Setup : JobParameters
+    {
+        public Setup() : base(1) { }
+
+        public string Header { get { return "Setup " + Action; } }
+        public DirectorPart Director { get { return new DirectorPart(GetList()); } }
+        public ExportPart Export { get { return new ExportPart(GetList()); } }
+        public SetupPart SetupPrm { get { return new SetupPart(GetList()); } }
+        public EnvironmentPart Environment { get { return new EnvironmentPart(GetList()); } }
+        public AuditPart Audit { get { return new AuditPart(GetList()); } }
+        public RejectPart Reject { get { return new RejectPart(GetList()); } }
+        public RuntrackingPart Runtracking { get { return new RuntrackingPart(GetList()); } }
+        public SourceFilesPart SourceFiles { get { return new SourceFilesPart(GetList()); } }
+
+        public class DirectorPart : JobParameterPart
+        {
+            internal DirectorPart(InfoList list) : base(list) { }
+            public DirectorDbCode DirectorDb { get { return GetValue<DirectorDbCode>(); } set { SetValue(value); } }
+            public EnvironmentCode EnvironmentCode { get { return GetValue<EnvironmentCode>(); } set { SetValue(value); } }
+        }
+
+        public class ExportPart : JobParameterPart
+        {
+            internal ExportPart(InfoList list) : base(list) { }
+            public ExportDbCode ExportDb { get { return GetValue<ExportDbCode>(); } set { SetValue(value); } }
+        }
+
+        public class SetupPart : JobParameterPart
+        {
+            internal SetupPart(InfoList list) : base(list) { }
+            public SetupCode SetupCode { get { return GetValue<SetupCode>(); } set { SetValue(value); } }
+            public string Engine { get { return GetValue<string>(); } set { SetValue(value); } }
+        }
+
+        public class EnvironmentPart : JobParameterPart
+        {
+            internal EnvironmentPart(InfoList list) : base(list) { }
+            public EnvironmentCode Environment { get { return GetValue<EnvironmentCode>(); } set { SetValue(value); } }
+            public DirectorDbCode DirectorDb { get { return GetValue<DirectorDbCode>(); } set { SetValue(value); } }
+        }
+
+        public class AuditPart : JobParameterPart
+        {
+            internal AuditPart(InfoList list) : base(list) { }
+            public AuditCode Audit { get { return GetValue<AuditCode>(); } set { SetValue(value); } }
+        }
+
+        public class RejectPart : JobParameterPart
+        {
+            internal RejectPart(InfoList list) : base(list) { }
+            public RejectProcessingCode Reject { get { return GetValue<RejectProcessingCode>(); } set { SetValue(value); } }
+        }
+
+        public class RuntrackingPart : JobParameterPart
+        {
+            internal RuntrackingPart(InfoList list) : base(list) { }
+
+            public void SetEntities(IEnumerable<MigExportEntityBase> entities)
+            {
+                foreach (var entity in entities)
+                {
+                    AddItem("Entities", entity.EntityID, entity.Name);
+                }
+            }
+        }
+
+        public class SourceFilesPart : JobParameterPart
+        {
+            internal SourceFilesPart(InfoList list) : base(list) { }
+            public SourceFilesCode SourceFiles { get { return GetValue<SourceFilesCode>(); } set { SetValue(value); } }
+        }
+    }
+
+    public class Index : JobParameters
+    {
+        public Index() : base(2) { }
+        public IndexCode IndexCode { get { return GetValue<IndexCode>(); } set { SetValue(value); } }
+    }
+
+    /// <summary>
+    /// The events of one entity a job is to handle.
+    /// </summary>
+    public class DataservicesUpdateValuesets : JobParameters
+    {
+        public DataservicesUpdateValuesets() : base(9) { }
+        public string ProjectType { get { return GetValue<string>(); } set { SetValue(value); } }
+
+        public void AddValueset(Guid projectID, Guid itemID, string name)
+        {
+            AddItem("Valuesets", itemID, name).SetValue("ProjectID", projectID.ToString());
+        }
+    }
+
     public class Extension : JobParameters
     {
         public Extension() : base(12) { }
