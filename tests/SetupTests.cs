@@ -48,6 +48,7 @@ namespace SelvaVex.Director.Client.Tests
 					form.Close();
 			});
 			typeof(Domain).GetField("Pulse", Hidden).SetValue(_domain, null);
+			typeof(Domain).GetField("AccessChanged", Hidden).SetValue(_domain, null);
 			_domain.Connect(null);
 			_server.Dispose();
 		}
