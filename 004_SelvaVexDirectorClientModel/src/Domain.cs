@@ -307,9 +307,9 @@ namespace SelvaVex.Director.Client.Model
 
                             _permissions = newPermissions;
 
-                            AccessChanged?.Invoke(this, EventArgs.Empty);
-
                             _lastPermissionHash = hash;
+
+                            AccessChanged?.Invoke(this, EventArgs.Empty);
 
                         }
 
