@@ -107,7 +107,7 @@ namespace SelvaVex.Director.Client.CustomControls
             // SubmitControl
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(16F, 31F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
             this.Controls.Add(this.panel1);
             this.Margin = new System.Windows.Forms.Padding(8, 7, 8, 7);
             this.Name = "SubmitControl";
