@@ -53,6 +53,26 @@ namespace SelvaVex.Director.Client.Tests
 			}
 		}
 
+		[Fact]
+		public void HostedPanelHearsTheTracksStateFromTheFirstOneOn()
+		{
+			// A track that is stopped when the panel loads is reported stopped, not started.
+			var host = Activator.CreateInstance(_client.GetType("SelvaVex.Director.Client.Track.Extension.ExtensionPanel"), true);
+			var hosted = new RecordingPanel();
+			host.GetType().GetMethod("SetHostedPanel").Invoke(host, new object[] { hosted });
+			var change = host.GetType().GetMethod("ProcessStateChange", BindingFlags.NonPublic | BindingFlags.Instance);
+			foreach (var state in new[] { ProcessState.Stopped, ProcessState.Starting, ProcessState.Running, ProcessState.Stopped })
+				change.Invoke(host, new object[] { state });
+			Assert.Equal(new[] { "stopped", "started", "started", "stopped" }, hosted.Heard);
+		}
+
+		private class RecordingPanel : ExtensionPanelBase
+		{
+			public readonly List<string> Heard = new List<string>();
+			public override void TrackStarted() { Heard.Add("started"); }
+			public override void TrackStopped() { Heard.Add("stopped"); }
+		}
+
 		private class UnmarkedManager : ExtensionManagerBase
 		{
 			public override void Initialize(IExtensionManagerContext context)

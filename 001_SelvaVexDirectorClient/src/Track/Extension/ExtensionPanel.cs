@@ -16,7 +16,9 @@ namespace SelvaVex.Director.Client.Track.Extension
     internal class ExtensionPanel : TrackPanelBase, IExtensionPanelContext
     {
         private ExtensionPanelBase _hostedPanel;
-        private bool _trackRunning;
+        // Taken as running until the first state arrives, so a track that is stopped when the
+        // panel loads reports a stop.
+        private bool _trackRunning = true;
         private Domain _domain;
         private readonly Lazy<ExtensionTrackProfile> _profile;
         private System.ComponentModel.IContainer components;
