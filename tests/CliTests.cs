@@ -64,21 +64,29 @@ namespace SelvaVex.Director.Client.Tests
 		}
 
 		[Fact]
-		public void DeployUploadsTheBuildAndStartsTheTickedTrack()
+		public void DeployUploadsTheBuildAndStartsTheTickedTrackWithItsSetup()
 		{
+			bool? setupLocked = null;
 			_Drive<DeployDialog>(dlg =>
 			{
 				var deploy = _Get<Button>(dlg, "_btDeploy");
 				if (!deploy.Enabled)
 					return false;
-				_Get<List<ViewModelTrack>>(dlg, "_list").Single(vm => vm.TrackID == _payrollTest).Restart = true;
+				var vm = _Get<List<ViewModelTrack>>(dlg, "_list").Single(t => t.TrackID == _payrollTest);
+				vm.Restart = true;
+				// The user ticks Run setup in the grid once Restart is ticked.
+				var row = _Get<DataGridView>(dlg, "_dgvTrack").Rows.Cast<DataGridViewRow>().Single(r => r.DataBoundItem == vm);
+				setupLocked = row.Cells[_Get<DataGridViewColumn>(dlg, "_columnRunSetup").Index].ReadOnly;
+				vm.RunSetup = true;
 				deploy.PerformClick();
 				return true;
 			});
 			Assert.Equal(0, _Run("Deploy", "--EngineID", _sourceEngine, "--BuildOutput", _buildOutput));
 			var output = _out.ToString();
+			Assert.False(setupLocked);
 			Assert.Contains("Deployed successfully to remote location", output);
 			Assert.Contains("localhost #1 Track is Running", output);
+			Assert.Contains("localhost #1 Setup completed", output);
 			Assert.Contains("migsrv02 #1 Skipped", output);
 			Assert.False(File.Exists(_buildOutput + ".zip"));
 		}

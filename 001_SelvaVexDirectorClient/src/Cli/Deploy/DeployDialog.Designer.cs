@@ -206,7 +206,6 @@ namespace SelvaVex.Director.Client.Cli.Deploy
             this._columnRunSetup.HeaderText = "Setup";
             this._columnRunSetup.MinimumWidth = 6;
             this._columnRunSetup.Name = "_columnRunSetup";
-            this._columnRunSetup.ReadOnly = true;
             this._columnRunSetup.Width = 6;
             // 
             // _columnJobStateNum

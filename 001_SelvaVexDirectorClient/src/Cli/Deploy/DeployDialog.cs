@@ -412,8 +412,8 @@ namespace SelvaVex.Director.Client.Cli.Deploy
             foreach (DataGridViewRow row in _dgvTrack.Rows.Cast<DataGridViewRow>())
             {
                 var vm = row.DataBoundItem as ViewModelTrack;
-                // Tracks in Error cannot be toggled. RunSetup is editable only for rows that had
-                // Restart set when binding completed.
+                // Tracks in Error cannot be toggled. Each time binding completes, RunSetup is locked
+                // for rows without Restart; the column itself is editable, so setup can be reached.
                 row.Cells[_columnRestart.Index].ReadOnly = ProcessState.Error == vm.TrackState;
                 row.Cells[_columnRunSetup.Index].ReadOnly = ProcessState.Error == vm.TrackState || !vm.Restart;
             }
