@@ -19,8 +19,8 @@ namespace SelvaVex.Director.Client.Tests
 	public class CliTests : IDisposable
 	{
 		private const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
-		private static readonly string _sourceEngine = "490f0cf3-4fd0-4f03-a685-0bc38612f531";
-		private static readonly string _targetEngine = "122a1ec9-d762-40eb-93f8-6fa4ac1d4249";
+		private const string _sourceEngine = "490f0cf3-4fd0-4f03-a685-0bc38612f531";
+		private const string _targetEngine = "122a1ec9-d762-40eb-93f8-6fa4ac1d4249";
 		private static readonly Guid _payrollTest = new Guid("a3828876-e0fb-4b44-a87f-a5c719b58d33");
 		private readonly ServerProcess _server = new ServerProcess();
 		private readonly string _buildOutput = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "CliTests", Guid.NewGuid().ToString("N"), "bin")).FullName;
@@ -91,8 +91,10 @@ namespace SelvaVex.Director.Client.Tests
 			Assert.False(File.Exists(_buildOutput + ".zip"));
 		}
 
-		[Fact]
-		public void DebugRunsTheRuntimeOnTheBuildWithItsConfig()
+		[Theory]
+		[InlineData(_sourceEngine, "Engine.Source.ProjectDLL = Source.Engine.dll")]
+		[InlineData(_targetEngine, "Engine.Target.FactoryDll = Target.Engine.dll")]
+		public void DebugRunsTheRuntimeOnTheBuildWithItsConfig(string engine, string loader)
 		{
 			_StartTrack(_payrollTest);
 			_Drive<LocalDebugDialog>(dlg =>
@@ -112,10 +114,10 @@ namespace SelvaVex.Director.Client.Tests
 				}
 				return false;
 			});
-			Assert.Equal(0, _Run("Debug", "--EngineID", _targetEngine, "--BuildOutput", _buildOutput));
+			Assert.Equal(0, _Run("Debug", "--EngineID", engine, "--BuildOutput", _buildOutput));
 			var output = _out.ToString();
 			Assert.Contains($"Director runtime stand-in: runjob {_payrollTest:D} ", output);
-			Assert.Contains("Engine.Target.FactoryDll = Target.Engine.dll", output);
+			Assert.Contains(loader, output);
 			Assert.Contains("Debug session terminated", output);
 		}
 

@@ -7,8 +7,8 @@ namespace SelvaVex
     public enum EngineCode
     {
         Source,
-        Export,
-        Import
+        Export = Source,
+        Import = 2
     }
 
     public enum EventSeverity
