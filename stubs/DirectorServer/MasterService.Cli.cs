@@ -23,6 +23,8 @@ namespace DirectorServer
             "        System.Console.WriteLine(\"Director runtime stand-in: \" + string.Join(\" \", args));\n" +
             "        var config = new System.Xml.XmlDocument();\n" +
             "        config.Load(\"SelvaVex.Track.dll.config\");\n" +
+            "        foreach (System.Xml.XmlElement add in config.SelectNodes(\"/configuration/connectionStrings/add\"))\n" +
+            "            System.Console.WriteLine(\"  \" + add.GetAttribute(\"name\") + \": \" + add.GetAttribute(\"connectionString\"));\n" +
             "        foreach (System.Xml.XmlElement add in config.SelectNodes(\"/configuration/appSettings/add\"))\n" +
             "            System.Console.WriteLine(\"  \" + add.GetAttribute(\"key\") + \" = \" + add.GetAttribute(\"value\"));\n" +
             "        System.Console.WriteLine(\"Director runtime stand-in: job done\");\n" +
