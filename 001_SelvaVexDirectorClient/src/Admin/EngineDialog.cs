@@ -31,7 +31,7 @@ namespace SelvaVex.Director.Client.Admin
             var btCancel = new Button { Text = "Cancel", Left = 333, Top = 170, DialogResult = DialogResult.Cancel };
             Controls.AddRange(new Control[] { _tbError, _btOk, btCancel });
 
-            _cbCode.DataSource = Enum.GetValues(typeof(SelvaVex.EngineCode)).Cast<SelvaVex.EngineCode>()
+            _cbCode.DataSource = Enum.GetValues(typeof(SelvaVex.EngineCode)).Cast<SelvaVex.EngineCode>().Distinct()
                 .Select(c => new d<SelvaVex.EngineCode, string>(c, c.GetLabel())).ToList();
             if (engineCode.HasValue)
             {
