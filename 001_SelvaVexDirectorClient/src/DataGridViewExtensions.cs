@@ -35,4 +35,19 @@ namespace SelvaVex.Director.Client
             return drv.Row as T;
         }
     }
+
+    public static class BindingSourceExtensions
+    {
+        /// <summary>
+        /// Binds a new list. Mono's CurrencyManager keeps its position through the reset that a
+        /// new DataSource raises, so a shorter list leaves it past the end and the grid's next
+        /// move throws. It follows rows removed one by one, so the old rows are removed first.
+        /// </summary>
+        public static void Rebind(this BindingSource bs, object dataSource)
+        {
+            while (0 < bs.Count)
+                bs.RemoveAt(0);
+            bs.DataSource = dataSource;
+        }
+    }
 }

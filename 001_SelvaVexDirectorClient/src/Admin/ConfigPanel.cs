@@ -113,7 +113,7 @@ namespace SelvaVex.Director.Client.Admin
             // The comparison ignores case, so "true" and "TRUE" both select Description.
             _rbDescription.Checked = string.Equals("True", t.FindByParameterName("ServerDescriptionInTrackWindow").ParameterValue ?? "True", StringComparison.OrdinalIgnoreCase);
 
-            _bs.DataSource = ds;
+            _bs.Rebind(ds);
             _sqlOptions.Changed += _SqlOptions_Changed;
             _tbSchemaServiceUrl.TextChanged += _SomethingChanged;
             _tbPulseInterval.TextChanged += _SomethingChanged;

@@ -112,7 +112,7 @@ namespace SelvaVex.Director.Client.Admin
 
         private void _Refresh(EnginesDataSet ds)
         {
-            _bs.DataSource = ds;
+            _bs.Rebind(ds);
             // The Type column has no bound property, so every rebind leaves it empty and its
             // labels are rewritten here.
             foreach (var row in _dgv.Rows.Cast<DataGridViewRow>())

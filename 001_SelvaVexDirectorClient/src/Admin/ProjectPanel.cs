@@ -105,7 +105,7 @@ namespace SelvaVex.Director.Client.Admin
 		{
 			// Mode and State have no data property, so their labels are written per row after each
 			// binding. Rebinding recreates the rows and drops those values.
-			_bs.DataSource = ds;
+			_bs.Rebind(ds);
 
 			// To show enums in readable form we need to manualy
 			// set their values into labels.

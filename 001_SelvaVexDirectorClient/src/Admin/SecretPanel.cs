@@ -21,7 +21,7 @@ namespace SelvaVex.Director.Client.Admin
 			// Events and stuff.
 			_btRefresh.Run = () => this.Master.Secret_List().ToList();
 			// The result is bound as is, and the grid shows only the Name column.
-			_btRefresh.Done = r => { _bs.DataSource = r; };
+			_btRefresh.Done = r => { _bs.Rebind(r); };
 			_btRefresh.Text = "Refresh";
 			_btAdd.Click += _BtAdd_Click;
 			_btModify.Click += _BtModify_Click;

@@ -32,7 +32,7 @@ namespace SelvaVex.Director.Client.Admin
 
             // The list result replaces the designer's typed schema as the grid's source.
             _btRefresh.Run += () => Master.Server_List();
-            _btRefresh.Done += (result) => _bs.DataSource = result;
+            _btRefresh.Done += (result) => _bs.Rebind(result);
             _btRefresh.Text = "Refresh";
             _btAdd.Click += _BtAdd_Click;
             _btModify.Click += _BtModify_Click;

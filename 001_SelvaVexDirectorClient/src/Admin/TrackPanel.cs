@@ -20,7 +20,7 @@ namespace SelvaVex.Director.Client.Admin
 
             _btRefresh.Run += () => Master.Track_List();
             // Each refresh rebinds the grid to the newly fetched list.
-            _btRefresh.Done += result => _bs.DataSource = result;
+            _btRefresh.Done += result => _bs.Rebind(result);
             _btRefresh.Text = "Refresh";
 
             _btAdd.Click += _BtAdd_Click;
