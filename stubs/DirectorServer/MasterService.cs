@@ -402,10 +402,13 @@ namespace DirectorServer
         {
             lock (Store.Data)
             {
+                // Filled into copies first, so a refused snapshot (a duplicate name) changes nothing.
+                var parameter = Store.Fill(Store.Table("Parameter").Clone(), ds.Parameter.Select());
+                var setting = Store.Fill(Store.Table("Setting").Clone(), ds.Setting.Select());
                 Store.Table("Parameter").Clear();
-                Store.Fill(Store.Table("Parameter"), ds.Parameter.Select());
+                Store.Table("Parameter").Merge(parameter);
                 Store.Table("Setting").Clear();
-                Store.Fill(Store.Table("Setting"), ds.Setting.Select());
+                Store.Table("Setting").Merge(setting);
             }
         }
 

@@ -113,6 +113,8 @@ namespace SelvaVex.Director.Client.Admin
             // The comparison ignores case, so "true" and "TRUE" both select Description.
             _rbDescription.Checked = string.Equals("True", t.FindByParameterName("ServerDescriptionInTrackWindow").ParameterValue ?? "True", StringComparison.OrdinalIgnoreCase);
 
+            // Mono's grid loses the new rows when the cell being edited is removed under it.
+            _dgvSettings.CurrentCell = null;
             _bs.Rebind(ds);
             _sqlOptions.Changed += _SqlOptions_Changed;
             _tbSchemaServiceUrl.TextChanged += _SomethingChanged;
@@ -136,6 +138,10 @@ namespace SelvaVex.Director.Client.Admin
                 t.FindByParameterName("PulseInterval").ParameterValue = _tbPulseInterval.Value.ToString();
                 // bool.ToString gives "True" or "False", which the load comparison reads back.
                 t.FindByParameterName("ServerDescriptionInTrackWindow").ParameterValue = _rbDescription.Checked.ToString();
+                // A row without a name is no setting, as a cleared name deletes its row; Mono's grid
+                // leaves such rows behind when the new row is only entered.
+                foreach (var r in _ds.Setting.Where(r => string.IsNullOrEmpty(r.Name)).ToList())
+                    r.Delete();
                 _ds.AcceptChanges();
 
                 try
