@@ -64,6 +64,7 @@ namespace SelvaVex.Director.Client.Tests
 				submitter.Setup(_track, null, null);
 			});
 			Action others = () => panel.GetType().GetMethod("_GoSourceFiles", Hidden).Invoke(panel, new object[] { submitter, SourceFilesCode.Reset });
+			_track.StartTrack();
 
 			panel.GetType().GetMethod("_GoDirectorDb", Hidden).Invoke(panel, new object[] { submitter, DirectorDbCode.Load, EnvironmentCode.Skip, others });
 
@@ -118,6 +119,7 @@ namespace SelvaVex.Director.Client.Tests
 			var update = new DataservicesUpdateValuesets { ProjectType = "Target" };
 			var payGrade = _track.ValuesetList("Target").Valueset.Single(v => v.Name == "Pay grade");
 			update.AddValueset(payGrade.ProjectID, payGrade.ItemID, payGrade.Name);
+			_track.StartTrack();
 			_track.JobSubmit(update, "Update Valuesets", false).Wait(true);
 			var job = _track.JobList().Job.Single(j => j.Header == "Update Valuesets");
 			Assert.Contains(payGrade.ItemID.ToString(), _track.JobGet(job.JobId).Job[0].Parameters);

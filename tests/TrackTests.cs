@@ -88,6 +88,24 @@ namespace SelvaVex.Director.Client.Tests
 		}
 
 		[Fact]
+		public void JobsOfAStoppedTrackWaitCancelableUntilTheTrackStarts()
+		{
+			_track.JobRestart(1, false);
+			_track.JobRestart(2, false);
+			var queued = _track.JobList().Job.Single(j => j.JobId == 1);
+			Assert.Equal(ExecutionStateCode.Queued, queued.ExecutionState);
+			Assert.True(queued.Cancelable);
+			_track.JobSetPriority(queued.LastInstanceId, PriorityCode.High);
+			_track.CancelJob(_track.JobList().Job.Single(j => j.JobId == 2).LastInstanceId);
+
+			_track.StartTrack();
+			var jobs = _track.JobList().Job;
+			Assert.Equal((int)PriorityCode.High, jobs.Single(j => j.JobId == 1).PriorityNum);
+			Assert.Equal(new[] { (int)JobStateCode.Succeeded, (int)JobStateCode.Canceled }, jobs.OrderBy(j => j.JobId).Select(j => j.JobStateNum));
+			Assert.DoesNotContain(jobs, j => j.Cancelable);
+		}
+
+		[Fact]
 		public void JobEventsCountTheirSamplesAtTheChosenSeverity()
 		{
 			var events = _track.JobEventList(2, 4).Event;

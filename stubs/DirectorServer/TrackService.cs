@@ -63,6 +63,10 @@ namespace DirectorServer
                 track["ProcessState"] = (int)ProcessState.Running;
                 track["ProcessId"] = 1000 + (int)track["NumberOnServer"];
                 track["ProcessError"] = DBNull.Value;
+                foreach (var queued in Store.Rows("JobInstance", "TrackID", trackID).Where(i => (int)ExecutionStateCode.Queued == (int)i["ExecutionStateNum"]).ToList())
+                {
+                    _Finish(queued);
+                }
             }
         }
 
@@ -192,7 +196,7 @@ namespace DirectorServer
             }
         }
 
-        /// <summary>Track processing is not rebuilt: the job gets a row and a finished instance with its log.</summary>
+        /// <summary>Track processing is not rebuilt: the job gets a row and an instance with its log, finished once the track runs.</summary>
         [WebMethod]
         public void JobSubmit(Guid trackID, string userName, int jobTypeId, Guid clientID, string header, bool waitForDebug, XmlElement parameters)
         {
@@ -233,8 +237,10 @@ namespace DirectorServer
             lock (Store.Data)
             {
                 var instance = Store.Find("JobInstance", jobInstanceId);
-                instance["JobStateNum"] = (int)JobStateCode.Canceled;
-                Store.Find("Job", instance["JobId"])["JobStateNum"] = (int)JobStateCode.Canceled;
+                var job = Store.Find("Job", instance["JobId"]);
+                instance["JobStateNum"] = job["JobStateNum"] = (int)JobStateCode.Canceled;
+                instance["ExecutionStateNum"] = job["ExecutionState"] = (int)ExecutionStateCode.Ended;
+                job["Cancelable"] = false;
                 _Log(instance, "Canceled by " + userName);
             }
         }
@@ -687,18 +693,33 @@ namespace DirectorServer
             }
         }
 
-        /// <summary>A new instance of the job, finished at once.</summary>
+        /// <summary>A new instance of the job: queued (cancelable, its priority settable) while the track is not running, else finished at once.</summary>
         private static void _Run(DataRow job, Guid clientID, string userName)
         {
             int instanceId = Store.NextId("JobInstance", "JobInstanceId");
-            var now = DateTime.Now;
-            var instance = Store.Table("JobInstance").Rows.Add(instanceId, job["JobId"], job["TrackID"], clientID, (int)JobStateCode.Succeeded, (int)ExecutionStateCode.Ended, now, now, userName, 0, "Director.Engine", "4.0");
-            job["TimeStart"] = now;
-            job["TimeEnd"] = now;
-            job["JobStateNum"] = (int)JobStateCode.Succeeded;
-            job["ExecutionState"] = (int)ExecutionStateCode.Ended;
+            var instance = Store.Table("JobInstance").Rows.Add(instanceId, job["JobId"], job["TrackID"], clientID, (int)JobStateCode.Waiting, (int)ExecutionStateCode.Queued, DBNull.Value, DBNull.Value, userName, 0, "Director.Engine", "4.0");
+            job["TimeStart"] = job["TimeEnd"] = DBNull.Value;
+            job["JobStateNum"] = (int)JobStateCode.Waiting;
+            job["ExecutionState"] = (int)ExecutionStateCode.Queued;
+            job["Cancelable"] = true;
             job["LastInstanceId"] = instanceId;
-            _Log(instance, "Job " + job["JobId"] + " started by " + userName);
+            _Log(instance, "Job " + job["JobId"] + " queued by " + userName);
+            if ((int)ProcessState.Running == (int)Store.Find("Track", job["TrackID"])["ProcessState"])
+            {
+                _Finish(instance);
+            }
+        }
+
+        /// <summary>The queued instance and its job run and end at once.</summary>
+        private static void _Finish(DataRow instance)
+        {
+            var job = Store.Find("Job", instance["JobId"]);
+            var now = DateTime.Now;
+            instance["TimeStart"] = instance["TimeEnd"] = job["TimeStart"] = job["TimeEnd"] = now;
+            instance["JobStateNum"] = job["JobStateNum"] = (int)JobStateCode.Succeeded;
+            instance["ExecutionStateNum"] = job["ExecutionState"] = (int)ExecutionStateCode.Ended;
+            job["Cancelable"] = false;
+            _Log(instance, "Job " + job["JobId"] + " started");
             _Log(instance, "Job " + job["JobId"] + " finished");
         }
 
