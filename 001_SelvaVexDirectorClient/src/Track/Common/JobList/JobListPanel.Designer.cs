@@ -314,6 +314,8 @@ namespace SelvaVex.Director.Client.Track.Common.JobList
             // 
             // _scDetail
             // 
+            this._scDetail.AutoScaleDimensions = new System.Drawing.SizeF(16F, 31F);
+            this._scDetail.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this._scDetail.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this._scDetail.Dock = System.Windows.Forms.DockStyle.Fill;
             this._scDetail.Location = new System.Drawing.Point(0, 0);
