@@ -135,8 +135,14 @@ namespace SelvaVex.Director.Client.Tests
 		}
 
 		[Fact]
-		public void GarbageSwitchIsKept()
+		public void GarbagePassOfAStartedTrackIsLoggedAndItsSwitchIsKept()
 		{
+			_track.Option_Set("JobRetentionDays", "0");
+			_track.StartTrack();
+			Assert.Empty(_track.JobList().Job);
+			var pass = _track.Garbage_ListLog().Log.Single();
+			Assert.Equal(new[] { "JobInstanceLog", "JobInstance", "Job" }, _track.Garbage_ListLogDetail(pass.LogTime).LogDetail.Select(d => d.TableName));
+
 			Assert.False(_track.Garbage_EnabledSet(false));
 			Assert.False(_track.Garbage_EnabledGet());
 			Assert.True(_track.Garbage_EnabledSet(true));

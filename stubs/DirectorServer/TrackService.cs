@@ -67,6 +67,10 @@ namespace DirectorServer
                 {
                     _Finish(queued);
                 }
+                if ((bool)track["GarbageEnabled"])
+                {
+                    _CollectGarbage(trackID);
+                }
             }
         }
 
@@ -181,6 +185,14 @@ namespace DirectorServer
                         row.ElapsedSeconds = (int)(end - start).TotalSeconds;
                     }
                     ds.JobInstance.Rows.Add(row);
+                    // The instance runs with the track's run parameters.
+                    foreach (var parameter in Store.Rows("RunParameter", "TrackID", trackID))
+                    {
+                        var runParameter = ds.RunParameter.NewRow();
+                        Store.Copy(parameter, runParameter);
+                        runParameter.JobInstanceId = row.JobInstanceId;
+                        ds.RunParameter.Rows.Add(runParameter);
+                    }
                 }
                 Store.Fill(ds.JobInstanceLog, Store.Rows("JobInstanceLog", "ClientID", instanceID));
                 return ds;
@@ -328,16 +340,44 @@ namespace DirectorServer
             }
         }
 
+        /// <summary>One row per garbage collector pass, with the rows it deleted.</summary>
         [WebMethod]
         public GarbageLogDataSet Garbage_ListLog(Guid trackID)
         {
-            return new GarbageLogDataSet();
+            lock (Store.Data)
+            {
+                var ds = new GarbageLogDataSet();
+                foreach (var pass in _garbageLog.Select().Where(r => trackID.Equals(r["TrackID"])).GroupBy(r => (DateTime)r["LogTime"]))
+                {
+                    var row = ds.Log.NewRow();
+                    row.LogTime = row.EndTime = pass.Key;
+                    row.Elapsed = TimeSpan.Zero;
+                    row.Deleted = pass.Sum(r => (int)r["Deleted"]);
+                    ds.Log.Rows.Add(row);
+                }
+                return ds;
+            }
         }
 
+        /// <summary>The pass's tables, one row each.</summary>
         [WebMethod]
         public GarbageLogDetailDataSet Garbage_ListLogDetail(Guid trackID, DateTime logTime)
         {
-            return new GarbageLogDetailDataSet();
+            lock (Store.Data)
+            {
+                var ds = new GarbageLogDetailDataSet();
+                foreach (var table in _garbageLog.Select().Where(r => trackID.Equals(r["TrackID"]) && logTime.Equals(r["LogTime"])))
+                {
+                    var row = ds.LogDetail.NewRow();
+                    row.TableName = (string)table["TableName"];
+                    row.StartTime = row.EndTime = logTime;
+                    row.Elapsed = TimeSpan.Zero;
+                    row.Deleted = (int)table["Deleted"];
+                    row.StatementText = (string)table["StatementText"];
+                    ds.LogDetail.Rows.Add(row);
+                }
+                return ds;
+            }
         }
 
         [WebMethod]
@@ -674,6 +714,29 @@ namespace DirectorServer
                 }
             }
             return remoteFileName;
+        }
+
+        // The garbage collector's passes: track, pass time, table, rows deleted, statement.
+        private static readonly DataTable _garbageLog = new DataTable
+        {
+            Columns = { { "TrackID", typeof(Guid) }, { "LogTime", typeof(DateTime) }, { "TableName", typeof(string) }, { "Deleted", typeof(int) }, { "StatementText", typeof(string) } }
+        };
+
+        /// <summary>A garbage collector pass: deletes the jobs that ended more than the track's JobRetentionDays ago, with their instances and logs.</summary>
+        private static void _CollectGarbage(Guid trackID)
+        {
+            var option = Store.Rows("Option", "TrackID", trackID).Concat(Store.Table("Option").Select("TrackID IS NULL")).First(o => "JobRetentionDays".Equals(o["OptionName"]));
+            var now = DateTime.Now;
+            now = now.AddTicks(-(now.Ticks % TimeSpan.TicksPerSecond));
+            var before = now.AddDays(-int.Parse((option["OverriddenValue"] as string) ?? (string)option["OptionValue"]));
+            var jobs = Store.Rows("Job", "TrackID", trackID).Where(j => j["TimeEnd"] is DateTime end && end < before).ToList();
+            var instances = jobs.SelectMany(j => Store.Rows("JobInstance", "JobId", j["JobId"])).ToList();
+            var logs = instances.SelectMany(i => Store.Rows("JobInstanceLog", "ClientID", i["ClientID"])).ToList();
+            foreach (var deleted in new[] { Tuple.Create("JobInstanceLog", logs), Tuple.Create("JobInstance", instances), Tuple.Create("Job", jobs) })
+            {
+                deleted.Item2.ForEach(r => r.Table.Rows.Remove(r));
+                _garbageLog.Rows.Add(trackID, now, deleted.Item1, deleted.Item2.Count, "DELETE " + deleted.Item1 + " OF JOBS ENDED BEFORE " + before.ToString("s"));
+            }
         }
 
         /// <summary>A track's folder on this machine, made when first asked for.</summary>
