@@ -152,7 +152,7 @@ namespace SelvaVex.Director.Client.Track.Common
 		{
 			// A result of any other type becomes null and unbinds the log grid.
 			GarbageLogDataSet dataSet = result as GarbageLogDataSet;
-			_bsLog.DataSource = dataSet;
+			_bsLog.DataSource = dataSet?.Log;
 		}
 
 		private object _RefreshDetail()
