@@ -82,10 +82,10 @@ namespace SelvaVex.Director.Client.Track.Common
                 }
             }
             this._SetState(state);
-            // Start/stop needs a Ready server and a track not already Starting; restart needs both
-            // server and track Ready.
+            // Start/stop needs a Ready server and a track not already Starting; restart needs a
+            // Ready server and a started (responsive) track.
             this._buttonTrackStartStop.Enabled = (ProcessState.Ready == this.Track.Server.ProcessState) && (ProcessState.Starting != state);
-            this._buttonTrackRestart.Enabled = (ProcessState.Ready == this.Track.Server.ProcessState) && (ProcessState.Ready == state);
+            this._buttonTrackRestart.Enabled = (ProcessState.Ready == this.Track.Server.ProcessState) && state.IsResponsive(true);
             this._buttonError.Visible = this.Track.Error != null;
             this._lastTrackStatus = state;
         }
