@@ -366,6 +366,7 @@ namespace SelvaVex.Director.Client.Track.Common.Setup
       // 
       // _submitControl
       // 
+      this._submitControl.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
       this._submitControl.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)
             | System.Windows.Forms.AnchorStyles.Right)));
       this._submitControl.Location = new System.Drawing.Point(12, 393);
