@@ -63,6 +63,14 @@ namespace DirectorServer
                 track["ProcessState"] = (int)ProcessState.Running;
                 track["ProcessId"] = 1000 + (int)track["NumberOnServer"];
                 track["ProcessError"] = DBNull.Value;
+                foreach (var queued in Store.Rows("JobInstance", "TrackID", trackID).Where(i => (int)ExecutionStateCode.Queued == (int)i["ExecutionStateNum"]).ToList())
+                {
+                    _Finish(queued);
+                }
+                if ((bool)track["GarbageEnabled"])
+                {
+                    _CollectGarbage(trackID);
+                }
             }
         }
 
@@ -177,6 +185,14 @@ namespace DirectorServer
                         row.ElapsedSeconds = (int)(end - start).TotalSeconds;
                     }
                     ds.JobInstance.Rows.Add(row);
+                    // The instance runs with the track's run parameters.
+                    foreach (var parameter in Store.Rows("RunParameter", "TrackID", trackID))
+                    {
+                        var runParameter = ds.RunParameter.NewRow();
+                        Store.Copy(parameter, runParameter);
+                        runParameter.JobInstanceId = row.JobInstanceId;
+                        ds.RunParameter.Rows.Add(runParameter);
+                    }
                 }
                 Store.Fill(ds.JobInstanceLog, Store.Rows("JobInstanceLog", "ClientID", instanceID));
                 return ds;
@@ -192,7 +208,7 @@ namespace DirectorServer
             }
         }
 
-        /// <summary>Track processing is not rebuilt: the job gets a row and a finished instance with its log.</summary>
+        /// <summary>Track processing is not rebuilt: the job gets a row and an instance with its log, finished once the track runs.</summary>
         [WebMethod]
         public void JobSubmit(Guid trackID, string userName, int jobTypeId, Guid clientID, string header, bool waitForDebug, XmlElement parameters)
         {
@@ -233,8 +249,10 @@ namespace DirectorServer
             lock (Store.Data)
             {
                 var instance = Store.Find("JobInstance", jobInstanceId);
-                instance["JobStateNum"] = (int)JobStateCode.Canceled;
-                Store.Find("Job", instance["JobId"])["JobStateNum"] = (int)JobStateCode.Canceled;
+                var job = Store.Find("Job", instance["JobId"]);
+                instance["JobStateNum"] = job["JobStateNum"] = (int)JobStateCode.Canceled;
+                instance["ExecutionStateNum"] = job["ExecutionState"] = (int)ExecutionStateCode.Ended;
+                job["Cancelable"] = false;
                 _Log(instance, "Canceled by " + userName);
             }
         }
@@ -322,16 +340,44 @@ namespace DirectorServer
             }
         }
 
+        /// <summary>One row per garbage collector pass, with the rows it deleted.</summary>
         [WebMethod]
         public GarbageLogDataSet Garbage_ListLog(Guid trackID)
         {
-            return new GarbageLogDataSet();
+            lock (Store.Data)
+            {
+                var ds = new GarbageLogDataSet();
+                foreach (var pass in _garbageLog.Select().Where(r => trackID.Equals(r["TrackID"])).GroupBy(r => (DateTime)r["LogTime"]))
+                {
+                    var row = ds.Log.NewRow();
+                    row.LogTime = row.EndTime = pass.Key;
+                    row.Elapsed = TimeSpan.Zero;
+                    row.Deleted = pass.Sum(r => (int)r["Deleted"]);
+                    ds.Log.Rows.Add(row);
+                }
+                return ds;
+            }
         }
 
+        /// <summary>The pass's tables, one row each.</summary>
         [WebMethod]
         public GarbageLogDetailDataSet Garbage_ListLogDetail(Guid trackID, DateTime logTime)
         {
-            return new GarbageLogDetailDataSet();
+            lock (Store.Data)
+            {
+                var ds = new GarbageLogDetailDataSet();
+                foreach (var table in _garbageLog.Select().Where(r => trackID.Equals(r["TrackID"]) && logTime.Equals(r["LogTime"])))
+                {
+                    var row = ds.LogDetail.NewRow();
+                    row.TableName = (string)table["TableName"];
+                    row.StartTime = row.EndTime = logTime;
+                    row.Elapsed = TimeSpan.Zero;
+                    row.Deleted = (int)table["Deleted"];
+                    row.StatementText = (string)table["StatementText"];
+                    ds.LogDetail.Rows.Add(row);
+                }
+                return ds;
+            }
         }
 
         [WebMethod]
@@ -670,6 +716,29 @@ namespace DirectorServer
             return remoteFileName;
         }
 
+        // The garbage collector's passes: track, pass time, table, rows deleted, statement.
+        private static readonly DataTable _garbageLog = new DataTable
+        {
+            Columns = { { "TrackID", typeof(Guid) }, { "LogTime", typeof(DateTime) }, { "TableName", typeof(string) }, { "Deleted", typeof(int) }, { "StatementText", typeof(string) } }
+        };
+
+        /// <summary>A garbage collector pass: deletes the jobs that ended more than the track's JobRetentionDays ago, with their instances and logs.</summary>
+        private static void _CollectGarbage(Guid trackID)
+        {
+            var option = Store.Rows("Option", "TrackID", trackID).Concat(Store.Table("Option").Select("TrackID IS NULL")).First(o => "JobRetentionDays".Equals(o["OptionName"]));
+            var now = DateTime.Now;
+            now = now.AddTicks(-(now.Ticks % TimeSpan.TicksPerSecond));
+            var before = now.AddDays(-int.Parse((option["OverriddenValue"] as string) ?? (string)option["OptionValue"]));
+            var jobs = Store.Rows("Job", "TrackID", trackID).Where(j => j["TimeEnd"] is DateTime end && end < before).ToList();
+            var instances = jobs.SelectMany(j => Store.Rows("JobInstance", "JobId", j["JobId"])).ToList();
+            var logs = instances.SelectMany(i => Store.Rows("JobInstanceLog", "ClientID", i["ClientID"])).ToList();
+            foreach (var deleted in new[] { Tuple.Create("JobInstanceLog", logs), Tuple.Create("JobInstance", instances), Tuple.Create("Job", jobs) })
+            {
+                deleted.Item2.ForEach(r => r.Table.Rows.Remove(r));
+                _garbageLog.Rows.Add(trackID, now, deleted.Item1, deleted.Item2.Count, "DELETE " + deleted.Item1 + " OF JOBS ENDED BEFORE " + before.ToString("s"));
+            }
+        }
+
         /// <summary>A track's folder on this machine, made when first asked for.</summary>
         private static string _TrackFolder(Guid trackID, MigTrackFolder trackFolder)
         {
@@ -687,18 +756,33 @@ namespace DirectorServer
             }
         }
 
-        /// <summary>A new instance of the job, finished at once.</summary>
+        /// <summary>A new instance of the job: queued (cancelable, its priority settable) while the track is not running, else finished at once.</summary>
         private static void _Run(DataRow job, Guid clientID, string userName)
         {
             int instanceId = Store.NextId("JobInstance", "JobInstanceId");
-            var now = DateTime.Now;
-            var instance = Store.Table("JobInstance").Rows.Add(instanceId, job["JobId"], job["TrackID"], clientID, (int)JobStateCode.Succeeded, (int)ExecutionStateCode.Ended, now, now, userName, 0, "Director.Engine", "4.0");
-            job["TimeStart"] = now;
-            job["TimeEnd"] = now;
-            job["JobStateNum"] = (int)JobStateCode.Succeeded;
-            job["ExecutionState"] = (int)ExecutionStateCode.Ended;
+            var instance = Store.Table("JobInstance").Rows.Add(instanceId, job["JobId"], job["TrackID"], clientID, (int)JobStateCode.Waiting, (int)ExecutionStateCode.Queued, DBNull.Value, DBNull.Value, userName, 0, "Director.Engine", "4.0");
+            job["TimeStart"] = job["TimeEnd"] = DBNull.Value;
+            job["JobStateNum"] = (int)JobStateCode.Waiting;
+            job["ExecutionState"] = (int)ExecutionStateCode.Queued;
+            job["Cancelable"] = true;
             job["LastInstanceId"] = instanceId;
-            _Log(instance, "Job " + job["JobId"] + " started by " + userName);
+            _Log(instance, "Job " + job["JobId"] + " queued by " + userName);
+            if ((int)ProcessState.Running == (int)Store.Find("Track", job["TrackID"])["ProcessState"])
+            {
+                _Finish(instance);
+            }
+        }
+
+        /// <summary>The queued instance and its job run and end at once.</summary>
+        private static void _Finish(DataRow instance)
+        {
+            var job = Store.Find("Job", instance["JobId"]);
+            var now = DateTime.Now;
+            instance["TimeStart"] = instance["TimeEnd"] = job["TimeStart"] = job["TimeEnd"] = now;
+            instance["JobStateNum"] = job["JobStateNum"] = (int)JobStateCode.Succeeded;
+            instance["ExecutionStateNum"] = job["ExecutionState"] = (int)ExecutionStateCode.Ended;
+            job["Cancelable"] = false;
+            _Log(instance, "Job " + job["JobId"] + " started");
             _Log(instance, "Job " + job["JobId"] + " finished");
         }
 
