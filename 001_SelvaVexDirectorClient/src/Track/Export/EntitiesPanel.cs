@@ -511,7 +511,7 @@ namespace SelvaVex.Director.Client.Track.Export {
             // 
             // _panelLaunch1
             // 
-            this._panelLaunch1.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            this._panelLaunch1.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             this._panelLaunch1.Controls.Add(this._btTransfer);
             this._panelLaunch1.Controls.Add(this._btIgnore);
             this._panelLaunch1.Controls.Add(this._btUnload);
@@ -570,7 +570,7 @@ namespace SelvaVex.Director.Client.Track.Export {
             // EntitiesPanel
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = AutoScaleMode.Font;
+            this.AutoScaleMode = AutoScaleMode.Inherit;
             this.Controls.Add(this.label1);
             this.Controls.Add(this._cbIncludeIgnored);
             this.Controls.Add(this._btDependencies);
