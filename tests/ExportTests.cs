@@ -5,6 +5,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using System.Xml;
 using SelvaVex.Connection;
 using SelvaVex.Director;
@@ -106,7 +107,7 @@ namespace SelvaVex.Director.Client.Tests
 			Assert.Equal(department.LoadedCount, department.BaselineCount);
 
 			_track.ExportSourceViewSetForceInScope("dbo.vEmployee", true);
-			Assert.True(_track.ExportSourceViewStatusList().SourceView.Single().ForceInScope);
+			Assert.True(_track.ExportSourceViewStatusList().SourceView.Single(v => v.FullName == "dbo.vEmployee").ForceInScope);
 		}
 
 		[Fact]
@@ -116,7 +117,7 @@ namespace SelvaVex.Director.Client.Tests
 			var clear = new ExportSourceTable { Action = "Clear all files" };
 			clear.AddTable(table.ItemID, table.FullName);
 			_track.JobSubmit(clear, "Clear Files", false);
-			var view = _track.ExportSourceViewStatusList().SourceView.Single();
+			var view = _track.ExportSourceViewStatusList().SourceView.Single(v => v.FullName == "dbo.vEmployee");
 			var load = new ExportSourceView { Action = "Load", IncludeDescendants = true };
 			load.AddView(view.ItemID, view.FullName);
 			_track.JobSubmit(load, "Load " + view.ViewName, false);
@@ -124,6 +125,25 @@ namespace SelvaVex.Director.Client.Tests
 			var jobs = _track.JobList().Job;
 			Assert.Equal(table.FullName, _Parameters(jobs.Single(j => j.Header == "Clear Files").JobId).SelectSingleNode("list[@key='Tables']/list/value[@key='Name']").InnerText);
 			Assert.Equal(view.ItemID.ToString(), _Parameters(jobs.Single(j => j.Header == "Load vEmployee").JobId).SelectSingleNode("list[@key='Views']/list/value[@key='ID']").InnerText);
+		}
+
+		[Fact]
+		public void ViewQueryPlansAreFetchedForTheSqlplanFile()
+		{
+			var view = _track.ExportSourceViewStatusList().SourceView.Single(v => v.FullName == "dbo.vEmployee");
+			Assert.StartsWith("<ShowPlanXML", _track.ExportSourceViewCurrentQueryPlan(view.ItemID));
+			Assert.StartsWith("<ShowPlanXML", _track.ExportSourceViewAcceptedQueryPlan(view.ItemID));
+		}
+
+		[Fact]
+		public void EntitiesLaunchRowKeepsItsButtonsInAPanelNarrowerThanDesigned()
+		{
+			using (var panel = (Control)Activator.CreateInstance(_client.GetType("SelvaVex.Director.Client.Track.Export.EntitiesPanel"), true))
+			{
+				panel.Width -= 70;
+				var row = panel.Controls["_panelLaunch1"];
+				Assert.All(row.Controls.Cast<Control>(), b => Assert.True(b.Right <= row.Width, b.Name));
+			}
 		}
 
 		[Fact]
