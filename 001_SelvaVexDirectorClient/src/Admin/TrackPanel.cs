@@ -176,7 +176,8 @@ namespace SelvaVex.Director.Client.Admin
             _btUsage.Enabled = hasSelected;
             _btDelete.Enabled = hasSelected;
 
-            if (hasSelected)
+            // Under Mono a row being removed is still selected but no longer bound.
+            if (hasSelected && null != _dgv.SelectedRows[0].DataBoundItem)
             {
                 var trk = _dgv.SelectedRows[0].GetTypedRow<TracksDataSet.TracksRow>();
                 // Archiving can only be set on a non-archive track that already has a usage.
