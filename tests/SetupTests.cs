@@ -168,6 +168,21 @@ namespace SelvaVex.Director.Client.Tests
 			Assert.DoesNotContain(_track.ExtensionUsageList().ExtensionUsage, u => u.ID == pipe.ID);
 		}
 
+		[Fact]
+		public void AddingAnExportEntityUsageOffersItsExtensionWithAnEditorForEachParameter()
+		{
+			var ds = _track.ExtensionUsageList();
+			ConnectionFormsThread.Invoke(() =>
+			{
+				using (var dialog = new Track.Common.Extensions.ExtensionDialog(ds, ExtensionType.ExportEntityExport))
+				{
+					((ComboBox)dialog.GetType().GetField("_cbExtension", Hidden).GetValue(dialog)).SelectedIndex = 0;
+					Assert.Equal("Entity filter", dialog.UsageName);
+					Assert.Equal(new[] { "Where", "MaxRows", "SkipRejected" }, dialog.ParameterValues.Elements().Select(x => (string)x.Attribute("name")));
+				}
+			});
+		}
+
 		/// <summary>The panels of a new track window of the track.</summary>
 		private System.Collections.Generic.List<Control> _OpenTrackForm()
 		{
