@@ -59,7 +59,12 @@ namespace DirectorServer
             lock (Store.Data)
             {
                 var ds = new DeployDataSet();
-                var engine = Store.Find("Engine", engineID);
+                // An unknown engine gives a set without an engine row, which the deploy dialog reports.
+                var engine = Store.Table("Engine").Rows.Find(engineID);
+                if (null == engine)
+                {
+                    return ds;
+                }
                 Store.Fill(ds.Engine, new[] { engine });
                 Store.Fill(ds.Setting, Store.Table("Setting").Select());
                 var projects = Store.Table("Project").Select().Where(p => engine["EngineName"].Equals(p["SourceEngine"]) || engine["EngineName"].Equals(p["TargetEngine"])).Select(p => p["ProjectID"]).ToList();
