@@ -7,15 +7,10 @@ namespace SelvaVex.Director.Client.CustomControls
 {
     /// <summary>
     /// Grid of loaded counts: the rows cell is coloured by how its count compares with the
-    /// baseline (WeightedBaseline); a row never loaded shows as NeverLoaded. Under Mono a grid does
-    /// not follow a new DataSource of its BindingSource, and a BindingSource given a type at design
-    /// time drops its DataMember; this grid rebinds and puts the member back.
+    /// baseline (WeightedBaseline); a row never loaded shows as NeverLoaded.
     /// </summary>
-    public class BaselineGrid : DataGridView
+    public class BaselineGrid : RebindingDataGridView
     {
-        private BindingSource _bs;
-        private string _dataMember;
-
         public DataGridViewColumn BaselineColumn { get; set; }
         public DataGridViewColumn RowsColumn { get; set; }
         public DataGridViewColumn LoadedColumn { get; set; }
@@ -35,22 +30,6 @@ namespace SelvaVex.Director.Client.CustomControls
             e.CellStyle.BackColor = weight.Color;
             e.CellStyle.SelectionBackColor = weight.Color;
             e.CellStyle.SelectionForeColor = e.CellStyle.ForeColor;
-        }
-
-        protected override void OnDataSourceChanged(EventArgs e)
-        {
-            base.OnDataSourceChanged(e);
-            if (_bs != null || !(DataSource is BindingSource))
-                return;
-            _bs = (BindingSource)DataSource;
-            _bs.DataMemberChanged += (sender, args) => _dataMember = _bs.DataMember.Length > 0 ? _bs.DataMember : _dataMember;
-            _bs.DataSourceChanged += (sender, args) =>
-            {
-                if (_bs.DataMember.Length == 0 && _dataMember != null && !(_bs.DataSource is Type))
-                    _bs.DataMember = _dataMember;
-                DataSource = null;
-                DataSource = _bs;
-            };
         }
     }
 }

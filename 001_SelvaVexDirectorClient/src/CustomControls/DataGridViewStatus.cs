@@ -4,19 +4,24 @@ using System.Windows.Forms;
 namespace SelvaVex.Director.Client.CustomControls
 {
     /// <summary>
-    /// Grid of job states (and of job events and logs). Double buffered, so the animated state images do not flicker. Under Mono a
-    /// grid does not follow a new DataSource of its BindingSource, and a BindingSource given a type
-    /// at design time drops its DataMember; this grid rebinds and puts the member back.
+    /// Grid of job states (and of job events and logs). Double buffered, so the animated state images do not flicker.
     /// </summary>
-    public class DataGridViewStatus : DataGridView
+    public class DataGridViewStatus : RebindingDataGridView
     {
-        private BindingSource _bs;
-        private string _dataMember;
-
         public DataGridViewStatus()
         {
             DoubleBuffered = true;
         }
+    }
+
+    /// <summary>
+    /// Under Mono a grid does not follow a new DataSource of its BindingSource, and a BindingSource
+    /// given a type at design time drops its DataMember; this grid rebinds and puts the member back.
+    /// </summary>
+    public class RebindingDataGridView : DataGridView
+    {
+        private BindingSource _bs;
+        private string _dataMember;
 
         protected override void OnDataSourceChanged(EventArgs e)
         {
