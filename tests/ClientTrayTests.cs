@@ -49,41 +49,41 @@ namespace SelvaVex.Director.Client.Tests
 		[Fact]
 		public void PulseListsProjectsAndTracksByTheServersConfig()
 		{
-			_Beat(_PulseData("0", "False", "Main server"));
+			DomainDriver.Beat(_domain, _PulseData("0", "False", "Main server"));
 			ToolStripMenuItem project = _Item("Alpha");
 			Assert.Equal(new[] { "Load [SRV01 - Track 2]" }, project.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
 
-			_Beat(_PulseData("0", "True", "Main server"));
+			DomainDriver.Beat(_domain, _PulseData("0", "True", "Main server"));
 			Assert.Equal("Load [Main server - Track 2]", project.DropDownItems[0].Text);
 
-			_Beat(_PulseData("0", "True", null));
+			DomainDriver.Beat(_domain, _PulseData("0", "True", null));
 			Assert.Equal("Load [SRV01 - Track 2]", project.DropDownItems[0].Text);
 		}
 
 		[Fact]
 		public void AdministrationShowsOnlyWithThePermission()
 		{
-			_Beat(_PulseData("0", "False", null));
+			DomainDriver.Beat(_domain, _PulseData("0", "False", null));
 			Assert.False(_Item("Administration...").Available);
 
-			typeof(Domain).GetField("_permissions", Hidden).SetValue(_domain, new Dictionary<DirectorPermission, bool> { { DirectorPermission.Administration, true } });
-			_Beat(_PulseData("0", "False", null));
+			DomainDriver.SetPermissions(_domain, DirectorPermission.Administration);
+			DomainDriver.Beat(_domain, _PulseData("0", "False", null));
 			Assert.True(_Item("Administration...").Available);
 		}
 
 		[Fact]
 		public void LostServerGreysProjectsUntilItAnswersAgain()
 		{
-			_Beat(_PulseData("0", "False", null));
+			DomainDriver.Beat(_domain, _PulseData("0", "False", null));
 			ToolStripMenuItem project = _Item("Alpha");
 			Assert.True(project.Enabled);
 
-			_Beat(null);
-			_Beat(null);
+			DomainDriver.Beat(_domain, null);
+			DomainDriver.Beat(_domain, null);
 			Assert.False(project.Enabled);
 			Assert.Same(project, _Item("Alpha"));
 
-			_Beat(_PulseData("0", "False", null));
+			DomainDriver.Beat(_domain, _PulseData("0", "False", null));
 			Assert.True(project.Enabled);
 		}
 
@@ -129,17 +129,6 @@ namespace SelvaVex.Director.Client.Tests
 		private ToolStripMenuItem _Item(string text)
 		{
 			return _menu.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == text);
-		}
-
-		/// <summary>
-		/// A successful beat with the data, or a failed one for null.
-		/// </summary>
-		private void _Beat(MasterPulseDataSet data)
-		{
-			Type argsType = typeof(Domain).GetNestedType("PrivatePulseEventArgs", BindingFlags.NonPublic);
-			object[] ctorArgs = data == null ? new object[] { "server down", 1000 } : new object[] { _domain, data, 1000 };
-			object args = Activator.CreateInstance(argsType, Hidden | BindingFlags.Public, null, ctorArgs, null);
-			typeof(Domain).GetMethod("_privatePulse_Beat", Hidden).Invoke(_domain, new[] { args });
 		}
 
 		private static MasterPulseDataSet _PulseData(string minimumClientVersion, string serverDescriptionInTrackWindow, string serverDescription)

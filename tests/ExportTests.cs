@@ -32,10 +32,8 @@ namespace SelvaVex.Director.Client.Tests
 
 		public ExportTests()
 		{
-			_domain.Connect(new Connection { MasterServer = _server.MasterServer });
-			Type argsType = typeof(Domain).GetNestedType("PrivatePulseEventArgs", BindingFlags.NonPublic);
-			object args = Activator.CreateInstance(argsType, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance, null, new object[] { _domain, _domain.Master.GetMasterPulse(), 1000 }, null);
-			typeof(Domain).GetMethod("_privatePulse_Beat", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_domain, new[] { args });
+			_domain.Connect(new AnonymousConnection { MasterServer = _server.MasterServer });
+			DomainDriver.Beat(_domain);
 			_track = _domain.Tracks[_payrollTest];
 		}
 
@@ -232,19 +230,6 @@ namespace SelvaVex.Director.Client.Tests
 				ds.Event.Rows.Add(row);
 			}
 			return ds;
-		}
-
-		private class Connection : IRemoteConnection
-		{
-			public string MasterServer { get; set; }
-			public RemoteConnectionMode Mode { get; set; } = RemoteConnectionMode.Anonymous;
-			public string User { get; set; }
-			public string Password { get; set; }
-			public bool RememberPassword { get; set; }
-			public bool SSL { get; set; }
-			public bool AcceptUntrusted { get; set; }
-			public DateTime LastConnect { get; set; }
-			public bool CanAutoConnect { get { return true; } }
 		}
 	}
 }

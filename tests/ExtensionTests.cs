@@ -38,7 +38,7 @@ namespace SelvaVex.Director.Client.Tests
 				// outside xunit's context, which would wait for the pulse operation the domain opens.
 				SynchronizationContext.SetSynchronizationContext(null);
 				var domain = (Domain)Activator.CreateInstance(typeof(Domain), true);
-				domain.Connect(new Anonymous { MasterServer = server.MasterServer });
+				domain.Connect(new AnonymousConnection { MasterServer = server.MasterServer });
 				var track = new Model.Track(domain, domain.Master.GetMasterPulse().TrackTable.First());
 				var job = (ExtensionJobBase)Activator.CreateInstance(_client.GetType("SelvaVex.Director.Client.Track.Extension.ExtensionJob"), track, "Example");
 				job.Parameters.SetValue("Value", "42");
@@ -78,19 +78,6 @@ namespace SelvaVex.Director.Client.Tests
 			public override void Initialize(IExtensionManagerContext context)
 			{
 			}
-		}
-
-		private class Anonymous : IRemoteConnection
-		{
-			public string MasterServer { get; set; }
-			public RemoteConnectionMode Mode { get; set; } = RemoteConnectionMode.Anonymous;
-			public string User { get; set; }
-			public string Password { get; set; }
-			public bool RememberPassword { get; set; }
-			public bool SSL { get; set; }
-			public bool AcceptUntrusted { get; set; }
-			public DateTime LastConnect { get; set; }
-			public bool CanAutoConnect { get { return true; } }
 		}
 	}
 }

@@ -29,10 +29,8 @@ namespace SelvaVex.Director.Client.Tests
 		public FilesTests()
 		{
 			typeof(Domain).GetField("Pulse", Hidden).SetValue(_domain, null);
-			_domain.Connect(new Connection { MasterServer = _server.MasterServer });
-			var argsType = typeof(Domain).GetNestedType("PrivatePulseEventArgs", BindingFlags.NonPublic);
-			var args = Activator.CreateInstance(argsType, Hidden | BindingFlags.Public, null, new object[] { _domain, _domain.Master.GetMasterPulse(), 1000 }, null);
-			typeof(Domain).GetMethod("_privatePulse_Beat", Hidden).Invoke(_domain, new[] { args });
+			_domain.Connect(new AnonymousConnection { MasterServer = _server.MasterServer });
+			DomainDriver.Beat(_domain);
 			_track = _domain.Tracks[new Guid("a3828876-e0fb-4b44-a87f-a5c719b58d33")];
 		}
 
@@ -161,19 +159,6 @@ namespace SelvaVex.Director.Client.Tests
 				var msg = new System.Windows.Forms.Message();
 				ProcessCmdKey(ref msg, Keys.Control | Keys.V);
 			}
-		}
-
-		private class Connection : IRemoteConnection
-		{
-			public string MasterServer { get; set; }
-			public RemoteConnectionMode Mode { get; set; } = RemoteConnectionMode.Anonymous;
-			public string User { get; set; }
-			public string Password { get; set; }
-			public bool RememberPassword { get; set; }
-			public bool SSL { get; set; }
-			public bool AcceptUntrusted { get; set; }
-			public DateTime LastConnect { get; set; }
-			public bool CanAutoConnect { get { return true; } }
 		}
 	}
 }

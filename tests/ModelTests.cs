@@ -32,7 +32,7 @@ namespace SelvaVex.Director.Client.Tests
 			DomainPulseEventArgs last = null;
 			domain.Pulse += (sender, e) => last = e;
 
-			_Beat(domain, _Pulse("5.0", ProjectA, ProjectA));
+			DomainDriver.Beat(domain, _Pulse("5.0", ProjectA, ProjectA));
 			Model.Track track = domain.Tracks[TrackId];
 			Assert.Same(track, domain.Projects[ProjectA].Tracks[TrackId]);
 			Assert.Same(track, domain.Servers[1].Tracks[TrackId]);
@@ -41,16 +41,16 @@ namespace SelvaVex.Director.Client.Tests
 			Assert.Equal("5.0", last.MinimumClientVersion);
 
 			// The track moves to project B, then project A goes away: the same Track object follows.
-			_Beat(domain, _Pulse("5.0", ProjectA, ProjectB));
+			DomainDriver.Beat(domain, _Pulse("5.0", ProjectA, ProjectB));
 			Assert.Same(track, domain.Tracks[TrackId]);
 			Assert.Same(track, domain.Projects[ProjectB].Tracks[TrackId]);
 			Assert.Empty(domain.Projects[ProjectA].Tracks);
 			Assert.Equal("B Load [SRV01 - Track 2]", track.ToString());
-			_Beat(domain, _Pulse("5.0", ProjectB, ProjectB));
+			DomainDriver.Beat(domain, _Pulse("5.0", ProjectB, ProjectB));
 			Assert.Equal(new[] { ProjectB }, domain.Projects.Keys);
 
 			// A failed beat keeps what is known and says why.
-			_Beat(domain, null);
+			DomainDriver.Beat(domain, null);
 			Assert.False(last.Succes);
 			Assert.Equal("master down", last.Reason);
 			Assert.Single(domain.Tracks);
@@ -58,7 +58,7 @@ namespace SelvaVex.Director.Client.Tests
 			// An empty answer removes everything.
 			var empty = new MasterPulseDataSet();
 			empty.Version.Rows.Add(empty.Version.NewRow());
-			_Beat(domain, empty);
+			DomainDriver.Beat(domain, empty);
 			Assert.Empty(domain.Projects);
 			Assert.Empty(domain.Servers);
 			Assert.Empty(domain.Tracks);
@@ -131,15 +131,6 @@ namespace SelvaVex.Director.Client.Tests
 		private static PortalAuthenticationService _Portal(string user, string password)
 		{
 			return new PortalAuthenticationService("https://localhost/Portal/", new NetworkCredential(user, password), false);
-		}
-
-		private static void _Beat(Domain domain, MasterPulseDataSet data)
-		{
-			const BindingFlags hidden = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
-			Type argsType = typeof(Domain).GetNestedType("PrivatePulseEventArgs", BindingFlags.NonPublic);
-			object[] ctorArgs = data == null ? new object[] { "master down", 1000 } : new object[] { domain, data, 1000 };
-			object args = Activator.CreateInstance(argsType, hidden, null, ctorArgs, null);
-			typeof(Domain).GetMethod("_privatePulse_Beat", hidden).Invoke(domain, new[] { args });
 		}
 
 		private static MasterPulseDataSet _Pulse(string minimumClientVersion, Guid firstProject, Guid trackProject)

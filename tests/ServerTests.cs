@@ -4,9 +4,11 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using SelvaVex.Connection;
 using SelvaVex.Director.Client.Model;
+using SelvaVex.Director.Client.Model.MasterProxy;
 using Xunit;
 
 namespace SelvaVex.Director.Client.Tests
@@ -36,6 +38,46 @@ namespace SelvaVex.Director.Client.Tests
 		{
 			_process.Kill();
 			_process.WaitForExit();
+		}
+	}
+
+	/// <summary>An anonymous connection to the stand-in.</summary>
+	public sealed class AnonymousConnection : IRemoteConnection
+	{
+		public string MasterServer { get; set; }
+		public RemoteConnectionMode Mode { get; set; } = RemoteConnectionMode.Anonymous;
+		public string User { get; set; }
+		public string Password { get; set; }
+		public bool RememberPassword { get; set; }
+		public bool SSL { get; set; }
+		public bool AcceptUntrusted { get; set; }
+		public DateTime LastConnect { get; set; }
+		public bool CanAutoConnect { get { return true; } }
+	}
+
+	/// <summary>The Domain's own pulse and permission handling, driven by hand.</summary>
+	public static class DomainDriver
+	{
+		private const BindingFlags Hidden = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+
+		/// <summary>One beat through the Domain's own pulse handler: a successful one with the data, a failed one for null.</summary>
+		public static void Beat(Domain domain, MasterPulseDataSet data)
+		{
+			Type argsType = typeof(Domain).GetNestedType("PrivatePulseEventArgs", BindingFlags.NonPublic);
+			object[] ctorArgs = data == null ? new object[] { "master down", 1000 } : new object[] { domain, data, 1000 };
+			object args = Activator.CreateInstance(argsType, Hidden, null, ctorArgs, null);
+			typeof(Domain).GetMethod("_privatePulse_Beat", Hidden).Invoke(domain, new[] { args });
+		}
+
+		/// <summary>One beat with the server's own pulse data.</summary>
+		public static void Beat(Domain domain)
+		{
+			Beat(domain, domain.Master.GetMasterPulse());
+		}
+
+		public static void SetPermissions(Domain domain, params DirectorPermission[] permissions)
+		{
+			typeof(Domain).GetField("_permissions", Hidden).SetValue(domain, permissions.ToDictionary(p => p, p => true));
 		}
 	}
 

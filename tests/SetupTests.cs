@@ -32,11 +32,9 @@ namespace SelvaVex.Director.Client.Tests
 		public SetupTests()
 		{
 			typeof(Domain).GetField("Pulse", Hidden).SetValue(_domain, null);
-			_domain.Connect(new Connection { MasterServer = _server.MasterServer });
-			Type argsType = typeof(Domain).GetNestedType("PrivatePulseEventArgs", BindingFlags.NonPublic);
-			object args = Activator.CreateInstance(argsType, Hidden | BindingFlags.Public, null, new object[] { _domain, _domain.Master.GetMasterPulse(), 1000 }, null);
-			typeof(Domain).GetMethod("_privatePulse_Beat", Hidden).Invoke(_domain, new[] { args });
-			typeof(Domain).GetField("_permissions", Hidden).SetValue(_domain, new[] { DirectorPermission.ManageProject }.ToDictionary(p => p, p => true));
+			_domain.Connect(new AnonymousConnection { MasterServer = _server.MasterServer });
+			DomainDriver.Beat(_domain);
+			DomainDriver.SetPermissions(_domain, DirectorPermission.ManageProject);
 			_track = _domain.Tracks[_payrollTest];
 		}
 
@@ -195,19 +193,6 @@ namespace SelvaVex.Director.Client.Tests
 				panels.AddRange(((Control)form.GetType().GetField("_canvasPanel", Hidden).GetValue(form)).Controls.Cast<Control>());
 			});
 			return panels;
-		}
-
-		private class Connection : IRemoteConnection
-		{
-			public string MasterServer { get; set; }
-			public RemoteConnectionMode Mode { get; set; } = RemoteConnectionMode.Anonymous;
-			public string User { get; set; }
-			public string Password { get; set; }
-			public bool RememberPassword { get; set; }
-			public bool SSL { get; set; }
-			public bool AcceptUntrusted { get; set; }
-			public DateTime LastConnect { get; set; }
-			public bool CanAutoConnect { get { return true; } }
 		}
 	}
 }

@@ -29,9 +29,9 @@ namespace SelvaVex.Director.Client.Tests
 		public TrackTests()
 		{
 			typeof(Domain).GetField("Pulse", Hidden).SetValue(_domain, null);
-			_domain.Connect(new Connection { MasterServer = _server.MasterServer });
-			_Beat();
-			_SetPermissions(DirectorPermission.ViewJobList, DirectorPermission.ManageTrack);
+			_domain.Connect(new AnonymousConnection { MasterServer = _server.MasterServer });
+			DomainDriver.Beat(_domain);
+			DomainDriver.SetPermissions(_domain, DirectorPermission.ViewJobList, DirectorPermission.ManageTrack);
 			_track = _domain.Tracks[_payrollTest];
 		}
 
@@ -58,14 +58,14 @@ namespace SelvaVex.Director.Client.Tests
 		public void StartedTrackRunsInThePulseAndKeepsItsConcurrency()
 		{
 			_track.StartTrack();
-			_Beat();
+			DomainDriver.Beat(_domain);
 			Assert.Equal(ProcessState.Running, _track.ProcessState);
 
 			_track.JobSetConcurrencyMax(5);
 			Assert.Equal(5, _track.JobGetConcurrency().Max[0].MaxConcurrency);
 
 			_track.StopTrack();
-			_Beat();
+			DomainDriver.Beat(_domain);
 			Assert.Equal(ProcessState.Stopped, _track.ProcessState);
 		}
 
@@ -178,7 +178,7 @@ namespace SelvaVex.Director.Client.Tests
 			menuType.GetMethod("DisplayMenu").Invoke(menu, null);
 			Assert.Equal(new[] { "Run", "All" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
 
-			_SetPermissions(DirectorPermission.ManageSelvaVex);
+			DomainDriver.SetPermissions(_domain, DirectorPermission.ManageSelvaVex);
 			menuType.GetMethod("DisplayMenu").Invoke(menu, null);
 			Assert.Equal(new[] { "Folder", "All" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
 		}
@@ -191,17 +191,17 @@ namespace SelvaVex.Director.Client.Tests
 			var max = (TextBox)_Field(panel, "_tbConcurrency");
 			var pausePulse = _client.GetType("SelvaVex.Director.Client.Track.TrackPanelBase").GetMethod("PausePulse", Hidden);
 			_track.StartTrack();
-			_Beat();
+			DomainDriver.Beat(_domain);
 			Application.DoEvents();
 			Assert.Equal("2", max.Text);
 
 			var outer = (IDisposable)pausePulse.Invoke(panel, new object[] { true });
 			var inner = (IDisposable)pausePulse.Invoke(panel, new object[] { false });
 			_track.JobSetConcurrencyMax(6);
-			_Beat();
+			DomainDriver.Beat(_domain);
 			inner.Dispose();
 			inner.Dispose();
-			_Beat();
+			DomainDriver.Beat(_domain);
 			Assert.Equal("2", max.Text);
 
 			outer.Dispose();
@@ -216,19 +216,6 @@ namespace SelvaVex.Director.Client.Tests
 			return form;
 		}
 
-		/// <summary>One pulse with the server's data, through the Domain's own pulse handler.</summary>
-		private void _Beat()
-		{
-			Type argsType = typeof(Domain).GetNestedType("PrivatePulseEventArgs", BindingFlags.NonPublic);
-			object args = Activator.CreateInstance(argsType, Hidden | BindingFlags.Public, null, new object[] { _domain, _domain.Master.GetMasterPulse(), 1000 }, null);
-			typeof(Domain).GetMethod("_privatePulse_Beat", Hidden).Invoke(_domain, new[] { args });
-		}
-
-		private void _SetPermissions(params DirectorPermission[] permissions)
-		{
-			typeof(Domain).GetField("_permissions", Hidden).SetValue(_domain, permissions.ToDictionary(p => p, p => true));
-		}
-
 		private static object _Field(object target, string name)
 		{
 			return target.GetType().GetField(name, Hidden).GetValue(target);
@@ -237,19 +224,6 @@ namespace SelvaVex.Director.Client.Tests
 		private static object _Property(object target, string name)
 		{
 			return target.GetType().GetProperty(name).GetValue(target);
-		}
-
-		private class Connection : IRemoteConnection
-		{
-			public string MasterServer { get; set; }
-			public RemoteConnectionMode Mode { get; set; } = RemoteConnectionMode.Anonymous;
-			public string User { get; set; }
-			public string Password { get; set; }
-			public bool RememberPassword { get; set; }
-			public bool SSL { get; set; }
-			public bool AcceptUntrusted { get; set; }
-			public DateTime LastConnect { get; set; }
-			public bool CanAutoConnect { get { return true; } }
 		}
 	}
 }
