@@ -69,6 +69,8 @@ namespace DirectorServer
                 }
             }
             ds.ReadXml(Path.Combine(HttpRuntime.AppDomainAppPath, "data.xml"), XmlReadMode.IgnoreSchema);
+            // Rows read stay Added otherwise, and Mono's LoadDataRow does not find an Added row by its key.
+            ds.AcceptChanges();
             return ds;
         }
 
