@@ -88,6 +88,22 @@ namespace SelvaVex.Director.Client.Tests
 		}
 
 		[Fact]
+		public void RunParameterListShowsTheInstancesParametersWithTheItemIdOnHover()
+		{
+			var ds = _track.JobInstanceListLog(_track.JobInstanceList(1).JobInstance[0].ClientID);
+			using (var list = new Track.Common.JobList.RunParameterList(ds))
+			{
+				list.Show();
+				Application.DoEvents();
+				var grid = (DataGridView)_Field(list, "_dgv");
+				Assert.NotEmpty(ds.RunParameter);
+				Assert.Equal(ds.RunParameter.Select(p => p.Name + "=" + p.Value), grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value + "=" + r.Cells[3].Value));
+				list.GetType().GetMethod("_dgv_CellMouseEnter", Hidden).Invoke(list, new object[] { grid, new DataGridViewCellEventArgs(2, 0) });
+				Assert.Equal(ds.RunParameter[0].ItemID.ToString(), grid.Rows[0].Cells[2].ToolTipText);
+			}
+		}
+
+		[Fact]
 		public void JobsOfAStoppedTrackWaitCancelableUntilTheTrackStarts()
 		{
 			_track.JobRestart(1, false);

@@ -49,7 +49,9 @@ namespace DirectorServer
         {
             lock (Store.Data)
             {
-                Store.Table("Option").Select("TrackID IS NULL").Single(r => optionName.Equals(r["OptionName"]))["OptionValue"] = optionValue;
+                var option = Store.Table("Option").Select("TrackID IS NULL").Single(r => optionName.Equals(r["OptionName"]));
+                Store.CheckOptionValue(option, optionValue);
+                option["OptionValue"] = optionValue;
             }
         }
 
@@ -251,7 +253,7 @@ namespace DirectorServer
             {
                 var track = Store.Find("Track", trackID);
                 var blockers = ProcessState.Stopped.Equals((ProcessState)(int)track["ProcessState"]) ? new string[0] : new[] { "The track is running" };
-                return Delete(track, blockers);
+                return Delete(track, blockers.Concat(Store.Rows("Track", "ArchiveToID", trackID).Select(t => "Archived to by track " + TrackLabel(t))));
             }
         }
 

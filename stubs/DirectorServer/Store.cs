@@ -94,9 +94,24 @@ namespace DirectorServer
             return Data.Tables[table].Rows.Cast<DataRow>().Where(r => value.Equals(r[column]));
         }
 
+        // The highest id given per table, so an id of a deleted row is never given again.
+        private static readonly Dictionary<string, int> _lastIds = new Dictionary<string, int>();
+
         internal static int NextId(string table, string column)
         {
-            return Data.Tables[table].Rows.Cast<DataRow>().Select(r => (int)r[column]).DefaultIfEmpty().Max() + 1;
+            _lastIds.TryGetValue(table, out int last);
+            _lastIds[table] = Math.Max(last, Data.Tables[table].Rows.Cast<DataRow>().Select(r => (int)r[column]).DefaultIfEmpty().Max()) + 1;
+            return _lastIds[table];
+        }
+
+        /// <summary>Refuses a value that does not parse as the option's type.</summary>
+        internal static void CheckOptionValue(DataRow option, string value)
+        {
+            var type = ((option["OptionType"] as string) ?? string.Empty).Trim().ToLowerInvariant();
+            if ((type == "int" && !int.TryParse(value, out _)) || (type == "bool" && !bool.TryParse(value, out _)))
+            {
+                throw new ArgumentException("'" + value + "' is not a valid " + type + " value for option " + option["OptionName"] + ".");
+            }
         }
 
         /// <summary>Adds a copy of each row to the table, column by column where the names match.</summary>

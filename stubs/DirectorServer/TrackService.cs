@@ -107,6 +107,7 @@ namespace DirectorServer
         {
             lock (Store.Data)
             {
+                Store.CheckOptionValue(Store.Table("Option").Select("TrackID IS NULL").Single(r => optionName.Equals(r["OptionName"])), optionValue);
                 var row = Store.Rows("Option", "TrackID", trackID).SingleOrDefault(r => optionName.Equals(r["OptionName"]));
                 if (row == null)
                 {

@@ -100,12 +100,14 @@ namespace SelvaVex.Director.Client.Track.Export
 
          this._dgv.SelectionChanged += _dgv_SelectionChanged;
          this._dgv.CurrentCellDirtyStateChanged += this._dgv_CurrentCellDirtyChanged;
+         this._dgv.CellValueChanged += this._dgv_CellValueChanged;
          this._dgv.DataError += _DgvOnDataError;
          this._dgv.BaselineColumn = this._colBaselineCount;
          this._dgv.RowsColumn = this._colLoadedCount;
          this._dgv.LoadedColumn = this._colLoadedDate;
          // The reformat combo looks like plain text until the cell is edited.
          this._colReformatExtensionID.DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
+         this._colReformatExtensionID.CellTemplate = new DataGridViewLookupComboBoxCell();
 
          const string f = "yyyy-MM-dd HH:mm";
          this._colReceivedFileDate.DefaultCellStyle.Format = f;
@@ -276,7 +278,18 @@ namespace SelvaVex.Director.Client.Track.Export
          if( this._dgv.IsCurrentCellDirty && (this._dgv.CurrentCell.ColumnIndex == this._colReformatExtensionID.Index) )
          {
             this._dgv.CommitEdit( DataGridViewDataErrorContexts.Commit );
-            var row = this._dgv.Rows[ this._dgv.CurrentCell.RowIndex ].GetTypedRow<TrackProxy.ExportSourceTableStatusList.SourceTableRow>();
+         }
+      }
+
+      /// <summary>
+      /// Saves a committed reformat choice. Mono raises no CurrentCellDirtyStateChanged; it commits
+      /// the choice when the list closes.
+      /// </summary>
+      private void _dgv_CellValueChanged( object sender, DataGridViewCellEventArgs e )
+      {
+         if( e.ColumnIndex == this._colReformatExtensionID.Index && 0 <= e.RowIndex )
+         {
+            var row = this._dgv.Rows[ e.RowIndex ].GetTypedRow<TrackProxy.ExportSourceTableStatusList.SourceTableRow>();
             this.Track.ExportSourceTableSetReformat( row.FullName, row.ReformatExtensionID );
          }
       }
@@ -286,7 +299,7 @@ namespace SelvaVex.Director.Client.Track.Export
          if( Confirmation.Ask( "Save baseline for Source Tables?" ) )
          {
             this.Track.ExportSourceTableSaveBaseline();
-            this._RefreshList();
+            this._btRefresh.PerformClick();
          }
       }
 

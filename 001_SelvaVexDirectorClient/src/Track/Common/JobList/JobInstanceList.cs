@@ -38,8 +38,11 @@ namespace SelvaVex.Director.Client.Track.Common.JobList {
       _columnTimeStart.DefaultCellStyle.Format = de;
       _columnTimeEnd.DefaultCellStyle.Format = de;
 
-      // Overrides the designer's client size.
+      // Overrides the designer's client size. Mono moves only visible controls with their anchors,
+      // so the run parameters button is hidden after the resize.
+      _btRunParameters.Visible = true;
       Size = new System.Drawing.Size(800, 550);
+      _btRunParameters.Visible = false;
     }
 
     private JobInstanceList (Model.Track track, int jobId, string name, string header, JobInstanceDataSet ds) : this() {

@@ -41,9 +41,11 @@ namespace SelvaVex.Director.Client.Track.Common.JobList
 		public RunParameterList(JobInstanceLogDataSet ds)
 			: this()
 		{
-			// Only the data source is replaced. DataMember stays "RunParameter", so ds must
-			// contain a table with that name.
-			_bs.DataSource = ds;
+			// The table itself is bound: Mono drops the designer's DataMember "RunParameter", which
+			// was set while the data source was a type.
+			_bs.DataSource = ds.RunParameter;
+			// Mono fills the grid when the form loads, after it has sized the Name column to no rows.
+			Load += (sender, e) => _dgv.AutoResizeColumns();
 		}
 
 		void _dgv_CellMouseEnter(object sender, DataGridViewCellEventArgs e)
