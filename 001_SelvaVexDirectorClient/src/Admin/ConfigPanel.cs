@@ -44,6 +44,7 @@ namespace SelvaVex.Director.Client.Admin
             _dgvSettings.CellValueChanged += _DgvSettings_CellValueChanged;
             _dgvSettings.DataError += delegate { /* this is needed to avoid exception when user enter's incorrect value in cells with combo box editor */ };
 
+            _columnType.CellTemplate = new DataGridViewLookupComboBoxCell();
             _columnType.ValueMember = "Value";
             _columnType.DisplayMember = "Display";
             // The Type column shows each SettingType's label but stores its byte value, so the
@@ -67,8 +68,17 @@ namespace SelvaVex.Director.Client.Admin
             {
                 if (string.IsNullOrEmpty(_dgvSettings[e.ColumnIndex, e.RowIndex].Value?.ToString()))
                 {
-                    var row = _dgvSettings.Rows[e.RowIndex];
-                    _dgvSettings.Rows.Remove(row);
+                    // Deleted once the grid has ended the edit, from no current cell: Mono's grid
+                    // writes a pending edit into whichever row takes the removed row's place.
+                    var row = (_dgvSettings.Rows[e.RowIndex].DataBoundItem as DataRowView)?.Row;
+                    BeginInvoke((Action)(() =>
+                    {
+                        if (row != null && row.RowState != DataRowState.Detached && row.RowState != DataRowState.Deleted)
+                        {
+                            _dgvSettings.CurrentCell = null;
+                            row.Delete();
+                        }
+                    }));
                 }
             }
         }
@@ -113,9 +123,18 @@ namespace SelvaVex.Director.Client.Admin
             // The comparison ignores case, so "true" and "TRUE" both select Description.
             _rbDescription.Checked = string.Equals("True", t.FindByParameterName("ServerDescriptionInTrackWindow").ParameterValue ?? "True", StringComparison.OrdinalIgnoreCase);
 
-            // Mono's grid loses the new rows when the cell being edited is removed under it.
+            // Mono's grid loses the new rows when the cell being edited is removed under it, so it
+            // is unbound while they are replaced; the edit it begins on binding, from cells not yet
+            // filled, is cancelled.
             _dgvSettings.CurrentCell = null;
+            _dgvSettings.DataSource = null;
             _bs.Rebind(ds);
+            _dgvSettings.DataSource = _bs;
+            _dgvSettings.CancelEdit();
+            _dgvSettings.CurrentCell = null;
+            // Mono's grid raises neither CurrentCellDirtyStateChanged nor UserDeletedRow for the Delete key.
+            ds.Setting.RowChanged += (sender, e) => _SomethingChanged(null, null);
+            ds.Setting.RowDeleted += (sender, e) => { _dgvSettings.CancelEdit(); _SomethingChanged(null, null); };
             _sqlOptions.Changed += _SqlOptions_Changed;
             _tbSchemaServiceUrl.TextChanged += _SomethingChanged;
             _tbPulseInterval.TextChanged += _SomethingChanged;
@@ -132,6 +151,10 @@ namespace SelvaVex.Director.Client.Admin
             // Nothing is written or sent unless the connection options validate.
             if (_sqlOptions.ValidateCsFormat())
             {
+                // The grid's pending edit goes into the data set first, so a name cleared just now counts.
+                _dgvSettings.EndEdit();
+                _dgvSettings.CurrentCell = null;
+                _bs.EndEdit();
                 var t = _ds.Parameter;
                 t.FindByParameterName("CSFormat").ParameterValue = _sqlOptions.CsFormat;
                 t.FindByParameterName("SchemaServiceUrl").ParameterValue = _tbSchemaServiceUrl.Text;
@@ -140,7 +163,7 @@ namespace SelvaVex.Director.Client.Admin
                 t.FindByParameterName("ServerDescriptionInTrackWindow").ParameterValue = _rbDescription.Checked.ToString();
                 // A row without a name is no setting, as a cleared name deletes its row; Mono's grid
                 // leaves such rows behind when the new row is only entered.
-                foreach (var r in _ds.Setting.Where(r => string.IsNullOrEmpty(r.Name)).ToList())
+                foreach (var r in _ds.Setting.Where(r => r.RowState != DataRowState.Deleted && string.IsNullOrEmpty(r.Name)).ToList())
                     r.Delete();
                 _ds.AcceptChanges();
 
