@@ -49,6 +49,9 @@ namespace DirectorServer
             "Baseline: #BaselineId:Int32, TrackID:Guid, Time:DateTime, Title, Comment, IsCurrent:Boolean",
         };
 
+        // The highest id given per table, from the rows read at start on, so an id of a deleted row is never given again.
+        private static readonly Dictionary<string, int> _lastIds = new Dictionary<string, int>();
+
         internal static readonly DataSet Data = _Load();
 
         private static DataSet _Load()
@@ -71,6 +74,10 @@ namespace DirectorServer
             ds.ReadXml(Path.Combine(HttpRuntime.AppDomainAppPath, "data.xml"), XmlReadMode.IgnoreSchema);
             // Rows read stay Added otherwise, and Mono's LoadDataRow does not find an Added row by its key.
             ds.AcceptChanges();
+            foreach (var table in ds.Tables.Cast<DataTable>().Where(t => t.PrimaryKey.Length == 1 && t.PrimaryKey[0].DataType == typeof(int)))
+            {
+                _lastIds[table.TableName] = table.Rows.Cast<DataRow>().Select(r => (int)r[table.PrimaryKey[0]]).DefaultIfEmpty().Max();
+            }
             return ds;
         }
 
@@ -93,9 +100,6 @@ namespace DirectorServer
         {
             return Data.Tables[table].Rows.Cast<DataRow>().Where(r => value.Equals(r[column]));
         }
-
-        // The highest id given per table, so an id of a deleted row is never given again.
-        private static readonly Dictionary<string, int> _lastIds = new Dictionary<string, int>();
 
         internal static int NextId(string table, string column)
         {

@@ -171,8 +171,19 @@ namespace SelvaVex.Director.Client.Track.Common.JobList
                 var restartTw = instLists.Item2;
 
                 _currentJobRow = rows[0];
-                JobInfoDataSet.JobRow jobInfoRow = Track.JobGet(_currentJobRow.JobId)
-                    .Job[0];
+                JobInfoDataSet.JobRow jobInfoRow;
+                try
+                {
+                    jobInfoRow = Track.JobGet(_currentJobRow.JobId)
+                        .Job[0];
+                }
+                catch (Exception x)
+                {
+                    // A job the list still shows can be gone from the server, e.g. after a setup
+                    // cleared the jobs; the list shows it until it is refreshed.
+                    Message.Show(x);
+                    return;
+                }
                 // Setting Text raises TextChanged, which enables Save, so Save is disabled after
                 // the text is set, not before.
                 _tbBatchSize.Text = jobInfoRow.BatchSize.ToString();
