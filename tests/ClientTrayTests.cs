@@ -23,7 +23,7 @@ namespace SelvaVex.Director.Client.Tests
 	{
 		private const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
 		private readonly Domain _domain;
-		private readonly MainForm _mainForm;
+		private MainForm _mainForm;
 		private readonly ContextMenuStrip _menu;
 		private readonly object _pulseHandlers;
 
@@ -34,16 +34,19 @@ namespace SelvaVex.Director.Client.Tests
 			_domain.Connect(null);
 			typeof(Domain).GetField("_permissions", Hidden).SetValue(_domain, null);
 			_pulseHandlers = typeof(Domain).GetField("Pulse", Hidden).GetValue(_domain);
-			_mainForm = new MainForm();
+			ConnectionFormsThread.Invoke(() => _mainForm = new MainForm());
 			_menu = _mainForm.Notfyicon.ContextMenuStrip;
 		}
 
 		public void Dispose()
 		{
-			foreach (var form in Application.OpenForms.Cast<Form>().ToArray())
-				form.Close();
+			ConnectionFormsThread.Invoke(() =>
+			{
+				foreach (var form in Application.OpenForms.Cast<Form>().ToArray())
+					form.Close();
+			});
 			typeof(Domain).GetField("Pulse", Hidden).SetValue(_domain, _pulseHandlers);
-			_mainForm.Dispose();
+			ConnectionFormsThread.Invoke(_mainForm.Dispose);
 		}
 
 		[Fact]
@@ -108,14 +111,14 @@ namespace SelvaVex.Director.Client.Tests
 		{
 			Master master = _Master();
 			Assert.NotNull(master.GetRegisteredForm<ConnectForm>(ConnectForm.ID));
-			master.GetRegisteredForm<ConnectForm>(ConnectForm.ID).Close();
+			ConnectionFormsThread.Invoke(master.GetRegisteredForm<ConnectForm>(ConnectForm.ID).Close);
 			Assert.Null(master.GetRegisteredForm<ConnectForm>(ConnectForm.ID));
 
-			_Item("Connection...").PerformClick();
+			ConnectionFormsThread.Invoke(_Item("Connection...").PerformClick);
 			ConnectForm connectForm = master.GetRegisteredForm<ConnectForm>(ConnectForm.ID);
 			Assert.NotNull(connectForm);
 
-			_Item("Exit...").PerformClick();
+			ConnectionFormsThread.Invoke(_Item("Exit...").PerformClick);
 			Assert.True(connectForm.IsDisposed);
 			Assert.Null(master.GetRegisteredForm<ConnectForm>(ConnectForm.ID));
 			Assert.False(_mainForm.Notfyicon.Visible);

@@ -60,13 +60,13 @@ namespace SelvaVex.Director.Client.Tests
 	{
 		private const BindingFlags Hidden = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
 
-		/// <summary>One beat through the Domain's own pulse handler: a successful one with the data, a failed one for null.</summary>
+		/// <summary>One beat through the Domain's own pulse handler on the forms thread, as the program's pulse comes on its UI thread: a successful one with the data, a failed one for null.</summary>
 		public static void Beat(Domain domain, MasterPulseDataSet data)
 		{
 			Type argsType = typeof(Domain).GetNestedType("PrivatePulseEventArgs", BindingFlags.NonPublic);
 			object[] ctorArgs = data == null ? new object[] { "master down", 1000 } : new object[] { domain, data, 1000 };
 			object args = Activator.CreateInstance(argsType, Hidden, null, ctorArgs, null);
-			typeof(Domain).GetMethod("_privatePulse_Beat", Hidden).Invoke(domain, new[] { args });
+			ConnectionFormsThread.Invoke(() => typeof(Domain).GetMethod("_privatePulse_Beat", Hidden).Invoke(domain, new[] { args }));
 		}
 
 		/// <summary>One beat with the server's own pulse data.</summary>

@@ -37,8 +37,11 @@ namespace SelvaVex.Director.Client.Tests
 
 		public void Dispose()
 		{
-			foreach (var form in Application.OpenForms.Cast<Form>().ToArray())
-				form.Close();
+			ConnectionFormsThread.Invoke(() =>
+			{
+				foreach (var form in Application.OpenForms.Cast<Form>().ToArray())
+					form.Close();
+			});
 			typeof(Domain).GetField("Pulse", Hidden).SetValue(_domain, null);
 			typeof(Domain).GetField("AccessChanged", Hidden).SetValue(_domain, null);
 			_domain.Connect(null);
@@ -91,16 +94,19 @@ namespace SelvaVex.Director.Client.Tests
 		public void RunParameterListShowsTheInstancesParametersWithTheItemIdOnHover()
 		{
 			var ds = _track.JobInstanceListLog(_track.JobInstanceList(1).JobInstance[0].ClientID);
-			using (var list = new Track.Common.JobList.RunParameterList(ds))
+			Assert.NotEmpty(ds.RunParameter);
+			ConnectionFormsThread.Invoke(() =>
 			{
-				list.Show();
-				Application.DoEvents();
-				var grid = (DataGridView)_Field(list, "_dgv");
-				Assert.NotEmpty(ds.RunParameter);
-				Assert.Equal(ds.RunParameter.Select(p => p.Name + "=" + p.Value), grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value + "=" + r.Cells[3].Value));
-				list.GetType().GetMethod("_dgv_CellMouseEnter", Hidden).Invoke(list, new object[] { grid, new DataGridViewCellEventArgs(2, 0) });
-				Assert.Equal(ds.RunParameter[0].ItemID.ToString(), grid.Rows[0].Cells[2].ToolTipText);
-			}
+				using (var list = new Track.Common.JobList.RunParameterList(ds))
+				{
+					list.Show();
+					Application.DoEvents();
+					var grid = (DataGridView)_Field(list, "_dgv");
+					Assert.Equal(ds.RunParameter.Select(p => p.Name + "=" + p.Value), grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value + "=" + r.Cells[3].Value));
+					list.GetType().GetMethod("_dgv_CellMouseEnter", Hidden).Invoke(list, new object[] { grid, new DataGridViewCellEventArgs(2, 0) });
+					Assert.Equal(ds.RunParameter[0].ItemID.ToString(), grid.Rows[0].Cells[2].ToolTipText);
+				}
+			});
 		}
 
 		[Fact]
@@ -208,7 +214,7 @@ namespace SelvaVex.Director.Client.Tests
 			var pausePulse = _client.GetType("SelvaVex.Director.Client.Track.TrackPanelBase").GetMethod("PausePulse", Hidden);
 			_track.StartTrack();
 			DomainDriver.Beat(_domain);
-			Application.DoEvents();
+			ConnectionFormsThread.Invoke(Application.DoEvents);
 			Assert.Equal("2", max.Text);
 
 			var outer = (IDisposable)pausePulse.Invoke(panel, new object[] { true });
@@ -220,15 +226,19 @@ namespace SelvaVex.Director.Client.Tests
 			DomainDriver.Beat(_domain);
 			Assert.Equal("2", max.Text);
 
-			outer.Dispose();
+			ConnectionFormsThread.Invoke(outer.Dispose);
 			Assert.Equal("6", max.Text);
 		}
 
 		private Form _OpenTrackForm()
 		{
-			var form = (Form)Activator.CreateInstance(_client.GetType("SelvaVex.Director.Client.Track.TrackForm"), _payrollTest, new Master(_domain));
-			form.Show();
-			Application.DoEvents();
+			Form form = null;
+			ConnectionFormsThread.Invoke(() =>
+			{
+				form = (Form)Activator.CreateInstance(_client.GetType("SelvaVex.Director.Client.Track.TrackForm"), _payrollTest, new Master(_domain));
+				form.Show();
+				Application.DoEvents();
+			});
 			return form;
 		}
 
