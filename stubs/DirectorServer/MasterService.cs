@@ -340,7 +340,7 @@ namespace DirectorServer
         {
             lock (Store.Data)
             {
-                int serverId = Store.NextId("Server", "ServerId");
+                int serverId = Store.NextId("Server");
                 Store.Table("Server").Rows.Add(serverId, machineName, description, qualifiedName, instanceName, (object)port ?? DBNull.Value, defaultTrackPath, (int)ProcessState.Ready);
                 return serverId;
             }
@@ -443,7 +443,7 @@ namespace DirectorServer
             lock (Store.Data)
             {
                 var secret = Secret.Deserialize(serializedSecret);
-                secret.Id = Store.NextId("Secret", "Id");
+                secret.Id = Store.NextId("Secret");
                 Store.Table("Secret").Rows.Add(secret.Id, secret.Serialize());
             }
         }

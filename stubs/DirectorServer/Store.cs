@@ -101,11 +101,9 @@ namespace DirectorServer
             return Data.Tables[table].Rows.Cast<DataRow>().Where(r => value.Equals(r[column]));
         }
 
-        internal static int NextId(string table, string column)
+        internal static int NextId(string table)
         {
-            _lastIds.TryGetValue(table, out int last);
-            _lastIds[table] = Math.Max(last, Data.Tables[table].Rows.Cast<DataRow>().Select(r => (int)r[column]).DefaultIfEmpty().Max()) + 1;
-            return _lastIds[table];
+            return ++_lastIds[table];
         }
 
         /// <summary>Refuses a value that does not parse as the option's type.</summary>

@@ -57,7 +57,7 @@ namespace DirectorServer
             lock (Store.Data)
             {
                 Store.Find("Track", trackID);
-                int baselineId = Store.NextId("Baseline", "BaselineId");
+                int baselineId = Store.NextId("Baseline");
                 Store.Table("Baseline").Rows.Add(baselineId, trackID, time, title, comment, false);
                 return setCurrent ? SetBaselineCurrent(trackID, baselineId) : GetBaselineList(trackID);
             }

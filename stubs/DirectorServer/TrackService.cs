@@ -217,7 +217,7 @@ namespace DirectorServer
             {
                 Store.Find("Track", trackID);
                 _FileServices(trackID, jobTypeId, parameters);
-                int jobId = Store.NextId("Job", "JobId");
+                int jobId = Store.NextId("Job");
                 var job = Store.Table("Job").NewRow();
                 job["JobId"] = jobId;
                 job["TrackID"] = trackID;
@@ -760,7 +760,7 @@ namespace DirectorServer
         /// <summary>A new instance of the job: queued (cancelable, its priority settable) while the track is not running, else finished at once.</summary>
         private static void _Run(DataRow job, Guid clientID, string userName)
         {
-            int instanceId = Store.NextId("JobInstance", "JobInstanceId");
+            int instanceId = Store.NextId("JobInstance");
             var instance = Store.Table("JobInstance").Rows.Add(instanceId, job["JobId"], job["TrackID"], clientID, (int)JobStateCode.Waiting, (int)ExecutionStateCode.Queued, DBNull.Value, DBNull.Value, userName, 0, "Director.Engine", "4.0");
             job["TimeStart"] = job["TimeEnd"] = DBNull.Value;
             job["JobStateNum"] = (int)JobStateCode.Waiting;
