@@ -230,6 +230,34 @@ namespace SelvaVex.Director.Client.Tests
 			Assert.Equal("6", max.Text);
 		}
 
+		[Fact]
+		public void JobListRefreshedToFewerRowsThanTheSelectedIndexSelectsTheNewJob()
+		{
+			var form = _OpenTrackForm();
+			Control panel = null;
+			DataGridView grid = null;
+			ConnectionFormsThread.Invoke(() =>
+			{
+				var tree = (TreeView)_Field(form, "_treeMenu");
+				tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "Jobs");
+				panel = ((Control)_Field(form, "_canvasPanel")).Controls.Cast<Control>().Single(c => c.GetType().Name == "JobListPanel");
+				grid = (DataGridView)_Field(panel, "_dgvJob");
+				while (grid.RowCount < 2)
+					Application.DoEvents();
+				grid.CurrentCell = grid.Rows[1].Cells[1];
+			});
+			_track.Setup_JobClear();
+			_track.JobSubmit(new JobParameters.Setup { Action = "Director" }, "Only job");
+			var only = _track.JobList().Job.Single();
+
+			ConnectionFormsThread.Invoke(() =>
+			{
+				panel.GetType().GetMethod("_Refresh", Hidden).Invoke(panel, new object[] { _track.JobList() });
+				grid.CurrentCell = grid.Rows[0].Cells[1];
+			});
+			Assert.Equal(only.JobId, ((JobListDataSet.JobRow)_Field(panel, "_currentJobRow")).JobId);
+		}
+
 		private Form _OpenTrackForm()
 		{
 			Form form = null;

@@ -31,6 +31,9 @@ namespace SelvaVex.Director.Client.Core
 				beforeAfter(false);
 
 			BindingSource bs = dg.DataSource as BindingSource;
+			// Under Mono the grid moves to the old position while the new list is bound, before the
+			// position is clamped to it; a position past the new list's end would throw there.
+			bs.Position = 0;
 			bs.DataSource = dataSource;
 
 			if (SortOrder != System.Windows.Forms.SortOrder.None)
