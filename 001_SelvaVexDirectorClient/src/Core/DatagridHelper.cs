@@ -31,10 +31,11 @@ namespace SelvaVex.Director.Client.Core
 				beforeAfter(false);
 
 			BindingSource bs = dg.DataSource as BindingSource;
-			// Under Mono the grid moves to the old position while the new list is bound, before the
-			// position is clamped to it; a position past the new list's end would throw there.
-			bs.Position = 0;
+			// Under Mono a bound grid moves to the old position while the new list is bound, before
+			// the position is clamped to it, and throws past the new list's end; it is unbound meanwhile.
+			dg.DataSource = null;
 			bs.DataSource = dataSource;
+			dg.DataSource = bs;
 
 			if (SortOrder != System.Windows.Forms.SortOrder.None)
 			{
