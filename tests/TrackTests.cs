@@ -242,7 +242,7 @@ namespace SelvaVex.Director.Client.Tests
 				tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "Jobs");
 				panel = ((Control)_Field(form, "_canvasPanel")).Controls.Cast<Control>().Single(c => c.GetType().Name == "JobListPanel");
 				grid = (DataGridView)_Field(panel, "_dgvJob");
-				while (grid.RowCount < 2)
+				for (var until = DateTime.Now.AddSeconds(20); grid.RowCount < 2 && DateTime.Now < until;)
 					Application.DoEvents();
 				grid.CurrentCell = grid.Rows[1].Cells[1];
 			});
