@@ -41,7 +41,7 @@ namespace SelvaVex.Director.Client.Admin
             this._tbSchemaServiceUrl = new System.Windows.Forms.TextBox();
             this.label3 = new System.Windows.Forms.Label();
             this._gbAdditional = new System.Windows.Forms.GroupBox();
-            this._dgvSettings = new System.Windows.Forms.DataGridView();
+            this._dgvSettings = new SelvaVex.Director.Client.CustomControls.NewRowDataGridView();
             this._columnName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this._columnType = new System.Windows.Forms.DataGridViewComboBoxColumn();
             this._columnValue = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -285,7 +285,7 @@ namespace SelvaVex.Director.Client.Admin
         private System.Windows.Forms.TextBox _tbSchemaServiceUrl;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.GroupBox _gbAdditional;
-        private System.Windows.Forms.DataGridView _dgvSettings;
+        private SelvaVex.Director.Client.CustomControls.NewRowDataGridView _dgvSettings;
         private System.Windows.Forms.BindingSource _bs;
         private System.Windows.Forms.DataGridViewTextBoxColumn _columnName;
         private System.Windows.Forms.DataGridViewComboBoxColumn _columnType;
