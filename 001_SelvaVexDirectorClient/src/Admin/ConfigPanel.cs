@@ -161,8 +161,8 @@ namespace SelvaVex.Director.Client.Admin
                 t.FindByParameterName("PulseInterval").ParameterValue = _tbPulseInterval.Value.ToString();
                 // bool.ToString gives "True" or "False", which the load comparison reads back.
                 t.FindByParameterName("ServerDescriptionInTrackWindow").ParameterValue = _rbDescription.Checked.ToString();
-                // A row without a name is no setting, as a cleared name deletes its row; Mono's grid
-                // leaves such rows behind when the new row is only entered.
+                // A row without a name is no setting, as a cleared name deletes its row; the grid
+                // adds such a row as soon as its new row is entered.
                 foreach (var r in _ds.Setting.Where(r => r.RowState != DataRowState.Deleted && string.IsNullOrEmpty(r.Name)).ToList())
                     r.Delete();
                 _ds.AcceptChanges();
