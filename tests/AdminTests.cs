@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using SelvaVex.Connection;
 using SelvaVex.Director.Client.Model;
 using SelvaVex.Director.Client.Model.MasterProxy;
@@ -130,6 +132,47 @@ namespace SelvaVex.Director.Client.Tests
 			Assert.Equal("7000", read.Parameter.FindByParameterName("PulseInterval").ParameterValue);
 			Assert.Contains(read.Setting, s => s.Name == "Extra" && s.Value == "1");
 			Assert.Equal("7000", _master.GetMasterPulse().MasterParameterTable.FindByParameterName("PulseInterval").ParameterValue);
+		}
+
+		[Fact]
+		public void ConfigSaveWithTwoNamelessRowsStoresTheNamedSettingAlone()
+		{
+			const BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+			Form form = null;
+			Control panel = null;
+			DataGridView grid = null;
+			ConnectionFormsThread.Invoke(() =>
+			{
+				form = (Form)Activator.CreateInstance(typeof(Main.MainForm).Assembly.GetType("SelvaVex.Director.Client.Admin.AdminForm"), Guid.NewGuid(), new Master(Domain.Instance));
+				form.Show();
+				var tree = (TreeView)form.GetType().GetField("_treeMenu", hidden).GetValue(form);
+				tree.SelectedNode = tree.Nodes[1].Nodes.Cast<TreeNode>().Single(n => n.Text == "Config");
+				panel = (Control)form.GetType().GetField("_configPanel", hidden).GetValue(form);
+				grid = (DataGridView)panel.GetType().GetField("_dgvSettings", hidden).GetValue(panel);
+				for (var until = DateTime.Now.AddSeconds(20); grid.RowCount < 2 && DateTime.Now < until;)
+					Application.DoEvents();
+			});
+			// Entering the new row adds a data row: the named setting, then two without a name, and
+			// Save follows at once. Under the fault the server refuses a nameless row and its
+			// message box holds the Save.
+			var save = form.BeginInvoke((Action)(() =>
+			{
+				foreach (var cells in new[] { new[] { "MailRelay", null, "relay.corp.local" }, new[] { null, null, "orphan" } })
+					for (var column = 0; column < 3; column++)
+					{
+						grid.CurrentCell = grid[column, column == 0 ? grid.NewRowIndex : grid.CurrentCell.RowIndex];
+						if (cells[column] != null)
+							grid.EditingControl.Text = cells[column];
+					}
+				grid.CurrentCell = grid[0, grid.NewRowIndex];
+				panel.GetType().GetMethod("_BtSave_Click", hidden).Invoke(panel, new object[] { null, EventArgs.Empty });
+			}));
+			var saved = save.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(20));
+			ConnectionFormsThread.Invoke(() => { foreach (var open in Application.OpenForms.Cast<Form>().Where(f => f != form).ToArray()) open.Close(); form.Close(); });
+			Assert.True(saved);
+			var settings = _master.Config_List().Setting;
+			Assert.Equal("relay.corp.local", settings.Single(s => s.Name == "MailRelay").Value);
+			Assert.DoesNotContain(settings, s => string.IsNullOrEmpty(s.Name));
 		}
 
 		[Fact]

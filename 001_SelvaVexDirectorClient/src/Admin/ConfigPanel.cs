@@ -163,8 +163,13 @@ namespace SelvaVex.Director.Client.Admin
                 t.FindByParameterName("ServerDescriptionInTrackWindow").ParameterValue = _rbDescription.Checked.ToString();
                 // A row without a name is no setting, as a cleared name deletes its row; the grid
                 // adds such a row as soon as its new row is entered.
+                // Each is deleted from no current cell: Mono's grid moves a current cell off a removed
+                // row, onto the new row when it was the last, and the grid then adds another such row.
                 foreach (var r in _ds.Setting.Where(r => r.RowState != DataRowState.Deleted && string.IsNullOrEmpty(r.Name)).ToList())
+                {
+                    _dgvSettings.CurrentCell = null;
                     r.Delete();
+                }
                 _ds.AcceptChanges();
 
                 try
