@@ -168,7 +168,14 @@ namespace SelvaVex.Director.Client.Tests
 				panel.GetType().GetMethod("_BtSave_Click", hidden).Invoke(panel, new object[] { null, EventArgs.Empty });
 			}));
 			var saved = save.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(20));
-			ConnectionFormsThread.Invoke(() => { foreach (var open in Application.OpenForms.Cast<Form>().Where(f => f != form).ToArray()) open.Close(); form.Close(); });
+			ConnectionFormsThread.Invoke(() =>
+			{
+				// A held Save is let go by closing its message box.
+				if (!saved)
+					foreach (var open in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+						open.Close();
+				form.Close();
+			});
 			Assert.True(saved);
 			var settings = _master.Config_List().Setting;
 			Assert.Equal("relay.corp.local", settings.Single(s => s.Name == "MailRelay").Value);
