@@ -137,7 +137,6 @@ namespace SelvaVex.Director.Client.Tests
 		[Fact]
 		public void ConfigSaveWithTwoNamelessRowsStoresTheNamedSettingAlone()
 		{
-			const BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
 			Form form = null;
 			Control panel = null;
 			DataGridView grid = null;
@@ -145,10 +144,10 @@ namespace SelvaVex.Director.Client.Tests
 			{
 				form = (Form)Activator.CreateInstance(typeof(Main.MainForm).Assembly.GetType("SelvaVex.Director.Client.Admin.AdminForm"), Guid.NewGuid(), new Master(Domain.Instance));
 				form.Show();
-				var tree = (TreeView)form.GetType().GetField("_treeMenu", hidden).GetValue(form);
+				var tree = (TreeView)TrackTests._Field(form, "_treeMenu");
 				tree.SelectedNode = tree.Nodes[1].Nodes.Cast<TreeNode>().Single(n => n.Text == "Config");
-				panel = (Control)form.GetType().GetField("_configPanel", hidden).GetValue(form);
-				grid = (DataGridView)panel.GetType().GetField("_dgvSettings", hidden).GetValue(panel);
+				panel = (Control)TrackTests._Field(form, "_configPanel");
+				grid = (DataGridView)TrackTests._Field(panel, "_dgvSettings");
 				for (var until = DateTime.Now.AddSeconds(20); grid.RowCount < 2 && DateTime.Now < until;)
 					Application.DoEvents();
 			});
@@ -165,7 +164,7 @@ namespace SelvaVex.Director.Client.Tests
 							grid.EditingControl.Text = cells[column];
 					}
 				grid.CurrentCell = grid[0, grid.NewRowIndex];
-				panel.GetType().GetMethod("_BtSave_Click", hidden).Invoke(panel, new object[] { null, EventArgs.Empty });
+				panel.GetType().GetMethod("_BtSave_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, new object[] { null, EventArgs.Empty });
 			}));
 			var saved = save.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(20));
 			ConnectionFormsThread.Invoke(() =>

@@ -270,7 +270,7 @@ namespace SelvaVex.Director.Client.Tests
 			return form;
 		}
 
-		private static object _Field(object target, string name)
+		internal static object _Field(object target, string name)
 		{
 			return target.GetType().GetField(name, Hidden).GetValue(target);
 		}
