@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using SelvaVex.Branding;
 using Xunit;
@@ -23,6 +24,14 @@ namespace SelvaVex.Director.Client.Tests
 
 			Assert.True(3900 <= watch.ElapsedMilliseconds);
 			Assert.True(SpinWait.SpinUntil(() => !Application.OpenForms.OfType<SplashForm>().Any(), 10000));
+		}
+
+		[Fact]
+		public void Splash_CloseThrowsWhenTheFormCannotBeBuilt()
+		{
+			var splash = Splash.ShowSpinner(null, NorretraGraphics.SelvaVex.Director.Spinner, "Director", "1.2.3.4");
+			var close = Task.Run(() => splash.Close());
+			Assert.Throws<AggregateException>(() => close.Wait(10000));
 		}
 	}
 }

@@ -33,16 +33,22 @@ namespace SelvaVex.Branding
         private static Splash _ShowSplash(Func<SplashForm> getForm)
         {
             SplashForm splash = null;
-            Task.Factory.StartNew (() => {
+            var task = Task.Factory.StartNew (() => {
                 splash = getForm.Invoke ();
                 splash.ShowDialog ();
+                splash.Dispose ();
             });
 
             // Polls every 100 ms until the worker thread has assigned the form; the Lazy holds off
-            // this wait until the first Close.
+            // this wait until the first Close. A form that failed to build never comes, so its
+            // error is thrown to the caller of Close instead.
             Func<SplashForm> spForm = () => {
                 while (splash == null)
                 {
+                    if (task.IsFaulted)
+                    {
+                        throw task.Exception;
+                    }
                     Thread.Sleep(100);
                 }
                 return splash;
