@@ -35,13 +35,19 @@ namespace SelvaVex.Branding
             {
                 form = getForm();
                 form.ShowDialog();
+                form.Dispose();
             });
 
             return new Splash(() =>
             {
-                // Close may arrive before the task builds the form, so poll every 100 ms.
+                // Close may arrive before the task builds the form, so poll every 100 ms. A form
+                // that failed to build never comes, so its error is thrown here instead.
                 while (form == null)
                 {
+                    if (t.IsFaulted)
+                    {
+                        throw t.Exception;
+                    }
                     Thread.Sleep(100);
                 }
 
