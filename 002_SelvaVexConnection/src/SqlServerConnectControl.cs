@@ -125,6 +125,9 @@ namespace SelvaVex.Connection
             var masterServer = _cbMasterServer.Text;
             if (!string.IsNullOrEmpty(masterServer))
             {
+                // Read on the UI thread now, as the work runs on a pool thread.
+                var connectionString = ConnectionString;
+
                 // Re-enabled in the completion handler whether the attempt fails or not.
                 Enabled = false;
 
@@ -133,7 +136,7 @@ namespace SelvaVex.Connection
                 context.DoWork +=
                     delegate(object sender, DoWorkEventArgs e)
                         {
-                            onConnect.Invoke(ConnectionString);
+                            onConnect.Invoke(connectionString);
                         };
 
                 context.RunWorkerCompleted +=
