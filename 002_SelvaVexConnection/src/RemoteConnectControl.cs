@@ -383,6 +383,7 @@ namespace SelvaVex.Connection
 
             _cbUntrusted.AutoSize = true;
             _cbUntrusted.Location = new Point(177, 39);
+            _cbUntrusted.Enabled = false;
             _cbUntrusted.Name = "_cbUntrusted";
             _cbUntrusted.Size = new Size(156, 17);
             _cbUntrusted.TabIndex = 72;
