@@ -29,6 +29,14 @@ namespace SelvaVex.Director.Client.Admin
             };
 
             _dgv.SelectionChanged += _Dgv_SelectionChanged;
+            // A sort rebuilds the rows as well, which leaves the unbound Type column empty again.
+            _dgv.Sorted += (sender, e) =>
+            {
+                foreach (var row in _dgv.Rows.Cast<DataGridViewRow>())
+                {
+                    row.Cells[_columnCode.Index].Value = row.GetTypedRow<EnginesDataSet.EnginesRow>().EngineCode.GetLabel();
+                }
+            };
         }
 
         private void _BtModify_Click(object sender, EventArgs e)
