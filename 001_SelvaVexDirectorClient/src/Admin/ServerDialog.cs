@@ -193,13 +193,14 @@ namespace SelvaVex.Director.Client.Admin
         private void _TextChanged(object sender, EventArgs e)
         {
             // The track path is checked only for invalid characters, not for existence. In modify
-            // mode, re-entering the loaded values disables OK again.
+            // mode, re-entering the loaded values disables OK again; an optional value loaded as
+            // null counts as an empty box.
             _btOk.Enabled = 0 < _tbComputerName.Text.Length && 0 < _tbDescription.Text.Length && 0 < _tbDefaultTrackPath.Text.Length && _tbDefaultTrackPath.Text.IndexOfAny(_invalidChars) < 0 && (
                 !string.Equals(_computerName, _tbComputerName.Text) ||
                 !string.Equals(_description, _tbDescription.Text) ||
-                !string.Equals(_qualifiedName, _tbQualifiedName.Text) ||
-                !string.Equals(_instanceName, _tbInstanceName.Text) ||
-                !string.Equals(_port, _tbPort.Text) ||
+                !string.Equals(_qualifiedName ?? string.Empty, _tbQualifiedName.Text) ||
+                !string.Equals(_instanceName ?? string.Empty, _tbInstanceName.Text) ||
+                !string.Equals(_port ?? string.Empty, _tbPort.Text) ||
                 !string.Equals(_defaultTrackPath, _tbDefaultTrackPath.Text)
             );
         }
