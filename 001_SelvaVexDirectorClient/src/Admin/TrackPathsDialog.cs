@@ -108,8 +108,9 @@ namespace SelvaVex.Director.Client.Admin
 						}
 						root = test;
 					}
-					// Backslashes are trimmed at both ends, so D:\Jobs\ is shown as D:\Jobs.
-					_tbRoot.Text = root.Trim('\\');
+					// Trailing backslashes are trimmed, so D:\Jobs\ is shown as D:\Jobs; a share path
+					// keeps its leading \\.
+					_tbRoot.Text = root.TrimEnd('\\');
 				}
 				// Set Defaults is offered only when a root was found and at least one folder still
 				// has no path.
