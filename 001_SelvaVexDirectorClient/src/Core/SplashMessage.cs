@@ -14,9 +14,9 @@ namespace SelvaVex.Director.Client.Core
 		{
 			_textBoxMessage.Text = message;
 			_textBoxMessage.Select(0, 0); //don't select text in message
-			// Moves focus to the next control, the Continue button, so the read-only text stays
-			// unselected.
-			_textBoxMessage.SelectNextControl(_textBoxMessage, true, true, false, false);
+			// Focus goes to the Continue button, so the read-only text stays unselected. Set as the
+			// active control, as nothing can be selected before the form is shown.
+			ActiveControl = _buttonOk;
 		}
 
 		/// <summary>
