@@ -1007,7 +1007,7 @@ namespace SelvaVex.Director.Client.Cli.LocalDebug
 
             // _btCancel
             _btCancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            _btCancel.DialogResult = DialogResult.Cancel;
+            _btCancel.DialogResult = DialogResult.None;
             _btCancel.Location = new Point(732, 289);
             _btCancel.Margin = new Padding(4, 4, 4, 4);
             _btCancel.Name = "_btCancel";
