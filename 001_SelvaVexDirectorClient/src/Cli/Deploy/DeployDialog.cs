@@ -259,13 +259,13 @@ namespace SelvaVex.Director.Client.Cli.Deploy
         async Task _RestartTrack( Model.Track track, ViewModelTrack vm, CancellationToken ct)
         {
             // Uses the state known from load or from the last update. A running track is stopped
-            // and polled until it reports Stopped before it is started again.
+            // and polled until it reports Stopped or an Error before it is started again.
             if (ProcessState.Running == vm.TrackState)
             {
                 _UpdateJobState(vm, JobStateCode.Waiting, "Stopping Track");
                 track.StopTrack();
 
-                while (ProcessState.Stopped != track.ProcessState)
+                while (ProcessState.Stopped != track.ProcessState && track.Error==null)
                 {
                     await Task.Delay( 1000, ct );
                 }
@@ -275,7 +275,7 @@ namespace SelvaVex.Director.Client.Cli.Deploy
             _UpdateJobState( vm, JobStateCode.Waiting, "Starting Track" );
             track.StartTrack();
             // The wait ends when the track is Running or has an Error. On error this method
-            // returns without throwing, so the caller goes on to setup or "Track started".
+            // throws, so the caller marks the row with the error and runs no setup.
             while (ProcessState.Running != track.ProcessState && track.Error==null)
             {
                 await Task.Delay( 1000, ct );
@@ -290,6 +290,7 @@ namespace SelvaVex.Director.Client.Cli.Deploy
             {
                 _DisplayMessage("Track failed to start. Please see the output window for details");
                 Console.Error.WriteLine(track.Error);
+                throw new InvalidOperationException(track.Error);
             }
         }
 

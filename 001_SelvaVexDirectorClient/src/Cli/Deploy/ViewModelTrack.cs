@@ -47,9 +47,9 @@ namespace SelvaVex.Director.Client.Cli.Deploy {
         public Image TrackStateImg {
             get {
                 switch (_trackState) {
-                    case ProcessState.Stopped: return Resources.Faulted_low;
+                    case ProcessState.Stopped: return Resources.Pending_low;
                     case ProcessState.Running: return Resources.Completed_low;
-                    case ProcessState.Error: return Resources.Pending_low;
+                    case ProcessState.Error: return Resources.Faulted_low;
                     default: return Resources.None;
                 }
             }
