@@ -97,28 +97,156 @@ namespace SelvaVex.Director.Client.Tests
 		public void DebugRunsTheRuntimeOnTheBuildWithItsConfig(string engine, string loader)
 		{
 			_StartTrack(_payrollTest);
-			_Drive<LocalDebugDialog>(dlg =>
-			{
-				var track = _Get<ComboBox>(dlg, "_cbTrack");
-				var itemSet = _Get<ComboBox>(dlg, "_cbItemSet");
-				if (track.DataSource != null && Guid.Empty.Equals(track.SelectedValue))
-					track.SelectedValue = _payrollTest;
-				else if (_Get<Panel>(dlg, "_pnlTrack").Enabled && !_Get<RadioButton>(dlg, "_rbItemSet").Checked)
-					_Get<RadioButton>(dlg, "_rbItemSet").Checked = true;
-				else if (itemSet.Items.Count > 1 && itemSet.SelectedIndex < 1)
-					itemSet.SelectedIndex = 1;
-				else if (_Get<Button>(dlg, "_btStart").Enabled && itemSet.SelectedIndex >= 0)
-				{
-					_Get<Button>(dlg, "_btStart").PerformClick();
-					return true;
-				}
-				return false;
-			});
+			_Drive<LocalDebugDialog>(_StartItemSet);
 			Assert.Equal(0, _Run("Debug", "--EngineID", engine, "--BuildOutput", _buildOutput));
 			var output = _out.ToString();
 			Assert.Contains($"Director runtime stand-in: runjob {_payrollTest:D} ", output);
 			Assert.Contains(loader, output);
 			Assert.Contains("Debug session terminated", output);
+		}
+
+		[Fact]
+		public void DebugStartWaitsForATrack()
+		{
+			bool? startEnabled = null;
+			_Drive<LocalDebugDialog>(dlg =>
+			{
+				if (_Get<ComboBox>(dlg, "_cbTrack").DataSource == null)
+					return false;
+				startEnabled = _Get<Button>(dlg, "_btStart").Enabled;
+				dlg.Close();
+				return true;
+			});
+			Assert.Equal(0, _Run("Debug", "--EngineID", _sourceEngine, "--BuildOutput", _buildOutput));
+			Assert.False(startEnabled);
+		}
+
+		[Fact]
+		public void DebugGoesOnWhenItsCancelIsDeclined()
+		{
+			_StartTrack(_payrollTest);
+			_Drive<LocalDebugDialog>(dlg =>
+			{
+				if (!_Get<bool>(dlg, "_running"))
+					return _StartItemSet(dlg) && false;
+				// The user answers the confirmation No (its message box is closed).
+				var closer = new Timer { Interval = 100 };
+				closer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal && f != dlg).ToList().ForEach(f => f.Close());
+				closer.Start();
+				_Get<Button>(dlg, "_btCancel").PerformClick();
+				closer.Dispose();
+				return true;
+			});
+			Assert.Equal(0, _Run("Debug", "--EngineID", _sourceEngine, "--BuildOutput", _buildOutput));
+			Assert.Contains("Debug session terminated", _out.ToString());
+		}
+
+		[Fact]
+		public void DebugThatFailsToLaunchStaysOpen()
+		{
+			// A cached runtime whose program does not start.
+			var cache = Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "SelvaVex", "RuntimeCache")).FullName;
+			new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(new System.CodeDom.Compiler.CompilerParameters { OutputAssembly = Path.Combine(cache, "SelvaVex.Director.JobLibrary.dll") }, "[assembly: System.Reflection.AssemblyFileVersion(\"4.0.0.0\")]");
+			File.WriteAllText(Path.Combine(cache, "SelvaVex.Track.exe"), "no program");
+			File.WriteAllText(Path.Combine(cache, "SelvaVex.Track.dll.config"), "<configuration><connectionStrings/><appSettings/></configuration>");
+			_StartTrack(_payrollTest);
+			var started = false;
+			_Drive<LocalDebugDialog>(dlg =>
+			{
+				if (!started)
+					return (started = _StartItemSet(dlg)) && false;
+				if (_Get<bool>(dlg, "_running"))
+					return false;
+				dlg.Close();
+				return true;
+			});
+			try
+			{
+				Assert.Equal(0, _Run("Debug", "--EngineID", _sourceEngine, "--BuildOutput", _buildOutput));
+			}
+			finally
+			{
+				Directory.Delete(cache, true);
+			}
+			Assert.Contains("Error starting job process", _err.ToString());
+			Assert.DoesNotContain("Debug session terminated", _out.ToString());
+		}
+
+		[Theory]
+		[InlineData(_sourceEngine)]
+		[InlineData(_targetEngine)]
+		public void DebugOfAnyRecordSendsNoKeyTypedBefore(string engine)
+		{
+			_StartTrack(_payrollTest);
+			var step = 0;
+			_Drive<LocalDebugDialog>(dlg =>
+			{
+				var track = _Get<ComboBox>(dlg, "_cbTrack");
+				var bo = _Get<ComboBox>(dlg, "_cbBO");
+				if (step == 0 && track.DataSource != null)
+					track.SelectedValue = _payrollTest;
+				else if (step == 1 && _Get<Panel>(dlg, "_pnlTrack").Enabled)
+					_Get<RadioButton>(dlg, "_rbBO").Checked = true;
+				else if (step == 2 && bo.Items.Count > 1)
+					bo.SelectedIndex = 1;
+				else if (step == 3 && _Get<RadioButton>(dlg, "_rbKey").Enabled)
+				{
+					// The user types a key, then goes back to Any.
+					_Get<RadioButton>(dlg, "_rbKey").Checked = true;
+					_Get<TextBox>(dlg, "_tbKey").Text = "E42";
+					_Get<RadioButton>(dlg, "_rbAny").Checked = true;
+					_Get<Button>(dlg, "_btStart").PerformClick();
+				}
+				else
+					return false;
+				return ++step == 4;
+			});
+			Assert.Equal(0, _Run("Debug", "--EngineID", engine, "--BuildOutput", _buildOutput));
+			using (var proxy = new SelvaVex.Director.Client.Model.TrackProxy.TrackService { Url = "http://" + _server.MasterServer + "/Director/TrackService.asmx" })
+			{
+				var job = proxy.JobGet(_payrollTest, proxy.JobList(_payrollTest).Job.Max(j => j.JobId)).Job.Single();
+				Assert.Contains("<value key=\"Key\">%</value>", job.Parameters);
+			}
+		}
+
+		[Fact]
+		public void DebugClosedOnAStoppedTrackStopsPolling()
+		{
+			LocalDebugDialog closed = null;
+			_Drive<LocalDebugDialog>(dlg =>
+			{
+				var track = _Get<ComboBox>(dlg, "_cbTrack");
+				if (track.DataSource != null && Guid.Empty.Equals(track.SelectedValue))
+					track.SelectedValue = _payrollTest;
+				else if (_Get<Timer>(dlg, "_timer") != null)
+				{
+					dlg.Close();
+					closed = dlg;
+					return true;
+				}
+				return false;
+			});
+			Assert.Equal(0, _Run("Debug", "--EngineID", _sourceEngine, "--BuildOutput", _buildOutput));
+			Assert.False(_Get<Timer>(closed, "_timer").Enabled);
+		}
+
+		/// <summary>Picks the payroll track and its first item set, then presses Start; true once pressed.</summary>
+		private static bool _StartItemSet(LocalDebugDialog dlg)
+		{
+			var track = _Get<ComboBox>(dlg, "_cbTrack");
+			var itemSet = _Get<ComboBox>(dlg, "_cbItemSet");
+			if (track.DataSource != null && Guid.Empty.Equals(track.SelectedValue))
+				track.SelectedValue = _payrollTest;
+			else if (_Get<Panel>(dlg, "_pnlTrack").Enabled && !_Get<RadioButton>(dlg, "_rbItemSet").Checked)
+				_Get<RadioButton>(dlg, "_rbItemSet").Checked = true;
+			else if (itemSet.Items.Count > 1 && itemSet.SelectedIndex < 1)
+				itemSet.SelectedIndex = 1;
+			else if (_Get<Button>(dlg, "_btStart").Enabled && itemSet.SelectedIndex >= 0)
+			{
+				_Get<Button>(dlg, "_btStart").PerformClick();
+				return true;
+			}
+			return false;
 		}
 
 		private int _Run(params string[] args)

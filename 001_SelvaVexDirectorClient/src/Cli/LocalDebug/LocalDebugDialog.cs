@@ -153,7 +153,7 @@ namespace SelvaVex.Director.Client.Cli.LocalDebug
                         _btStart.Enabled = false;
                         return;
                     }
-                    _btStart.Enabled = true;
+                    _btStart.Enabled = false;
                     _lblInfo.Text = string.Empty;
                     // A single placeholder pair keyed by Guid.Empty, so no real track is
                     // preselected.
@@ -215,11 +215,11 @@ namespace SelvaVex.Director.Client.Cli.LocalDebug
         /// Steps run strictly in order. A step that returns false has already shown its message,
         /// and the rest are skipped.
         /// </summary>
-        private async Task _Run(CancellationToken ct)
+        private async Task<bool> _Run(CancellationToken ct)
         {
-            if (!await _RetrieveRuntime(ct)) return;
-            if (!await _CreateJob(ct)) return;
-            await _LaunchJob(ct);
+            if (!await _RetrieveRuntime(ct)) return false;
+            if (!await _CreateJob(ct)) return false;
+            return await _LaunchJob(ct);
         }
 
         private async Task<bool> _RetrieveRuntime(CancellationToken ct)
@@ -375,8 +375,8 @@ namespace SelvaVex.Director.Client.Cli.LocalDebug
         {
             JobParameters.JobParameters parms;
             string label;
-            // Any and Key share one branch. An empty key is sent as "%", and an empty or invalid
-            // limit falls back to 1.
+            // Any and Key share one branch. Any or an empty key is sent as "%", and an empty or
+            // invalid limit falls back to 1.
             if (_rbBO.Checked)
             {
                 var exportEntity = (MigExportEntityBase)_cbBO.SelectedValue;
@@ -389,7 +389,7 @@ namespace SelvaVex.Director.Client.Cli.LocalDebug
                         Action = "ExportByEntityID",
                         EntityID = exportEntity.EntityID,
                         EntityName = entityLabel,
-                        Key = string.IsNullOrEmpty(_tbKey.Text) ? "%" : _tbKey.Text,
+                        Key = _rbAny.Checked || string.IsNullOrEmpty(_tbKey.Text) ? "%" : _tbKey.Text,
                         Limit = _tbLimit.GetValueOrDefault(1),
                         Mode = ExportImportMode.ScanDiff,
                         ProfilingLevel = ProfilingLevel.None,
@@ -455,7 +455,7 @@ namespace SelvaVex.Director.Client.Cli.LocalDebug
                     var p = new JobParameters.ImportEntityImport
                     {
                         Action = "ImportByEntityID",
-                        Key = string.IsNullOrEmpty(_tbKey.Text) ? "%" : _tbKey.Text,
+                        Key = _rbAny.Checked || string.IsNullOrEmpty(_tbKey.Text) ? "%" : _tbKey.Text,
                         Limit = _tbLimit.GetValueOrDefault(1),
                         IncludeDescendants = false,
                         Mode = ExportImportMode.ScanDiff,
@@ -884,7 +884,7 @@ namespace SelvaVex.Director.Client.Cli.LocalDebug
                     _btStart.Enabled = false;
                     // Polls every second until the selected track reports Running, re-running the
                     // whole reset each time.
-                    _timer = new System.Windows.Forms.Timer { Interval = 1000 };
+                    _timer = new System.Windows.Forms.Timer(components) { Interval = 1000 };
                     _timer.Tick += (o, args) =>
                     {
                         _ChangeTrack(false);
@@ -915,8 +915,8 @@ namespace SelvaVex.Director.Client.Cli.LocalDebug
             _btStart.Enabled = false;
             try
             {
-                await _Run(_cts.Token);
-                DialogResult = DialogResult.OK;
+                if (await _Run(_cts.Token))
+                    DialogResult = DialogResult.OK;
             }
             catch (OperationCanceledException)
             {
