@@ -106,19 +106,33 @@ namespace SelvaVex.Director.Client.Tests
 		}
 
 		[Fact]
-		public void DebugStartWaitsForATrack()
+		public void DebugStartWaitsForATrackAndABusinessObject()
 		{
-			bool? startEnabled = null;
+			_StartTrack(_payrollTest);
+			bool? startEnabled = null, startEnabledWithoutObject = null;
 			_Drive<LocalDebugDialog>(dlg =>
 			{
-				if (_Get<ComboBox>(dlg, "_cbTrack").DataSource == null)
-					return false;
-				startEnabled = _Get<Button>(dlg, "_btStart").Enabled;
-				dlg.Close();
-				return true;
+				var track = _Get<ComboBox>(dlg, "_cbTrack");
+				var bo = _Get<RadioButton>(dlg, "_rbBO");
+				if (startEnabled == null && track.DataSource != null)
+				{
+					startEnabled = _Get<Button>(dlg, "_btStart").Enabled;
+					track.SelectedValue = _payrollTest;
+				}
+				else if (startEnabled != null && !bo.Checked && _Get<Panel>(dlg, "_pnlTrack").Enabled)
+					bo.Checked = true;
+				else if (bo.Checked && _Get<ComboBox>(dlg, "_cbBO").Items.Count > 1)
+				{
+					// Any is checked, and the business object is still "Select...".
+					startEnabledWithoutObject = _Get<Button>(dlg, "_btStart").Enabled;
+					dlg.Close();
+					return true;
+				}
+				return false;
 			});
 			Assert.Equal(0, _Run("Debug", "--EngineID", _sourceEngine, "--BuildOutput", _buildOutput));
 			Assert.False(startEnabled);
+			Assert.False(startEnabledWithoutObject);
 		}
 
 		[Fact]

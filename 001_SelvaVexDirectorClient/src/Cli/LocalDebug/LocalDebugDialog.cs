@@ -576,11 +576,11 @@ namespace SelvaVex.Director.Client.Cli.LocalDebug
             {
                 if (_rbAny.Checked)
                 {
-                    _btStart.Enabled = true;
+                    _btStart.Enabled = _cbBO.SelectedValue != null;
                 }
                 else if (_rbKey.Checked)
                 {
-                    _btStart.Enabled = 0 < _tbKey.Text.Length;
+                    _btStart.Enabled = _cbBO.SelectedValue != null && 0 < _tbKey.Text.Length;
                 }
                 else
                 {
