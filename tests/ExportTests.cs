@@ -24,6 +24,7 @@ namespace SelvaVex.Director.Client.Tests
 	/// </summary>
 	public class ExportTests : IDisposable
 	{
+		private const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
 		private static readonly Assembly _client = typeof(MainForm).Assembly;
 		private static readonly Guid _payrollTest = new Guid("a3828876-e0fb-4b44-a87f-a5c719b58d33");
 		private readonly ServerProcess _server = new ServerProcess();
@@ -204,6 +205,41 @@ namespace SelvaVex.Director.Client.Tests
 			Assert.Equal(new[] { "10", "9", "Personnel" }, rows.Select(r => r[1]));
 			rows.Sort(descending.Compare);
 			Assert.Equal(new[] { "Personnel", "9", "10" }, rows.Select(r => r[1]));
+		}
+
+		[Fact]
+		public void EntitiesRefreshThatDropsTheSelectedEntityDisablesDependencies()
+		{
+			_InTrackForm("EntitiesPanel", panel =>
+			{
+				var refresh = panel.GetType().GetMethod("_Refresh", Hidden);
+				refresh.Invoke(panel, new object[] { _track.ExportListEntityStatus(false) });
+				var grid = (DataGridView)TrackTests._Field(panel, "_dgv");
+				var employee = grid.Rows.Cast<DataGridViewRow>().Single(r => "Employee".Equals(r.Cells[(int)TrackTests._Field(panel, "_idxEntityName")].Value));
+				employee.Selected = true;
+				var dependencies = (Button)TrackTests._Field(panel, "_btDependencies");
+				Assert.True(dependencies.Enabled);
+
+				_track.ExportEntitySetIgnored(_track.ExportListEntityStatus(false).Entity.Single(e => e.EntityName == "Employee").EntityID, true);
+				refresh.Invoke(panel, new object[] { _track.ExportListEntityStatus(false) });
+				Assert.False(dependencies.Enabled);
+			});
+		}
+
+		private void _InTrackForm(string panelType, Action<Control> act)
+		{
+			ConnectionFormsThread.Invoke(() =>
+			{
+				using (var form = (Form)Activator.CreateInstance(_client.GetType("SelvaVex.Director.Client.Track.TrackForm"), _payrollTest, new Master(_domain)))
+				{
+					var panel = (Control)Activator.CreateInstance(_client.GetType("SelvaVex.Director.Client.Track.Export." + panelType), true);
+					form.Controls.Add(panel);
+					panel.BringToFront();
+					form.Show();
+					Application.DoEvents();
+					act(panel);
+				}
+			});
 		}
 
 		private enum SeverityLevel { Reject = 1, Error = 2, Warning = 3 }

@@ -403,8 +403,9 @@ namespace SelvaVex.Director.Client.Track.Export {
                 }
             } finally {
                 // The selection is cleared before the handler is reattached, so clearing does not
-                // fire it. Each restored row then does fire it, which leaves the Ignore and
-                // Dependencies buttons matching the final selection.
+                // fire it. Each restored row then does fire it, and with none restored it is run
+                // once here, which leaves the Ignore and Dependencies buttons matching the final
+                // selection.
                 _dgv.ClearSelection();
                 _dgv.SelectionChanged += _dgv_SelectionChanged;
                 foreach (var guid in prevSelectDesired) {
@@ -413,6 +414,9 @@ namespace SelvaVex.Director.Client.Track.Export {
                     if (null != newRow) {
                         newRow.Selected = true;
                     }
+                }
+                if (0 == _dgv.SelectedRows.Count) {
+                    _dgv_SelectionChanged(_dgv, EventArgs.Empty);
                 }
             }
         }
