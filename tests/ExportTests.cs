@@ -226,6 +226,21 @@ namespace SelvaVex.Director.Client.Tests
 			});
 		}
 
+		[Fact]
+		public void TablesAndViewsWindowClosesWithARowSelected()
+		{
+			_InTrackForm("TablesPanel", panel =>
+			{
+				panel.GetType().GetMethod("_Update", Hidden).Invoke(panel, new object[] { _track.ExportSourceTableStatusList() });
+				((DataGridView)TrackTests._Field(panel, "_dgv")).Rows[0].Selected = true;
+			});
+			_InTrackForm("ViewsPanel", panel =>
+			{
+				panel.GetType().GetMethod("_Update", Hidden).Invoke(panel, new object[] { _track.ExportSourceViewStatusList() });
+				((DataGridView)TrackTests._Field(panel, "_dgv")).Rows[0].Selected = true;
+			});
+		}
+
 		private void _InTrackForm(string panelType, Action<Control> act)
 		{
 			ConnectionFormsThread.Invoke(() =>

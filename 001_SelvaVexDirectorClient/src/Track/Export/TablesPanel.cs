@@ -620,6 +620,9 @@ namespace SelvaVex.Director.Client.Track.Export
          {
             this.components.Dispose();
          }
+         // Mono clears the grid's selection as it disposes it, when the panel has left its form
+         // and _SetState has no Track to read.
+         this._dgv.SelectionChanged -= _dgv_SelectionChanged;
          base.Dispose( disposing );
       }
 

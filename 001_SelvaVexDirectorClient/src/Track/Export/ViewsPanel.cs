@@ -401,6 +401,9 @@ namespace SelvaVex.Director.Client.Track.Export
             {
                 components.Dispose();
             }
+            // Mono clears the grid's selection as it disposes it, when the panel has left its
+            // form and the handler has no Track to read.
+            _dgv.SelectionChanged -= _dgv_SelectionChanged;
             base.Dispose(disposing);
         }
 
