@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Data;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -223,6 +224,21 @@ namespace SelvaVex.Director.Client.Tests
 				_track.ExportEntitySetIgnored(_track.ExportListEntityStatus(false).Entity.Single(e => e.EntityName == "Employee").EntityID, true);
 				refresh.Invoke(panel, new object[] { _track.ExportListEntityStatus(false) });
 				Assert.False(dependencies.Enabled);
+			});
+		}
+
+		[Fact]
+		public void ViewsSortKeepsTheReadinessImagesAndOutOfScopeColours()
+		{
+			_InTrackForm("ViewsPanel", panel =>
+			{
+				((CheckBox)TrackTests._Field(panel, "_cbOutOfScope")).Checked = true;
+				panel.GetType().GetMethod("_Update", Hidden).Invoke(panel, new object[] { _track.ExportSourceViewStatusList() });
+				var grid = (DataGridView)TrackTests._Field(panel, "_dgv");
+				grid.Sort(grid.Columns["_columnViewName"], ListSortDirection.Descending);
+
+				Assert.All(grid.Rows.Cast<DataGridViewRow>(), r => Assert.NotNull(r.Cells["_columnImg"].Value));
+				Assert.Equal(Color.LightYellow, grid.Rows.Cast<DataGridViewRow>().Single(r => "vDepartment".Equals(r.Cells["_columnViewName"].Value)).Cells["_columnViewName"].Style.BackColor);
 			});
 		}
 
