@@ -257,6 +257,16 @@ namespace SelvaVex.Director.Client.Tests
 			});
 		}
 
+		[Fact]
+		public void TablesLaunchPanelShowsItsIncludeReformatCheckBox()
+		{
+			using (var panel = (Control)Activator.CreateInstance(_client.GetType("SelvaVex.Director.Client.Track.Export.TablesPanel"), true))
+			{
+				var launch = (Control)TrackTests._Field(panel, "_panelLaunch");
+				Assert.True(((Control)TrackTests._Field(panel, "_checkBoxReformat")).Bottom <= launch.Height);
+			}
+		}
+
 		private void _InTrackForm(string panelType, Action<Control> act)
 		{
 			ConnectionFormsThread.Invoke(() =>

@@ -765,7 +765,7 @@ namespace SelvaVex.Director.Client.Track.Export
          // _checkBoxReformat
          // 
          this._checkBoxReformat.AutoSize = true;
-         this._checkBoxReformat.Location = new Point( 195, 43 );
+         this._checkBoxReformat.Location = new Point( 195, 5 );
          this._checkBoxReformat.Name = "_checkBoxReformat";
          this._checkBoxReformat.Size = new Size( 123, 19 );
          this._checkBoxReformat.TabIndex = 8;
