@@ -130,7 +130,11 @@ namespace SelvaVex.Director.Client.Model
 
             if (_cn.AcceptUntrusted)
             {
-                ServicePointManager.ServerCertificateValidationCallback = (sender, certificate, chain, errors) => true;
+                // An untrusted certificate is accepted from the master server's host only; every
+                // other host is still validated.
+                var host = new Uri(string.Format(settings.PortalUrlFormat, "https", _cn.MasterServer)).Host;
+                ServicePointManager.ServerCertificateValidationCallback = (sender, certificate, chain, errors) =>
+                    errors == SslPolicyErrors.None || string.Equals((sender as HttpWebRequest)?.RequestUri.Host, host, StringComparison.OrdinalIgnoreCase);
             }
             else 
 	            ServicePointManager.ServerCertificateValidationCallback = null;
