@@ -63,7 +63,8 @@ namespace SelvaVex.Director.Client.Model
                         "Error calling Portal Authentication on url " + authService.Url, ex);
                 }
 
-                using (var svc = GetMasterProxyInstance())
+                // The ping has a proxy of its own, so disposing it leaves the cached one usable.
+                using (var svc = _SetupService<MasterProxy.MasterService>(Properties.Settings.Default.MasterUrlFormat, _appCredentials))
                 {
                     try
                     {
