@@ -321,8 +321,9 @@ namespace SelvaVex.Director.Client.Model
 
                 {
 
-                    // A failed fetch is rethrown in the completion handler, not swallowed.
-                    throw e.Error;
+                    // A failed fetch is logged and the current permissions are kept until the next
+                    // check; thrown here on the UI context it would end the client.
+                    MigLog.WriteError(e.Error, false, "Error in Director permission check");
 
                 }
 
