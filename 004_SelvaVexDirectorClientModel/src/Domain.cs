@@ -52,6 +52,8 @@ namespace SelvaVex.Director.Client.Model
 
         private NetworkCredential _applicationCredentials;
 
+        private int _connects;
+
 
 
         static Domain()
@@ -131,8 +133,8 @@ namespace SelvaVex.Director.Client.Model
 
 
         /// <summary>
-        /// Credentials are fetched once and cached for later calls. Each call does a new
-        /// interactive logon, and disposing the result ends the impersonation.
+        /// Credentials are fetched once per connection and cached for later calls. Each call does a
+        /// new interactive logon, and disposing the result ends the impersonation.
         /// </summary>
         public IDisposable GetApplicationUserImpersonation()
 
@@ -153,8 +155,8 @@ namespace SelvaVex.Director.Client.Model
 
 
         /// <summary>
-        /// Until the first permission refresh succeeds, everything is denied, even Everyone. Only
-        /// key presence counts; the bool value is never read.
+        /// Until the first permission refresh of a connection succeeds, everything is denied, even
+        /// Everyone. Only key presence counts; the bool value is never read.
         /// </summary>
         public bool CheckAccess(DirectorPermission permission)
 
@@ -179,6 +181,16 @@ namespace SelvaVex.Director.Client.Model
         {
 
             _privatePulse.Stop();
+
+            // Fetches still in flight belong to the old connection: their completions see the
+            // count change and drop their results.
+            _connects++;
+
+            _permissions = null;
+
+            _lastPermissionHash = null;
+
+            _applicationCredentials = null;
 
             Projects.Clear();
 
@@ -258,6 +270,8 @@ namespace SelvaVex.Director.Client.Model
 
 
 
+            int connects = _connects;
+
             BackgroundWorker worker = new BackgroundWorker();
 
             worker.DoWork += (sender, e) =>
@@ -292,7 +306,7 @@ namespace SelvaVex.Director.Client.Model
 
                     var newPermissions = e.Result as Dictionary<DirectorPermission, bool>;
 
-                    if (newPermissions != null)
+                    if (newPermissions != null && connects == _connects)
 
                     {
 
@@ -674,6 +688,8 @@ namespace SelvaVex.Director.Client.Model
 
                 _timer.Enabled = false;
 
+                _nextPermissionCheck = DateTime.Now; //Check at once on the next start.
+
             }
 
 
@@ -714,6 +730,8 @@ namespace SelvaVex.Director.Client.Model
 
 
 
+                int connects = _domain._connects;
+
                 BackgroundWorker worker = new BackgroundWorker();
 
 
@@ -738,6 +756,11 @@ namespace SelvaVex.Director.Client.Model
 
                 worker.RunWorkerCompleted += (sender, e) =>
                             {
+                                // A Connect since the fetch began stopped the pulse and emptied the
+                                // caches; the old connection's result is dropped and the timer
+                                // stays as Connect left it.
+                                if (connects != _domain._connects) { return; }
+
                                 if (e.Error == null)
                                 {
                                     var result = e.Result as MasterPulseDataSet;
@@ -761,8 +784,9 @@ namespace SelvaVex.Director.Client.Model
                                 }
 
                                 // Re-enabling restarts the countdown, so the interval runs from
-                                // the end of one fetch to the start of the next.
-                                _timer.Enabled = true;
+                                // the end of one fetch to the start of the next. A Connect during
+                                // Beat leaves the timer stopped.
+                                if (connects == _domain._connects) { _timer.Enabled = true; }
                             };
 
 
