@@ -188,7 +188,9 @@ namespace SelvaVex.Director.Client.Model
             FileInfo localFi = args[0] as FileInfo;
             string remoteFileName = args[1] as string;
             bool eraseRemoteFile = (bool)args[2];
-            _Get(localFi, remoteFileName, eraseRemoteFile, (offset) => _worker.ReportProgress(0, offset));
+            // Cancel is checked once per block, as in the Task methods, and ends the transfer with
+            // OperationCanceledException as its error.
+            _Get(localFi, remoteFileName, eraseRemoteFile, (offset) => { if (_worker.CancellationPending) { throw new OperationCanceledException(); } _worker.ReportProgress(0, offset); });
             e.Result = localFi.FullName;
 
         }
@@ -196,7 +198,7 @@ namespace SelvaVex.Director.Client.Model
         private void _Worker_DoPut(object sender, DoWorkEventArgs e)
         {
             FileInfo fi = e.Argument as FileInfo;
-            e.Result = _Put(fi.FullName, (offSet) => _worker.ReportProgress(0, offSet));
+            e.Result = _Put(fi.FullName, (offSet) => { if (_worker.CancellationPending) { throw new OperationCanceledException(); } _worker.ReportProgress(0, offSet); });
         }
 
         /// <summary>
