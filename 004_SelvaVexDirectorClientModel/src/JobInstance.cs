@@ -148,8 +148,10 @@ namespace SelvaVex.Director.Client.Model
 
         private void _WaitOnTask(Task task)
         {
-            try { task.Wait(); }
-            catch { System.Diagnostics.Debugger.Break(); }
+            // A failed poll, e.g. an unreachable track server, reaches the caller with its own
+            // exception.
+            try { task.GetAwaiter().GetResult(); }
+            catch { System.Diagnostics.Debugger.Break(); throw; }
         }
 
         /// <summary>
