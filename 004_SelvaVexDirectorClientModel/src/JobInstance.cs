@@ -53,12 +53,14 @@ namespace SelvaVex.Director.Client.Model
         void IJobInstance.Wait(bool throwOnFaulted) { Wait(throwOnFaulted); }
 
         /// <summary>
-        /// Subscribing starts the poll task. Handlers run on the poll thread with the final state.
+        /// Subscribing starts the poll task. Handlers run on the poll thread with the final state;
+        /// one added after the task has finished runs at once with it.
         /// </summary>
         event Action<JobStateCode> IJobInstance.Finished
         {
             add
             {
+                if (_refreshTask != null && _refreshTask.Status == TaskStatus.RanToCompletion) { value(_state); return; }
                 _finishedBackingField += value;
                 _StartRefreshTask();
             }
