@@ -64,18 +64,18 @@ namespace SelvaVex.Director.Client.Model
 		{
 			// When the row moves to another project, the track moves from the old project to the
 			// new one. This runs before base.SetRow, because Project and TrackID still read the old
-			// row until then.
-			if (!row.ProjectID.Equals(Project.ProjectID))
+			// row until then. The same pulse may already have removed the old project.
+			if (!row.ProjectID.Equals(Row.ProjectID))
 			{
-				Project.Tracks.Remove(TrackID);
+				if (Domain.Projects.ContainsKey(Row.ProjectID)) { Project.Tracks.Remove(TrackID); }
 				Domain.Projects[row.ProjectID].Tracks.Add(row.TrackID, this);
 			}
 
 			// Same re-registration for a server change. Server still resolves through the old
 			// row's ServerId at this point.
-			if (!row.ServerId.Equals(Server.ServerId))
+			if (!row.ServerId.Equals(Row.ServerId))
 			{
-				Server.Tracks.Remove(TrackID);
+				if (Domain.Servers.ContainsKey(Row.ServerId)) { Server.Tracks.Remove(TrackID); }
 				Domain.Servers[row.ServerId].Tracks.Add(row.TrackID, this);
 			}
 
