@@ -22,13 +22,7 @@ namespace SelvaVex.Director.Client.Tests
 		[Fact]
 		public void PulseKeepsProjectsServersAndTracksInStep()
 		{
-			// A domain of its own, stopped, so only the beats below reach it. Made outside xunit's
-			// context, which would wait for the pulse's pending operation.
-			var context = SynchronizationContext.Current;
-			SynchronizationContext.SetSynchronizationContext(null);
-			var domain = (Domain)Activator.CreateInstance(typeof(Domain), true);
-			SynchronizationContext.SetSynchronizationContext(context);
-			domain.Connect(null);
+			var domain = _Domain();
 			DomainPulseEventArgs last = null;
 			domain.Pulse += (sender, e) => last = e;
 
@@ -62,6 +56,45 @@ namespace SelvaVex.Director.Client.Tests
 			Assert.Empty(domain.Projects);
 			Assert.Empty(domain.Servers);
 			Assert.Empty(domain.Tracks);
+		}
+
+		[Fact]
+		public void TrackMovesOutOfAProjectRemovedInTheSameBeat()
+		{
+			var domain = _Domain();
+			DomainDriver.Beat(domain, _Pulse("5.0", ProjectA, ProjectA));
+
+			DomainDriver.Beat(domain, _Pulse("5.0", ProjectB, ProjectB));
+
+			Assert.Same(domain.Tracks[TrackId], domain.Projects[ProjectB].Tracks[TrackId]);
+		}
+
+		[Fact]
+		public void RefusedPermissionCheckKeepsTheClientRunning()
+		{
+			// The portal refuses the password, e.g. after it was changed there.
+			var domain = _Domain();
+			object factory = typeof(Domain).GetProperty("ProxyFactory", Hidden).GetValue(domain);
+			factory.GetType().GetField("_cn", Hidden).SetValue(factory, new AnonymousConnection { MasterServer = "localhost" });
+			factory.GetType().GetField("_authCred", Hidden).SetValue(factory, new NetworkCredential("admin", "wrong"));
+			var context = SynchronizationContext.Current;
+			var ui = new UiContext();
+			SynchronizationContext.SetSynchronizationContext(ui);
+			typeof(Domain).GetMethod("_privatePulse_PermissionBeat", Hidden).Invoke(domain, null);
+			SynchronizationContext.SetSynchronizationContext(context);
+
+			Assert.True(ui.Done.Wait(TimeSpan.FromMinutes(1)));
+			Assert.Null(ui.Error);
+			Assert.False(domain.CheckAccess(DirectorPermission.Everyone));
+		}
+
+		[Fact]
+		public void FailedJobPollReachesTheWaiter()
+		{
+			Func<JobStateCode> state = () => { throw new WebException("track server down"); };
+			var job = (IJobInstance)Activator.CreateInstance(typeof(Domain).Assembly.GetType("SelvaVex.Director.Client.Model.JobInstance"), Hidden, null, new object[] { null, state }, null);
+
+			Assert.Throws<WebException>(() => job.Wait(false));
 		}
 
 		[Fact]
@@ -126,6 +159,36 @@ namespace SelvaVex.Director.Client.Tests
 			Assert.Equal("Director", received.GetString("Action"));
 			Assert.Equal("4.0.0.0", received.GetString("Client Version"));
 			Assert.Equal("Setup", received.GetList("Director").GetString("DirectorDb"));
+		}
+
+		private const BindingFlags Hidden = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+
+		/// <summary>
+		/// A domain of its own, stopped, so only the beats a test drives reach it. Made outside
+		/// xunit's context, which would wait for the pulse's pending operation.
+		/// </summary>
+		private static Domain _Domain()
+		{
+			var context = SynchronizationContext.Current;
+			SynchronizationContext.SetSynchronizationContext(null);
+			var domain = (Domain)Activator.CreateInstance(typeof(Domain), true);
+			SynchronizationContext.SetSynchronizationContext(context);
+			domain.Connect(null);
+			return domain;
+		}
+
+		/// <summary>Runs what is posted to it, as the UI thread would, and keeps what it throws.</summary>
+		private class UiContext : SynchronizationContext
+		{
+			public readonly ManualResetEventSlim Done = new ManualResetEventSlim();
+			public Exception Error;
+
+			public override void Post(SendOrPostCallback d, object state)
+			{
+				try { d(state); }
+				catch (Exception ex) { Error = ex; }
+				Done.Set();
+			}
 		}
 
 		private static PortalAuthenticationService _Portal(string user, string password)

@@ -3,9 +3,11 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Security;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using SelvaVex.Connection;
 using SelvaVex.Director.Client.Model;
 using SelvaVex.Director.Client.Model.MasterProxy;
@@ -132,6 +134,56 @@ namespace SelvaVex.Director.Client.Tests
 			Assert.Equal(JobStateCode.Succeeded, job.State);
 			Assert.Contains("finished", job.Log);
 			Assert.Contains(track.JobList().Job.Cast<Model.TrackProxy.JobListDataSet.JobRow>(), j => j.Header == "Test header");
+		}
+
+		[Fact]
+		public void UntrustedCertificateIsAcceptedFromTheMasterOnly()
+		{
+			_domain.Connect(new TestConnection(_server.MasterServer) { AcceptUntrusted = true });
+			var accept = ServicePointManager.ServerCertificateValidationCallback;
+			ServicePointManager.ServerCertificateValidationCallback = null;
+
+			Assert.True(accept(WebRequest.Create("https://" + _server.MasterServer + "/Portal/"), null, null, SslPolicyErrors.RemoteCertificateChainErrors));
+			Assert.False(accept(WebRequest.Create("https://www.example.com/"), null, null, SslPolicyErrors.RemoteCertificateChainErrors));
+		}
+
+		[Fact]
+		public void ConnectDropsWhatTheOldConnectionStillFetches()
+		{
+			_domain.Connect(new TestConnection(_server.MasterServer));
+			_PulseUntil(() => _domain.CheckAccess(DirectorPermission.Administration));
+
+			// A team user has no administration; a pulse fetch of the admin's connection is in flight.
+			using (var pulsed = new ManualResetEventSlim())
+			{
+				EventHandler<DomainPulseEventArgs> handler = (sender, e) => pulsed.Set();
+				_domain.Pulse += handler;
+				_domain.StartPulse();
+				_domain.Connect(new TestConnection(_server.MasterServer) { User = "team", Password = "team" });
+
+				Assert.False(_domain.CheckAccess(DirectorPermission.Administration));
+				Assert.False(pulsed.Wait(TimeSpan.FromSeconds(10)), "the old connection's pulse came after Connect");
+				Assert.Empty(_domain.Projects);
+				_domain.Pulse -= handler;
+			}
+		}
+
+		[Fact]
+		public void CancelStopsAnUpload()
+		{
+			_domain.Connect(new TestConnection(_server.MasterServer));
+			var transfer = _domain.GetFileTransfer();
+			var completed = new TaskCompletionSource<FileTransferCompletedEventArgs>();
+			transfer.Completed += (sender, e) => completed.SetResult(e);
+			var file = Path.GetTempFileName();
+			File.WriteAllText(file, "build output");
+
+			transfer.Put(file);
+			transfer.Cancel();
+
+			Assert.True(completed.Task.Wait(TimeSpan.FromMinutes(1)));
+			Assert.IsType<OperationCanceledException>(completed.Task.Result.Error);
+			File.Delete(file);
 		}
 
 		/// <summary>Starts the pulse and waits for a successful beat after which the condition holds.</summary>
