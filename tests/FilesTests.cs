@@ -88,7 +88,7 @@ namespace SelvaVex.Director.Client.Tests
 
 		/// <summary>
 		/// Pasting adds new names and marks matching ones (any case) Update; DEL marks a remote file
-		/// Delete, and takes an added or replacing file back to Leave.
+		/// Delete, drops an added file, and takes a replacing or deleted file back to Leave.
 		/// </summary>
 		[Fact]
 		public void PasteAndDeleteMarkTheFiles()
@@ -105,22 +105,23 @@ namespace SelvaVex.Director.Client.Tests
 					Assert.False(control.IsDirty);
 					control.Paste(paste);
 					var grid = (DgvRemoteFile)control.Controls[0];
-					Action<string> del = name =>
+					Action<string[]> del = names =>
 					{
 						grid.ClearSelection();
-						grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == name).Selected = true;
+						foreach (var row in grid.Rows.Cast<DataGridViewRow>().Where(r => names.Contains((string)r.Cells[0].Value)))
+							row.Selected = true;
 						typeof(DataGridView).GetMethod("ProcessDataGridViewKey", Hidden).Invoke(grid, new object[] { new KeyEventArgs(Keys.Delete) });
 					};
-					del("b.txt");
-					del("new.txt");
-					Assert.Equal(4, grid.Rows.Count);
+					del(new[] { "b.txt" });
+					del(new[] { "new.txt", "c.txt" });
+					Assert.Equal(3, grid.Rows.Count);
 					var modes = control.Files.ToDictionary(f => f.RemoteFileName, f => f.Mode);
-					Assert.Equal(new Dictionary<string, FileMode> { { "a.txt", FileMode.Update }, { "b.txt", FileMode.Delete }, { "c.txt", FileMode.Leave }, { "new.txt", FileMode.Leave } }, modes);
+					Assert.Equal(new Dictionary<string, FileMode> { { "a.txt", FileMode.Update }, { "b.txt", FileMode.Delete }, { "c.txt", FileMode.Delete } }, modes);
 					Assert.Equal(paste[0], control.Files.First().LocalFileName);
-					Assert.Null(control.Files.Last().LocalFileName);
 
-					del("a.txt");
-					Assert.Equal(FileMode.Leave, control.Files.First().Mode);
+					del(new[] { "a.txt", "b.txt" });
+					Assert.Equal(3, grid.Rows.Count);
+					Assert.Equal(new[] { FileMode.Leave, FileMode.Leave }, control.Files.Take(2).Select(f => f.Mode).ToArray());
 				}
 			});
 		}

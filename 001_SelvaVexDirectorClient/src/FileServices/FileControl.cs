@@ -183,8 +183,8 @@ namespace SelvaVex.Director.Client.FileServices {
         }
 
         /// <summary>
-        /// Rows are never removed here. Leave becomes Delete, and Add or Update go back to Leave
-        /// with the local data cleared.
+        /// Leave becomes Delete, and Update or Delete go back to Leave with the local data cleared.
+        /// Only the row of an added file is removed, along with the file.
         /// </summary>
         private void _DgvFileOnUserDeletingRow(object sender, DataGridViewRowCancelEventArgs e) {
             var vm = (e.Row.DataBoundItem as ObjectView<RemoteFile>).Object;
@@ -194,7 +194,14 @@ namespace SelvaVex.Director.Client.FileServices {
                     e.Cancel = true;
                     break;
                 case FileMode.Add: //undo add / remove file
+                    // The grid then removes the row from the view. The list raises no change
+                    // here, so the view is not rebuilt under the other selected rows.
+                    _files.RaiseListChangedEvents = false;
+                    _files.Remove(vm);
+                    _files.RaiseListChangedEvents = true;
+                    break;
                 case FileMode.Update:
+                case FileMode.Delete: //undo delete
                     vm.Mode = FileMode.Leave; //undo upload/replacement
                     (vm.LocalFileName, vm.LocalKB, vm.LocalDate) = (null, null, null);
                     e.Cancel = true;
