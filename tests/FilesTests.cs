@@ -126,6 +126,67 @@ namespace SelvaVex.Director.Client.Tests
 			});
 		}
 
+		/// <summary>A declined Cancel leaves the running upload and its dialog open.</summary>
+		[Fact]
+		public void DecliningCancelKeepsTheUploadDialogOpen()
+		{
+			var file = new FileInfo(_File("big.bin", 8 * 1024 * 1024));
+			FileUploadDialog dialog = null;
+			ConnectionFormsThread.Invoke(() => dialog = new FileUploadDialog(_track, MigTrackFolder.Valueset));
+			Assert.Equal(DialogResult.None, _DeclineCancel(dialog, () => typeof(FileControl).GetMethod("_AddFiles", Hidden).Invoke(TrackTests._Field(dialog, "_fileControl"), new object[] { new[] { file } })));
+			Assert.Equal("big.bin", _track.GetFolderContent(MigTrackFolder.Valueset).Elements("File").Single().Value);
+		}
+
+		/// <summary>A declined Cancel leaves the folder dialog open while its delete job runs.</summary>
+		[Fact]
+		public void DecliningCancelKeepsTheFolderDialogOpen()
+		{
+			_Upload(MigTrackFolder.Unloaded, "Run 1", _File("x.txt", 5));
+			FileDownloadDialog dialog = null;
+			ConnectionFormsThread.Invoke(() => dialog = new FileDownloadDialog(_track, MigTrackFolder.Unloaded));
+			Assert.Equal(DialogResult.None, _DeclineCancel(dialog, () =>
+			{
+				var tree = (TreeView)TrackTests._Field(dialog, "_tvFolder");
+				tree.SelectedNode = tree.Nodes[0];
+				typeof(FileDownloadDialog).GetMethod("_TvFolderOnKeyDown", Hidden).Invoke(dialog, new object[] { tree, new KeyEventArgs(Keys.Delete) });
+			}));
+			Assert.Empty(_track.GetFolderTree(MigTrackFolder.Unloaded).Elements());
+		}
+
+		/// <summary>
+		/// Shows the dialog, starts its job with Update, then presses Cancel and declines; gives the
+		/// dialog's result right after, and closes it once the job has ended.
+		/// </summary>
+		private static DialogResult _DeclineCancel(Form dialog, Action mark)
+		{
+			var result = DialogResult.Abort;
+			ConnectionFormsThread.Invoke(() =>
+			{
+				var decline = new Timer { Interval = 50, Enabled = true };
+				decline.Tick += (sender, e) =>
+				{
+					foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.Text == "SelvaVex Director").ToArray())
+						box.Close();
+				};
+				dialog.Shown += (sender, e) =>
+				{
+					mark();
+					((Button)TrackTests._Field(dialog, "_btUpload")).PerformClick();
+					((Button)TrackTests._Field(dialog, "_btCancel")).PerformClick();
+					result = dialog.DialogResult;
+					while ((bool)TrackTests._Field(dialog, "_running"))
+						Application.DoEvents();
+					dialog.Close();
+				};
+				using (dialog)
+					dialog.ShowDialog();
+				for (var until = DateTime.Now.AddSeconds(1); DateTime.Now < until;)
+					Application.DoEvents();
+				decline.Dispose();
+			});
+			return result;
+		}
+
 		private string _File(string name, int size)
 		{
 			var path = Path.Combine(_local, name);

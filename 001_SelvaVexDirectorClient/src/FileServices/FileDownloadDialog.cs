@@ -119,7 +119,7 @@ namespace SelvaVex.Director.Client.FileServices
                 // Only GetFolderContent runs on the worker. Elements and Select are deferred, so
                 // the RemoteFile projection, including DateTime.Parse, runs when Initialize
                 // enumerates it on the UI thread. Its exceptions still land in the catch below.
-                var content = await Task.Factory.StartNew(() => _track.GetFolderContent(_folder,_subFolder)
+                var content = await Task.Factory.StartNew(() => _track.GetFolderContent(_folder,folder.RemoteFolderName)
                     .Elements("File")
                     .Select(el =>
                     {
@@ -137,7 +137,11 @@ namespace SelvaVex.Director.Client.FileServices
                         };
                     }), TaskCreationOptions.LongRunning)
                     .ConfigureAwait(true);
-                _fileControl.Initialize(content);
+                // A reply for a folder no longer selected is dropped.
+                if (_subFolder == folder.RemoteFolderName)
+                {
+                    _fileControl.Initialize(content);
+                }
             }
             catch (Exception ex)
             {
@@ -192,6 +196,7 @@ namespace SelvaVex.Director.Client.FileServices
                 finally
                 {
                     _running = false;
+                    _btUpload.Enabled = _GetDeleteFolders().Any();
                     _fileControl.Enabled = true;
                 }
             }
@@ -277,6 +282,10 @@ namespace SelvaVex.Director.Client.FileServices
                 {
                     _lblInfo.ForeColor = Color.Red;
                 }
+                else
+                {
+                    _lblInfo.ResetForeColor();
+                }
                 _lblInfo.Text = msg;
             }));
         }
@@ -325,7 +334,7 @@ namespace SelvaVex.Director.Client.FileServices
             // _btCancel
             // 
             _btCancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            _btCancel.DialogResult = DialogResult.Cancel;
+            _btCancel.DialogResult = DialogResult.None;
             _btCancel.Location = new Point(666, 417);
             _btCancel.Name = "_btCancel";
             _btCancel.Size = new Size(75, 23);

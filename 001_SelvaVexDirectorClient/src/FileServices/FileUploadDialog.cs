@@ -93,6 +93,8 @@ namespace SelvaVex.Director.Client.FileServices
             {
                 _cts = new CancellationTokenSource();
                 _running = true;
+                // While the job runs, Cancel only asks; its preset result would close the dialog.
+                _btCancel.DialogResult = DialogResult.None;
                 _btUpload.Enabled = false;
                 _fileControl.Enabled = false;
                 _pb.Visible = true;
