@@ -194,5 +194,31 @@ namespace SelvaVex.Director.Client.Tests
 			});
 			return panels;
 		}
+
+		[Fact]
+		public void SubmitFailingOnTheWorkerShowsItsError()
+		{
+			var captions = new System.Collections.Generic.List<string>();
+			var done = new ManualResetEventSlim();
+			var closer = default(System.Windows.Forms.Timer);
+			ConnectionFormsThread.Invoke(() =>
+			{
+				var control = new SubmitControl();
+				control.Setup(_track, submitter => { throw new InvalidOperationException("Track is gone"); }, null);
+				control.Done += status => done.Set();
+				var form = new Form();
+				form.Controls.Add(control);
+				form.Show();
+				// Records and closes the message boxes shown.
+				closer = new System.Windows.Forms.Timer { Interval = 100 };
+				closer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => { captions.Add(f.Text); f.Close(); });
+				closer.Start();
+				control.OkButton.PerformClick();
+			});
+			Assert.True(done.Wait(10000));
+			ConnectionFormsThread.Invoke(() => closer.Dispose());
+			Assert.Equal(new[] { "Error" }, captions);
+		}
+
 	}
 }

@@ -131,7 +131,13 @@ namespace SelvaVex.Director.Client.CustomControls
 
         private void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // Raised on the UI thread once DoWork ends, including when _onOk throws.
+            // Raised on the UI thread once DoWork ends, including when _onOk throws; the error is
+            // shown before the counts.
+            if (null != e.Error)
+            {
+                Message.Show(e.Error);
+            }
+
             _Done();
         }
 
