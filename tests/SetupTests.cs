@@ -220,5 +220,38 @@ namespace SelvaVex.Director.Client.Tests
 			Assert.Equal(new[] { "Error" }, captions);
 		}
 
+		[Fact]
+		public void SubmitCancelledWhileSubmittingSubmitsNoMoreAndIsDoneOnce()
+		{
+			var first = new ManualResetEventSlim();
+			var release = new ManualResetEventSlim();
+			var done = 0;
+			SubmitControl control = null;
+			ConnectionFormsThread.Invoke(() =>
+			{
+				control = new SubmitControl();
+				control.Setup(_track, submitter =>
+				{
+					submitter.SubmitJob(new DataservicesUpdateValuesets { ProjectType = "Target" }, "First");
+					first.Set();
+					release.Wait();
+					submitter.SubmitJob(new DataservicesUpdateValuesets { ProjectType = "Target" }, "Second");
+				}, null);
+				control.Done += status => done++;
+				var form = new Form();
+				form.Controls.Add(control);
+				form.Show();
+				control.OkButton.PerformClick();
+			});
+			Assert.True(first.Wait(10000));
+			ConnectionFormsThread.Invoke(() => ((Button)control.GetType().GetField("_buttonCancel", Hidden).GetValue(control)).PerformClick());
+			release.Set();
+
+			var worker = (System.ComponentModel.BackgroundWorker)control.GetType().GetField("_worker", Hidden).GetValue(control);
+			Assert.True(SpinWait.SpinUntil(() => { bool busy = true; ConnectionFormsThread.Invoke(() => busy = worker.IsBusy); return !busy; }, 10000));
+			ConnectionFormsThread.Invoke(() => Application.DoEvents());
+			Assert.Equal(1, done);
+			Assert.DoesNotContain("Second", _track.JobList().Job.Select(j => j.Header));
+		}
 	}
 }

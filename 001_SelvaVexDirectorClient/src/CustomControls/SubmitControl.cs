@@ -13,7 +13,8 @@ namespace SelvaVex.Director.Client.CustomControls
     {
         /// <summary>
         /// _onOk calls SubmitJob and RestartJob from the worker thread. The lock keeps the counters
-        /// and the one-time _first call consistent.
+        /// and the one-time _first call consistent. After a Cancel both throw, so nothing more is
+        /// submitted or restarted.
         /// </summary>
         private object _synchRoot;
         private Track _track;
@@ -51,6 +52,11 @@ namespace SelvaVex.Director.Client.CustomControls
         {
             lock (_synchRoot)
             {
+                if (null != _worker && _worker.CancellationPending)
+                {
+                    throw new OperationCanceledException();
+                }
+
                 // _first runs once, before the first submit only, and never before a restart.
                 if (_first != null)
                 {
@@ -74,6 +80,11 @@ namespace SelvaVex.Director.Client.CustomControls
         {
             lock (_synchRoot)
             {
+                if (null != _worker && _worker.CancellationPending)
+                {
+                    throw new OperationCanceledException();
+                }
+
                 _track.JobRestart(jobId, _checkBoxWaitForDebug.Checked);
 
 
@@ -148,10 +159,11 @@ namespace SelvaVex.Director.Client.CustomControls
 
         private void _buttonCancel_Click(object sender, EventArgs e)
         {
-            // CancelAsync only sets a request. _Done runs at once here and again when the worker
-            // completes, so Done can be raised twice.
+            // CancelAsync only sets a request, which stops the next submit or restart. _Done runs at
+            // once here, so the worker's completion no longer raises it.
             if (null != _worker && _worker.IsBusy)
             {
+                _worker.RunWorkerCompleted -= new RunWorkerCompletedEventHandler(worker_RunWorkerCompleted);
                 _worker.CancelAsync();
             }
 
