@@ -279,5 +279,19 @@ namespace SelvaVex.Director.Client.Tests
 		{
 			return target.GetType().GetProperty(name).GetValue(target);
 		}
+
+		[Fact]
+		public void OptionOfATypeWithoutAnEditorIsLeftUnchangedOnOk()
+		{
+			ConnectionFormsThread.Invoke(() =>
+			{
+				using (var dialog = new CustomControls.Options.AlterOption(CustomControls.Options.OptionMode.Track, new CustomControls.Options.SelectedRow("2026-01-01", null, "LastPurge", "date", "Date of the last purge", true, false)))
+				{
+					dialog.Show();
+					((Button)_Field(dialog, "_buttonOk")).PerformClick();
+					Assert.Null(dialog.NewValue);
+				}
+			});
+		}
 	}
 }

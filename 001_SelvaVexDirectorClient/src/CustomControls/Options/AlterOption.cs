@@ -64,8 +64,9 @@ namespace SelvaVex.Director.Client.CustomControls.Options
                 }
 
                 // A value equal to the row's Value becomes null, meaning no change. The comparison
-                // uses Value even when the editor was seeded from OverriddenValue.
-                if (_newValue.Equals(_row.Value)) { _newValue = null; }
+                // uses Value even when the editor was seeded from OverriddenValue. A type without an
+                // editor leaves null.
+                if (_row.Value == _newValue) { _newValue = null; }
             }
             else
             {
