@@ -308,5 +308,46 @@ namespace SelvaVex.Director.Client.Tests
 			}
 			return ds;
 		}
+
+		[Fact]
+		public void ExportDialogSubmittedForOneEntityKeepsOneJobPerEntity()
+		{
+			var entities = _track.ExportListEntityStatus(false).Entity.Select(e => new System.Collections.Generic.KeyValuePair<Guid, string>(e.EntityID, e.EntityName)).ToList();
+			ConnectionFormsThread.Invoke(() =>
+			{
+				using (var dialog = new CustomControls.EntitySelectionDialog(entities, new[] { "Employee" }, "Export entities"))
+				{
+					dialog.Show();
+					((Button)TrackTests._Field(dialog, "_btSubmit")).PerformClick();
+					Assert.True(dialog.SeperateJobs);
+				}
+			});
+		}
+
+		[Fact]
+		public void ExportDialogEnablesSubmitOnceAFastTrackUnloaderIsChosen()
+		{
+			var entities = _track.ExportListEntityStatus(false).Entity.Select(e => new System.Collections.Generic.KeyValuePair<Guid, string>(e.EntityID, e.EntityName)).ToList();
+			// The first unloader added is the default; with it deleted, none is.
+			_track.ExtensionUsageAdd("Old files", "Director.Extensions.FixedWidth", "Fixed width reformatter", ExtensionType.ImportFilesUnloader, new System.Xml.Linq.XElement("values"));
+			_track.ExtensionUsageAdd("Target files", "Director.Extensions.FixedWidth", "Fixed width reformatter", ExtensionType.ImportFilesUnloader, new System.Xml.Linq.XElement("values"));
+			_track.ExtensionUsageDelete(_track.ExtensionUsageTypeList(ExtensionType.ImportFilesUnloader).Single(u => u.IsDefault).ID);
+			var unloaders = _track.ExtensionUsageTypeList(ExtensionType.ImportFilesUnloader).ToList();
+			ConnectionFormsThread.Invoke(() =>
+			{
+				using (var dialog = new CustomControls.EntitySelectionDialog(entities, new[] { "Employee" }, "Export entities"))
+				{
+					dialog.ShowFastTrack = true;
+					dialog.SetTargetUnloaderUsages(unloaders);
+					dialog.Show();
+					((CheckBox)TrackTests._Field(dialog, "_cbFastTrack")).Checked = true;
+					var submit = (Button)TrackTests._Field(dialog, "_btSubmit");
+					Assert.False(submit.Enabled);
+
+					((ComboBox)TrackTests._Field(dialog, "_cbTargetUnloader")).SelectedIndex = 0;
+					Assert.True(submit.Enabled);
+				}
+			});
+		}
 	}
 }

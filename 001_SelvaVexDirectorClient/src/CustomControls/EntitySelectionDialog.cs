@@ -80,11 +80,12 @@ namespace SelvaVex.Director.Client.CustomControls {
 			_cbTargetAuditor.DisplayMember = "Name";
 			_cbTargetUnloader.ValueMember="ID";
 			_cbTargetUnloader.DisplayMember = "Name";
+			_cbTargetUnloader.SelectedValueChanged += _CbExtensionOnSelectedValueChanged;
 			
 			SeperateJobs = true;		// Default is to do one job per selected entity
 
-			// Make the submit button set the jobs mode
-			_btSubmit.Click += (sender, e) => SeperateJobs = ((JobModeComboItem) _cbJobMode.SelectedItem).JobMode == JobModeCode.SeperateJobs;
+			// Make the submit button set the jobs mode, while the job mode combo is shown
+			_btSubmit.Click += (sender, e) => { if(_cbJobMode.Visible) SeperateJobs = ((JobModeComboItem) _cbJobMode.SelectedItem).JobMode == JobModeCode.SeperateJobs; };
 		}
 
 		///  <summary>
