@@ -40,6 +40,8 @@ namespace SelvaVex.Director.Client.Core
 
 			if (_worker.WorkerSupportsCancellation)
 			{
+				// Cancel (or Escape) only asks the worker to stop; its completion closes the form.
+				_buttonCancel.DialogResult = DialogResult.None;
 				_buttonCancel.Click += new EventHandler(_buttonCancel_Click);
 			}
 			else
