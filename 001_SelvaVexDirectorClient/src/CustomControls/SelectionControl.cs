@@ -44,17 +44,19 @@ namespace SelvaVex.Director.Client.CustomControls
 
         public void SetEnabled(bool enabled)
         {
+            // The selected items go back first: the move sets the buttons from the lists, and the
+            // lines below then disable them. A click on a disabled or hidden button does nothing.
+            if (!enabled && 0 < SelectedCount)
+            {
+                _MoveAll(_listBoxSelected, _listBoxAvailable);
+            }
+
             _listBoxSelected.Enabled = enabled;
             _listBoxAvailable.Enabled = enabled;
             _buttonSelectAll.Enabled = enabled;
             _buttonSelectOne.Enabled = enabled;
             _buttonUnSelectAll.Enabled = enabled;
             _buttonUnSelectOne.Enabled = enabled;
-
-            if (!enabled && 0 < SelectedCount)
-            {
-                _buttonUnSelectAll.PerformClick();
-            }
         }
 
         /// <summary>
