@@ -661,7 +661,8 @@ namespace SelvaVex.Director.Client.Model
 
                 _timer.Elapsed += (sender, e) =>
                     {
-                        _async.Post(p => _Beat(), null);
+                        // A beat still queued when Stop ran is dropped.
+                        _async.Post(p => { if (_timer.Enabled) { _Beat(); } }, null);
                     };
 
 
