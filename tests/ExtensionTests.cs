@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Reflection.Emit;
 using System.Threading;
 using System.Xml;
 using SelvaVex.Connection;
@@ -27,6 +29,32 @@ namespace SelvaVex.Director.Client.Tests
 			var managers = (IEnumerable<ExtensionManagerBase>)_client.GetType("SelvaVex.Director.Client.Track.Extension.ExtensionManager")
 				.GetField("_managers", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
 			Assert.Equal(new[] { "ExamplePlugin.ExampleManager" }, managers.Select(m => m.GetType().FullName));
+		}
+
+		[Fact]
+		public void NativeLibrariesAndAbstractManagersBesideTheProgramAreSkipped()
+		{
+			// Beside the program: a library that is no .NET assembly, and a marked one whose only manager is abstract.
+			var folder = Path.GetDirectoryName(_client.Location);
+			var files = new[] { Path.Combine(folder, "Native.dll"), Path.Combine(folder, "AbstractManager.dll") };
+			File.WriteAllBytes(files[0], new byte[] { 0x7F, 0x45, 0x4C, 0x46, 2, 1, 1 });
+			var builder = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("AbstractManager"), AssemblyBuilderAccess.Save, folder);
+			builder.SetCustomAttribute(new CustomAttributeBuilder(typeof(MigDirectorExtensionAttribute).GetConstructor(Type.EmptyTypes), new object[0]));
+			builder.DefineDynamicModule("AbstractManager", "AbstractManager.dll").DefineType("AbstractManager", TypeAttributes.Public | TypeAttributes.Abstract, typeof(ExtensionManagerBase)).CreateType();
+			builder.Save("AbstractManager.dll");
+			try
+			{
+				// The scan runs again with both files there.
+				var manager = _client.GetType("SelvaVex.Director.Client.Track.Extension.ExtensionManager");
+				manager.TypeInitializer.Invoke(null, null);
+				var managers = (IEnumerable<ExtensionManagerBase>)manager.GetField("_managers", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+				Assert.Equal(new[] { "ExamplePlugin.ExampleManager" }, managers.Select(m => m.GetType().FullName));
+			}
+			finally
+			{
+				foreach (var file in files)
+					File.Delete(file);
+			}
 		}
 
 		[Fact]

@@ -15,8 +15,8 @@ namespace SelvaVex.Director.Client.Track.Extension
         private static List<ExtensionManagerBase> _managers;
 
         /// <summary>
-        /// Runs once per process on first use; an exception from any file aborts the scan and makes
-        /// this type unusable.
+        /// Runs once per process on first use; a library that is no .NET assembly is skipped, and an
+        /// exception from any other file aborts the scan and makes this type unusable.
         /// </summary>
         static ExtensionManager()
         {
@@ -24,15 +24,23 @@ namespace SelvaVex.Director.Client.Track.Extension
 
             foreach (var file in Directory.GetFiles(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "*.dll"))
             {
-                var assembly = Assembly.LoadFile(file);
+                Assembly assembly;
+                try
+                {
+                    assembly = Assembly.LoadFile(file);
+                }
+                catch (BadImageFormatException)
+                {
+                    continue;
+                }
                 // Only assemblies carrying MigDirectorExtensionAttribute are searched for manager
                 // types.
                 if (assembly.GetCustomAttributes(typeof(MigDirectorExtensionAttribute), false).Length > 0)
                 {
                     foreach (var type in assembly.GetTypes())
                     {
-                        // Each subclass is created through its parameterless constructor.
-                        if (type.IsSubclassOf(typeof(ExtensionManagerBase)))
+                        // Each concrete subclass is created through its parameterless constructor.
+                        if (type.IsSubclassOf(typeof(ExtensionManagerBase)) && !type.IsAbstract)
                             _managers.Add(Activator.CreateInstance(type) as ExtensionManagerBase);
                     }
                 }
