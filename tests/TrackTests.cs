@@ -171,6 +171,21 @@ namespace SelvaVex.Director.Client.Tests
 		}
 
 		[Fact]
+		public void GarbageDetailsStateHeaderClickedOpensNoMessage()
+		{
+			var form = _OpenTrackForm();
+			ConnectionFormsThread.Invoke(() =>
+			{
+				var tree = (TreeView)_Field(form, "_treeMenu");
+				tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "Garbage");
+				var panel = ((Control)_Field(form, "_canvasPanel")).Controls.Cast<Control>().Single(c => c.GetType().Name == "GarbagePanel");
+				// .NET's grid reports a click on a column's header text with row -1 (Mono's raises none).
+				var header = new DataGridViewCellEventArgs(((DataGridViewColumn)_Field(panel, "_dgvLogDetailState")).Index, -1);
+				panel.GetType().GetMethod("_dgvLog_CellContentClick", Hidden).Invoke(panel, new[] { _Field(panel, "_dgvLogDetail"), header });
+			});
+		}
+
+		[Fact]
 		public void TrackOptionModifiedThroughTheControllerIsListedBack()
 		{
 			var controller = Activator.CreateInstance(_client.GetType("SelvaVex.Director.Client.Track.Common.OptionsController"), _track);

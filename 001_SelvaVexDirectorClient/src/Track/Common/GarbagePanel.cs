@@ -132,9 +132,9 @@ namespace SelvaVex.Director.Client.Track.Common
 
 		private void _dgvLog_CellContentClick(object sender, DataGridViewCellEventArgs e)
 		{
-			// Only clicks on the state icon open a message: the SQL text, or the error text when
-			// an error was recorded.
-			if (e.ColumnIndex == _dgvLogDetailState.Index)
+			// Only clicks on the state icon of a row open a message: the SQL text, or the error
+			// text when an error was recorded. Its header reports row -1.
+			if (e.ColumnIndex == _dgvLogDetailState.Index && 0 <= e.RowIndex)
 			{
 				GarbageLogDetailDataSet.LogDetailRow detailRow = _dgvLogDetail.Rows[e.RowIndex].GetTypedRow<GarbageLogDetailDataSet.LogDetailRow>();
 				string text = detailRow.IsErrorMessageNull() ? detailRow.StatementText : detailRow.ErrorMessage;
