@@ -186,6 +186,30 @@ namespace SelvaVex.Director.Client.Tests
 		}
 
 		[Fact]
+		public void WaitGivenUpAfterTheSlowActionNoticeEndsItsWorker()
+		{
+			// The track's state stays as it is, so only the Ok after the notice ends the wait.
+			System.ComponentModel.BackgroundWorker worker = null;
+			ConnectionFormsThread.Invoke(() =>
+			{
+				var ok = new Timer { Interval = 500 };
+				ok.Tick += (s, e) =>
+				{
+					ok.Dispose();
+					var dialog = Application.OpenForms.Cast<Form>().Single(f => f.Name == "WaitForm");
+					worker = (System.ComponentModel.BackgroundWorker)_Field(dialog, "_worker");
+					((Button)_Field(dialog, "_buttonOk")).PerformClick();
+				};
+				ok.Start();
+				_client.GetType("SelvaVex.Director.Client.Track.Common.WaitForm").GetMethod("Run", BindingFlags.NonPublic | BindingFlags.Static)
+					.Invoke(null, new object[] { _track, "Starting", 1, new Track.Common.WaitForm.CallBack(p => { }), new string[0] });
+			});
+			for (var until = DateTime.Now.AddSeconds(5); worker.IsBusy && DateTime.Now < until;)
+				System.Threading.Thread.Sleep(100);
+			Assert.False(worker.IsBusy);
+		}
+
+		[Fact]
 		public void TrackOptionModifiedThroughTheControllerIsListedBack()
 		{
 			var controller = Activator.CreateInstance(_client.GetType("SelvaVex.Director.Client.Track.Common.OptionsController"), _track);

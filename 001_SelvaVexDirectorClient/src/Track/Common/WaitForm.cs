@@ -86,7 +86,8 @@ namespace SelvaVex.Director.Client.Track.Common
       // the completion handler.
       _callBack(_parms);
 
-      // Only a qualifying pulse ends this loop. It checks the flag every 100 ms.
+      // A qualifying pulse or the closing of the dialog ends this loop. It checks the flag every
+      // 100 ms.
       while (true)
       {
         Thread.Sleep(100);
@@ -145,6 +146,14 @@ namespace SelvaVex.Director.Client.Track.Common
       _worker.RunWorkerAsync();
 
       this.ShowDialog();
+
+      // Closed, also by the user giving up: the worker stops waiting, and its completion no
+      // longer reaches this form, which is disposed next.
+      _worker.RunWorkerCompleted -= _worker_RunWorkerCompleted;
+      lock (this)
+      {
+        _stop = true;
+      }
     }
 
     private void _timer_Tick(object sender, EventArgs e)
@@ -166,6 +175,8 @@ namespace SelvaVex.Director.Client.Track.Common
       {
         components.Dispose();
       }
+      if (disposing)
+        ((DomainObjectBase<SelvaVex.Director.Client.Model.TrackProxy.TrackService>)_track).Domain.Pulse -= _Domain_Pulse;
       base.Dispose(disposing);
     }
 
