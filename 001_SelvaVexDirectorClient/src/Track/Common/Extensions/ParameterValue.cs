@@ -17,10 +17,10 @@ namespace SelvaVex.Director.Client.Track.Common.Extensions
         public ParameterValue(XElement xml)
         {
             // dataType, length, nulls, notBlank, name, hint and label must all be present, because
-            // a missing one fails on .Value. defaultValue is optional.
+            // a missing one fails on .Value. scale (0 when missing) and defaultValue are optional.
             var dataTypeCode = (MigDataTypeCode)Enum.Parse(typeof(MigDataTypeCode), xml.Attribute("dataType").Value);
             var blocks = int.Parse(xml.Attribute("length").Value);
-            var scale = int.Parse(xml.Attribute("length").Value);
+            var scale = int.Parse(xml.Attribute("scale")?.Value ?? "0");
             var nulls = bool.Parse(xml.Attribute("nulls").Value);
 
             DataType = MigDataType.NewDataType(dataTypeCode, nulls, blocks, scale);
