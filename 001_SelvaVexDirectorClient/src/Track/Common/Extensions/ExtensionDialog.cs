@@ -101,6 +101,9 @@ namespace SelvaVex.Director.Client.Track.Common.Extensions
               prmCtl.ValueChanged -= _PrmValueChanged;
           _prms = ext.ParameterXml.Elements().Select(x => new ParameterValue(x)).ToList();
 
+          // The old labels and editors are disposed, so their handles are freed, not only removed.
+          foreach (Control control in _prmPanel.Controls.Cast<Control>().ToArray())
+            control.Dispose();
           _prmPanel.Controls.Clear();
           _prmPanel.RowStyles.Clear();
           // The extra row is the 5-pixel spacer added after the loop.
