@@ -26,6 +26,7 @@ namespace SelvaVex.Director.Client.Tests
 		private MainForm _mainForm;
 		private readonly ContextMenuStrip _menu;
 		private readonly object _pulseHandlers;
+		private readonly object _accessHandlers;
 
 		public ClientTrayTests()
 		{
@@ -34,6 +35,7 @@ namespace SelvaVex.Director.Client.Tests
 			_domain.Connect(null);
 			typeof(Domain).GetField("_permissions", Hidden).SetValue(_domain, null);
 			_pulseHandlers = typeof(Domain).GetField("Pulse", Hidden).GetValue(_domain);
+			_accessHandlers = typeof(Domain).GetField("AccessChanged", Hidden).GetValue(_domain);
 			ConnectionFormsThread.Invoke(() => _mainForm = new MainForm());
 			_menu = _mainForm.Notfyicon.ContextMenuStrip;
 		}
@@ -46,6 +48,7 @@ namespace SelvaVex.Director.Client.Tests
 					form.Close();
 			});
 			typeof(Domain).GetField("Pulse", Hidden).SetValue(_domain, _pulseHandlers);
+			typeof(Domain).GetField("AccessChanged", Hidden).SetValue(_domain, _accessHandlers);
 			ConnectionFormsThread.Invoke(_mainForm.Dispose);
 		}
 
