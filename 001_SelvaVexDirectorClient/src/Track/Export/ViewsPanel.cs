@@ -82,8 +82,9 @@ namespace SelvaVex.Director.Client.Track.Export
             _dgv.RowsColumn = _columnLoadedCount;
             _dgv.LoadedColumn = _columnLoadedDate;
             _dgv.DataBindingComplete += _dgv_DataBindingComplete;
-            // Mono raises no DataBindingComplete when a sort rebuilds the rows.
-            _dgv.Sorted += (sender, args) => _dgv_DataBindingComplete(sender, null);
+            // A sort rebuilds the rows, losing their colours and readiness images, and Mono raises
+            // no DataBindingComplete for it.
+            _dgv.Sorted += (sender, args) => { _dgv_DataBindingComplete(sender, null); _Color(); };
             _dgv.CellMouseClick += _dgv_CellMouseClick;
 
             // The load time is shown down to microseconds.
@@ -183,9 +184,6 @@ namespace SelvaVex.Director.Client.Track.Export
                 // "00:20:34.56789", and 25 hours is shown as "01:00:00.00000".
                 row.Cells[idxElapsed].Value = typedRow.IsLoadedElapsedTicksNull() ? string.Empty : TimeSpan.FromTicks(typedRow.LoadedElapsedTicks).ToString(@"hh\:mm\:ss\.fffff");
             }
-            // The rows are new after a binding or a sort, so their colours and readiness images
-            // are set again too.
-            _Color();
         }
 
         private void _btShowHide_Click(object sender, EventArgs e)
