@@ -55,6 +55,11 @@ namespace SelvaVex.Director.Client.Tests
 			var tree = (TreeView)_Field(form, "_treeMenu");
 			Assert.Equal(new[] { "Track", "Jobs", "Setup", "Source", "Conversion", "Item Sets", "Valuesets", "Parameters", "Options", "Extensions", "Garbage" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
 			Assert.Equal(_payrollTest, ((Core.MasterForm)form).Id);
+
+			// A closed window's menu no longer hears the domain's access changes.
+			ConnectionFormsThread.Invoke(() => form.Close());
+			var access = (Delegate)typeof(Domain).GetField("AccessChanged", Hidden).GetValue(_domain);
+			Assert.DoesNotContain(access?.GetInvocationList() ?? new Delegate[0], h => h.Target?.GetType().Name == "MenuMgr");
 		}
 
 		[Fact]

@@ -104,6 +104,8 @@ namespace SelvaVex.Director.Client.Core
 		{
 			Domain = domain;
 			Domain.AccessChanged += new EventHandler(_Domain_AccessChanged);
+			// The domain outlives the window: its closed canvas takes the menu off the access changes.
+			canvas.Disposed += (sender, e) => Domain.AccessChanged -= new EventHandler(_Domain_AccessChanged);
 			_getTreeXml = getTreeXml;
 			_treeMenu = treeMenu;
 			_canvas = canvas;
