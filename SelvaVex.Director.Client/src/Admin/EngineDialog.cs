@@ -26,7 +26,7 @@ namespace SelvaVex.Director.Client.Admin
             _tbLoadLibrary = _AddRow("Load library", 102, new TextBox { Text = loadLibrary ?? string.Empty });
 
             _cbCode.DataSource = Enum.GetValues(typeof(SelvaVex.EngineCode)).Cast<SelvaVex.EngineCode>().Distinct()
-                .Select(c => new d<SelvaVex.EngineCode, string>(c, c.GetLabel())).ToList();
+                .Select(c => new ValueDisplayPair<SelvaVex.EngineCode, string>(c, c.GetLabel())).ToList();
             if (engineCode.HasValue)
             {
                 _cbCode.SelectedValue = engineCode.Value;

@@ -29,9 +29,9 @@ namespace SelvaVex.Director.Client.Admin
             _cbTargetEngine = _AddRow("Target engine", 102, new ComboBox());
 
             _cbMode.DataSource = Enum.GetValues(typeof(ProjectMode)).Cast<ProjectMode>()
-                .Select(m => new d<ProjectMode, string>(m, m.GetLabel())).ToList();
+                .Select(m => new ValueDisplayPair<ProjectMode, string>(m, m.GetLabel())).ToList();
             var engines = ds.Engines
-                .Select(r => new d<Guid, string>(r.EngineID, r.EngineName + " (" + r.EngineCode.GetLabel() + ")")).OrderBy(r => r.Display);
+                .Select(r => new ValueDisplayPair<Guid, string>(r.EngineID, r.EngineName + " (" + r.EngineCode.GetLabel() + ")")).OrderBy(r => r.Display);
             _cbSourceEngine.DataSource = engines.ToList();
             _cbTargetEngine.DataSource = engines.ToList();
 

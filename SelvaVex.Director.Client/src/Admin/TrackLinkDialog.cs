@@ -40,7 +40,7 @@ namespace SelvaVex.Director.Client.Admin
             _cbProject.DisplayMember = "Display";
 
             _cbProject.DataSource = ds.Tracks.Cast<Model.MasterProxy.TrackLinkModifyDataSet.TracksRow>()
-                .Select(p => new d<Guid, string>(p.TrackID, p.TrackLabel))
+                .Select(p => new ValueDisplayPair<Guid, string>(p.TrackID, p.TrackLabel))
                 .OrderBy(i => i.Display)
                 .ToList();
 

@@ -44,7 +44,7 @@ namespace SelvaVex.Director.Client.Admin
             _cbFilter.DisplayMember = "Display";
             // Entries follow the enum's order, and its names are shown as text.
             _cbFilter.DataSource = Enum.GetValues(typeof(Filter)).Cast<Filter>()
-                .Select(f => new d<Filter, string>(f, f.ToString())).ToList();
+                .Select(f => new ValueDisplayPair<Filter, string>(f, f.ToString())).ToList();
 
             _cbFilter.SelectedValueChanged += (sender, e) =>
                 {

@@ -514,10 +514,10 @@ namespace SelvaVex.Director.Client.Track.Export
          // and restoring the selection don't refilter repeatedly. It is called once at the end if
          // the value changed.
          this._cbAlias.SelectedValueChanged -= this._CbAliasOnSelectedValueChanged;
-         var aliases = this._ds.SourceTable.Cast<TrackProxy.ExportSourceTableStatusList.SourceTableRow>().Select( r => new d<string, string>( r.TableSchema, r.TableSchema ) ).Distinct().OrderBy( s => s.Display )
+         var aliases = this._ds.SourceTable.Cast<TrackProxy.ExportSourceTableStatusList.SourceTableRow>().Select( r => new ValueDisplayPair<string, string>( r.TableSchema, r.TableSchema ) ).Distinct().OrderBy( s => s.Display )
                            .ToList();
          // "(All)" is always entry 0. The fallback index above relies on this.
-         var tables = Enumerable.Range( 0, 1 ).Select( i => new d<string, string>( _All, _All ) ).Concat( aliases ).ToList();
+         var tables = Enumerable.Range( 0, 1 ).Select( i => new ValueDisplayPair<string, string>( _All, _All ) ).Concat( aliases ).ToList();
          this._cbAlias.DataSource = tables;
          // The match is case-insensitive. If the previous alias is gone, this falls back to the
          // first real alias (index 1), or to "(All)" when the list has no aliases.

@@ -6,9 +6,9 @@ namespace SelvaVex.Director.Client
     /// A value with its display text, for combo boxes (ValueMember "Value", DisplayMember
     /// "Display"). Two pairs are equal when value and display are.
     /// </summary>
-    public class d<TValue, TDisplay>
+    public class ValueDisplayPair<TValue, TDisplay>
     {
-        public d(TValue value, TDisplay display)
+        public ValueDisplayPair(TValue value, TDisplay display)
         {
             Value = value;
             Display = display;
@@ -19,7 +19,7 @@ namespace SelvaVex.Director.Client
 
         public override bool Equals(object obj)
         {
-            var other = obj as d<TValue, TDisplay>;
+            var other = obj as ValueDisplayPair<TValue, TDisplay>;
             return null != other && EqualityComparer<TValue>.Default.Equals(Value, other.Value) && EqualityComparer<TDisplay>.Default.Equals(Display, other.Display);
         }
 
