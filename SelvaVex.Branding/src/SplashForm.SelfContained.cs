@@ -32,8 +32,8 @@ namespace SelvaVex.Branding
             }
             else
             {
-                AssemblyCopyrightAttribute ass = copyright[0] as AssemblyCopyrightAttribute;
-                _lblCopyright.Text = ass.Copyright;
+                AssemblyCopyrightAttribute attribute = copyright[0] as AssemblyCopyrightAttribute;
+                _lblCopyright.Text = attribute.Copyright;
             }
 		}
 
