@@ -107,7 +107,7 @@ namespace SelvaVex.Connection
         /// </summary>
         public void Execute(Action<IRemoteConnection> onConnect)
         {
-            var context = new BackgroundWorker();
+            var worker = new BackgroundWorker();
 
             // Read on the UI thread now; the completion handler uses this copy.
             var masterServer = _cbMasterServer.Text;
@@ -137,7 +137,7 @@ namespace SelvaVex.Connection
             // in both outcomes.
             Enabled = false;
 
-            context.DoWork +=
+            worker.DoWork +=
                 delegate(object sender, DoWorkEventArgs e)
                     {
                         // An exception thrown here arrives as e.Error in RunWorkerCompleted rather
@@ -145,7 +145,7 @@ namespace SelvaVex.Connection
                         onConnect.Invoke(connection);
                     };
 
-            context.RunWorkerCompleted +=
+            worker.RunWorkerCompleted +=
                 delegate(object sender, RunWorkerCompletedEventArgs e)
                     {
                         if (null == e.Error)
@@ -172,7 +172,7 @@ namespace SelvaVex.Connection
                         }
                     };
 
-            context.RunWorkerAsync();
+            worker.RunWorkerAsync();
         }
 
         /// <summary>

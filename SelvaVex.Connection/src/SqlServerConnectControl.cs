@@ -131,15 +131,15 @@ namespace SelvaVex.Connection
                 // Re-enabled in the completion handler whether the attempt fails or not.
                 Enabled = false;
 
-                var context = new BackgroundWorker();
+                var worker = new BackgroundWorker();
 
-                context.DoWork +=
+                worker.DoWork +=
                     delegate(object sender, DoWorkEventArgs e)
                         {
                             onConnect.Invoke(connectionString);
                         };
 
-                context.RunWorkerCompleted +=
+                worker.RunWorkerCompleted +=
                     delegate(object sender, RunWorkerCompletedEventArgs e)
                         {
                             if (null == e.Error)
@@ -166,7 +166,7 @@ namespace SelvaVex.Connection
                             }
                         };
 
-                context.RunWorkerAsync();
+                worker.RunWorkerAsync();
             }
         }
 
