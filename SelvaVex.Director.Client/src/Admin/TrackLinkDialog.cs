@@ -46,16 +46,16 @@ namespace SelvaVex.Director.Client.Admin
 
             if (0 < ds.Link.Count)
             {
-                var links = ds.Link[0];
+                var link = ds.Link[0];
 
-                if (links.IsArchiveToIDNull())
+                if (link.IsArchiveToIDNull())
                 {
                     // The change handlers are not attached yet, so this does not enable Ok.
                     _cbArchive.Checked = false;
                 }
                 else
                 {
-                    _cbProject.SelectedValue = links.ArchiveToID;
+                    _cbProject.SelectedValue = link.ArchiveToID;
                 }
             }
 
