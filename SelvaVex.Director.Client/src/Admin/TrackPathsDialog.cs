@@ -96,10 +96,9 @@ namespace SelvaVex.Director.Client.Admin
 				if (0 < (longestPath ?? string.Empty).Length)
 				{
 					string root = string.Empty;
-					string text = longestPath;
 					// This builds the longest character prefix shared by all non-empty paths. For
 					// example, D:\Jobs\In and D:\Jobs\Out give D:\Jobs\.
-					foreach (char c in text)
+					foreach (char c in longestPath)
 					{
 						string test = root + c;
 						if (pathLengths.Any(f => 0 < f.Length && !f.Path.StartsWith(test)))
