@@ -46,7 +46,7 @@ namespace SelvaVex.Director.Client.Admin
 		public TrackPathsDialog()
 		{
 			InitializeComponent();
-			base.Icon = NorretraGraphics.SelvaVex.Director.Icon;
+			Icon = NorretraGraphics.SelvaVex.Director.Icon;
 			_btOk.Enabled = false;
 			_btDefaults.Enabled = false;
 			// The read-only Id column keeps a control-coloured background even when selected, so

@@ -56,7 +56,7 @@ namespace SelvaVex.Director.Client.Admin
 		public TrackUsageDialog()
 		{
 			InitializeComponent();
-			base.Icon = NorretraGraphics.SelvaVex.Director.Icon;
+			Icon = NorretraGraphics.SelvaVex.Director.Icon;
 			_btOk.Enabled = false;
 			_btOk.Click += _BtOk_Click;
 		}
