@@ -101,7 +101,7 @@ namespace SelvaVex.Director.Client.Admin
         void _Refresh(global::SelvaVex.Director.Client.Model.MasterProxy.ConfigDataSet ds)
         {
             _ds = ds;
-            var t = ds.Parameter;
+            var parameters = ds.Parameter;
             // Change handlers are detached while the loaded values are written, so filling the
             // controls does not count as an edit. They are reattached afterwards, and Save starts
             // disabled.
@@ -113,15 +113,15 @@ namespace SelvaVex.Director.Client.Admin
             _dgvSettings.UserDeletedRow -= _DgvSettings_SomethingChanged;
             _dgvSettings.CurrentCellDirtyStateChanged -= _SomethingChanged;
             _dgvSettings.CellValueChanged -= _DgvSettings_CellValueChanged;
-            _sqlOptions.CsFormat = (t.FindByParameterName("CSFormat").ParameterValue) ?? string.Empty;
+            _sqlOptions.CsFormat = (parameters.FindByParameterName("CSFormat").ParameterValue) ?? string.Empty;
 
-            _tbSchemaServiceUrl.Text = t.FindByParameterName("SchemaServiceUrl").ParameterValue ?? string.Empty;
+            _tbSchemaServiceUrl.Text = parameters.FindByParameterName("SchemaServiceUrl").ParameterValue ?? string.Empty;
             // A stored null falls back to 2500 ms for the interval and to True for the description
             // choice.
-            _tbPulseInterval.Text = t.FindByParameterName("PulseInterval").ParameterValue ?? "2500";
+            _tbPulseInterval.Text = parameters.FindByParameterName("PulseInterval").ParameterValue ?? "2500";
 
             // The comparison ignores case, so "true" and "TRUE" both select Description.
-            _rbDescription.Checked = string.Equals("True", t.FindByParameterName("ServerDescriptionInTrackWindow").ParameterValue ?? "True", StringComparison.OrdinalIgnoreCase);
+            _rbDescription.Checked = string.Equals("True", parameters.FindByParameterName("ServerDescriptionInTrackWindow").ParameterValue ?? "True", StringComparison.OrdinalIgnoreCase);
 
             // Mono's grid loses the new rows when the cell being edited is removed under it, so it
             // is unbound while they are replaced; the edit it begins on binding, from cells not yet
@@ -155,12 +155,12 @@ namespace SelvaVex.Director.Client.Admin
                 _dgvSettings.EndEdit();
                 _dgvSettings.CurrentCell = null;
                 _bs.EndEdit();
-                var t = _ds.Parameter;
-                t.FindByParameterName("CSFormat").ParameterValue = _sqlOptions.CsFormat;
-                t.FindByParameterName("SchemaServiceUrl").ParameterValue = _tbSchemaServiceUrl.Text;
-                t.FindByParameterName("PulseInterval").ParameterValue = _tbPulseInterval.Value.ToString();
+                var parameters = _ds.Parameter;
+                parameters.FindByParameterName("CSFormat").ParameterValue = _sqlOptions.CsFormat;
+                parameters.FindByParameterName("SchemaServiceUrl").ParameterValue = _tbSchemaServiceUrl.Text;
+                parameters.FindByParameterName("PulseInterval").ParameterValue = _tbPulseInterval.Value.ToString();
                 // bool.ToString gives "True" or "False", which the load comparison reads back.
-                t.FindByParameterName("ServerDescriptionInTrackWindow").ParameterValue = _rbDescription.Checked.ToString();
+                parameters.FindByParameterName("ServerDescriptionInTrackWindow").ParameterValue = _rbDescription.Checked.ToString();
                 // A row without a name is no setting, as a cleared name deletes its row; the grid
                 // adds such a row as soon as its new row is entered.
                 // Each is deleted from no current cell: Mono's grid moves a current cell off a removed
