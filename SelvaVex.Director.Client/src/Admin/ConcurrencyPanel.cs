@@ -40,14 +40,14 @@ namespace SelvaVex.Director.Client.Admin
         {
             if( 0 < this._dgv.SelectedRows.Count)
             {
-                PipelineConcurrencyDataSet.ConcurrencyRow r = this._dgv.GetTypedRowsSelected<PipelineConcurrencyDataSet.ConcurrencyRow>().First();
+                PipelineConcurrencyDataSet.ConcurrencyRow row = this._dgv.GetTypedRowsSelected<PipelineConcurrencyDataSet.ConcurrencyRow>().First();
 
-                using( var d = new ModifyConcurrencyDialog( r.Tag, r.LimitMaster))
+                using( var dialog = new ModifyConcurrencyDialog( row.Tag, row.LimitMaster))
                 {
-                    if( DialogResult.OK == d.ShowDialog())
+                    if( DialogResult.OK == dialog.ShowDialog())
                     {
-                        short newLimit = d.Limit;
-                        this.Master.Concurrency_Set( r.Tag, newLimit);
+                        short newLimit = dialog.Limit;
+                        this.Master.Concurrency_Set( row.Tag, newLimit);
                         // Reloads from Master so the grid shows the stored limit, not the dialog's
                         // value.
                         this._btRefresh.PerformClick();
