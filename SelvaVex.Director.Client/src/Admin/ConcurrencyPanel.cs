@@ -46,8 +46,7 @@ namespace SelvaVex.Director.Client.Admin
                 {
                     if( DialogResult.OK == dialog.ShowDialog())
                     {
-                        short newLimit = dialog.Limit;
-                        this.Master.Concurrency_Set( row.Tag, newLimit);
+                        this.Master.Concurrency_Set( row.Tag, dialog.Limit);
                         // Reloads from Master so the grid shows the stored limit, not the dialog's
                         // value.
                         this._btRefresh.PerformClick();
