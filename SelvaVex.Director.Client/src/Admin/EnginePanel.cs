@@ -125,9 +125,7 @@ namespace SelvaVex.Director.Client.Admin
             // labels are rewritten here.
             foreach (var row in _dgv.Rows.Cast<DataGridViewRow>())
             {
-                var dr = row.GetTypedRow<EnginesDataSet.EnginesRow>();
-
-                row.Cells[_columnCode.Index].Value = dr.EngineCode.GetLabel();
+                row.Cells[_columnCode.Index].Value = row.GetTypedRow<EnginesDataSet.EnginesRow>().EngineCode.GetLabel();
             }
         }
     }
