@@ -55,10 +55,10 @@ namespace SelvaVex.Director.Client.Admin
                     }
                     else
                     {
-                        var val = (Filter.Archive == filter);
+                        var isArchive = (Filter.Archive == filter);
                         // The bool formats as True or False, so the Archive choice gives
                         // "IsArchive=True".
-                        _bs.Filter = $"IsArchive={val}";
+                        _bs.Filter = $"IsArchive={isArchive}";
                     }
                 };
             // Set after the handler is attached, so the Runtime filter applies at once.
