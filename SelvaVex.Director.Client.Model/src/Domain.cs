@@ -643,7 +643,7 @@ namespace SelvaVex.Director.Client.Model
 
 
 
-            public PrivatePulse(Domain master)
+            public PrivatePulse(Domain domain)
 
             {
 
@@ -653,7 +653,7 @@ namespace SelvaVex.Director.Client.Model
 
                 _nextPermissionCheck = DateTime.Now; //Do immediate check.
 
-                _domain = master;
+                _domain = domain;
 
                 // Starts from the settings value, then takes PulseInterval from each fetch that
                 // carries a parsable value.
@@ -828,7 +828,7 @@ namespace SelvaVex.Director.Client.Model
 
 
 
-            public PrivatePulseEventArgs(Domain master, MasterPulseDataSet ds, int interval)
+            public PrivatePulseEventArgs(Domain domain, MasterPulseDataSet ds, int interval)
 
             {
 
