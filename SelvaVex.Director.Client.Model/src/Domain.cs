@@ -410,7 +410,7 @@ namespace SelvaVex.Director.Client.Model
 
 
 
-                List<Guid> removeActive = new List<Guid>();
+                List<Guid> removedProjectIds = new List<Guid>();
 
                 // IDs are collected first because a Dictionary cannot be changed while its Keys
                 // are enumerated.
@@ -422,13 +422,13 @@ namespace SelvaVex.Director.Client.Model
 
                     {
 
-                        removeActive.Add(id);
+                        removedProjectIds.Add(id);
 
                     }
 
                 }
 
-                foreach (var id in removeActive)
+                foreach (var id in removedProjectIds)
 
                 {
 
@@ -467,7 +467,7 @@ namespace SelvaVex.Director.Client.Model
 
                 //Remove servers that no longer exist.
 
-                List<Int32> remove = new List<Int32>();
+                List<Int32> removedServerIds = new List<Int32>();
 
                 foreach (var id in Servers.Keys)
 
@@ -477,13 +477,13 @@ namespace SelvaVex.Director.Client.Model
 
                     {
 
-                        remove.Add(id);
+                        removedServerIds.Add(id);
 
                     }
 
                 }
 
-                foreach (var id in remove)
+                foreach (var id in removedServerIds)
 
                 {
 
@@ -533,7 +533,7 @@ namespace SelvaVex.Director.Client.Model
 
 
 
-                List<Guid> remove2 = new List<Guid>();
+                List<Guid> removedTrackIds = new List<Guid>();
 
                 foreach (var id in Tracks.Keys)
 
@@ -543,7 +543,7 @@ namespace SelvaVex.Director.Client.Model
 
                     {
 
-                        remove2.Add(id);
+                        removedTrackIds.Add(id);
 
                     }
 
@@ -551,7 +551,7 @@ namespace SelvaVex.Director.Client.Model
 
 
 
-                foreach (var id in remove2)
+                foreach (var id in removedTrackIds)
 
                 {
 
