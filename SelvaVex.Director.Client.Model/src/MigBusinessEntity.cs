@@ -57,7 +57,7 @@ namespace SelvaVex.Director.Client.Model
 
 		internal static IEnumerable<MigBusinessEntity> Deserialize(XmlNode node)
 		{
-			var list = new Dictionary<Guid, MigBusinessEntity>();
+			var entities = new Dictionary<Guid, MigBusinessEntity>();
 			foreach (var item in node.ChildNodes)
 			{
 				var el = item as XmlElement;
@@ -66,15 +66,15 @@ namespace SelvaVex.Director.Client.Model
 					var id = new Guid(el.GetAttribute("businessEntityID"));
 					var name = el.GetAttribute("businessEntityName");
 					MigBusinessEntity entity;
-					if (!list.TryGetValue(id, out entity))
-						list.Add(id, entity = new MigBusinessEntity(id, name));
+					if (!entities.TryGetValue(id, out entity))
+						entities.Add(id, entity = new MigBusinessEntity(id, name));
 
 					var subClass = new MigExportEntity(el, entity);
 					entity._AddExportEntity(subClass);
 				}
 			}
 			
-			return list.Values;
+			return entities.Values;
 		}
 
 		private void _AddExportEntity(MigExportEntity subClass)
