@@ -10,7 +10,6 @@ using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
 
-using Tt = SelvaVex.Director.Client.Model.TrackProxy;
 
 
 
@@ -27,7 +26,7 @@ namespace SelvaVex.Director.Client.Model
 
         static readonly int _PollInterval = 500;
 
-        internal JobInstance(Func<Tt.JobInstanceLogDataSet> getLog, Func<JobStateCode> getState)
+        internal JobInstance(Func<JobInstanceLogDataSet> getLog, Func<JobStateCode> getState)
         {
             _getLog = getLog;
             _getState = getState;
@@ -35,7 +34,7 @@ namespace SelvaVex.Director.Client.Model
 
         string _log;
 
-        Func<Tt.JobInstanceLogDataSet> _getLog;
+        Func<JobInstanceLogDataSet> _getLog;
 
         Func<JobStateCode> _getState;
 
@@ -93,7 +92,7 @@ namespace SelvaVex.Director.Client.Model
                 if (_log == null || _IsRunning())
                 {
                     StringBuilder sb = new StringBuilder();
-                    foreach (Tt.JobInstanceLogDataSet.JobInstanceLogRow row in _getLog().JobInstanceLog.Cast<Tt.JobInstanceLogDataSet.JobInstanceLogRow>())
+                    foreach (JobInstanceLogDataSet.JobInstanceLogRow row in _getLog().JobInstanceLog.Cast<JobInstanceLogDataSet.JobInstanceLogRow>())
                     {
                         sb.AppendLine(row.Message.TrimEnd(new char[] { '\r', '\n' }));
                     }
