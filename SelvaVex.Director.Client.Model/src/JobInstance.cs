@@ -92,7 +92,7 @@ namespace SelvaVex.Director.Client.Model
                 if (_log == null || _IsRunning())
                 {
                     StringBuilder sb = new StringBuilder();
-                    foreach (JobInstanceLogDataSet.JobInstanceLogRow row in _getLog().JobInstanceLog.Cast<JobInstanceLogDataSet.JobInstanceLogRow>())
+                    foreach (JobInstanceLogDataSet.JobInstanceLogRow row in _getLog().JobInstanceLog)
                     {
                         sb.AppendLine(row.Message.TrimEnd(new char[] { '\r', '\n' }));
                     }
