@@ -60,10 +60,10 @@ namespace SelvaVex.Director.Client.Model
             add
             {
                 if (_refreshTask != null && _refreshTask.Status == TaskStatus.RanToCompletion) { value(_state); return; }
-                _finishedBackingField += value;
+                _finished += value;
                 _StartRefreshTask();
             }
-            remove { _finishedBackingField -= value; }
+            remove { _finished -= value; }
         }
 
         /// <summary>
@@ -116,7 +116,7 @@ namespace SelvaVex.Director.Client.Model
 
         }
 
-        event Action<JobStateCode> _finishedBackingField;
+        event Action<JobStateCode> _finished;
 
 
 
@@ -139,7 +139,7 @@ namespace SelvaVex.Director.Client.Model
                                 System.Threading.Thread.Sleep(_PollInterval);
                                 _Refresh(false);
                             }
-                            if (_finishedBackingField != null) { _finishedBackingField(_state); }
+                            if (_finished != null) { _finished(_state); }
                         }, System.Threading.Tasks.TaskCreationOptions.LongRunning);
                     }
                 }
