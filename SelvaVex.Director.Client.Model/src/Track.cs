@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
@@ -160,12 +159,12 @@ namespace SelvaVex.Director.Client.Model
 		{
 			// Both entity lists read the same EntityListElement response and only deserialize it
 			// into different types.
-			return ((IEnumerable)MigBusinessEntity.Deserialize(Proxy.Call(() => Proxy.EntityListElement(TrackID)))).Cast<MigBusinessEntityBase>();
+			return MigBusinessEntity.Deserialize(Proxy.Call(() => Proxy.EntityListElement(TrackID))).Cast<MigBusinessEntityBase>();
 		}
 
 		public List<MigExportEntityBase> GetExportEntityList()
 		{
-			return ((IEnumerable)MigExportEntity.Deserialize(Proxy.Call(() => Proxy.EntityListElement(TrackID)))).Cast<MigExportEntityBase>().ToList();
+			return MigExportEntity.Deserialize(Proxy.Call(() => Proxy.EntityListElement(TrackID))).Cast<MigExportEntityBase>().ToList();
 		}
 
 		public EventListDataSet EventList(bool export, int lowestSeverity)
