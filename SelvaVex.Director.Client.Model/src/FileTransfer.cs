@@ -267,9 +267,9 @@ namespace SelvaVex.Director.Client.Model
                         // reads are then capped at that size.
                         if (bytes < blockSize)
                         {
-                            byte[] data2 = new byte[bytes];
-                            Array.Copy(data, data2, bytes);
-                            data = data2;
+                            byte[] shortBlock = new byte[bytes];
+                            Array.Copy(data, shortBlock, bytes);
+                            data = shortBlock;
                             blockSize = bytes;
                         }
 
