@@ -501,13 +501,13 @@ namespace SelvaVex.Director.Client.Model
 
                 {
 
-                    Track tracker;
+                    Track track;
 
-                    if (Tracks.TryGetValue(row.TrackID, out tracker))
+                    if (Tracks.TryGetValue(row.TrackID, out track))
 
                     {
 
-                        tracker.SetRow(row);
+                        track.SetRow(row);
 
                     }
 
@@ -515,13 +515,13 @@ namespace SelvaVex.Director.Client.Model
 
                     {
 
-                        Tracks.Add(row.TrackID, tracker = new Track(this, row));
+                        Tracks.Add(row.TrackID, track = new Track(this, row));
 
                         // A new track is registered in three places, and the removal below has to
                         // undo all three.
-                        tracker.Server.Tracks.Add(row.TrackID, tracker);
+                        track.Server.Tracks.Add(row.TrackID, track);
 
-                        tracker.Project.Tracks.Add(row.TrackID, tracker);
+                        track.Project.Tracks.Add(row.TrackID, track);
 
                     }
 
@@ -555,9 +555,9 @@ namespace SelvaVex.Director.Client.Model
 
                 {
 
-                    Track tracker;
+                    Track track;
 
-                    if (Tracks.TryGetValue(id, out tracker))
+                    if (Tracks.TryGetValue(id, out track))
 
                     {
 
@@ -567,9 +567,9 @@ namespace SelvaVex.Director.Client.Model
 
                             // Failures while detaching from the server or project are ignored, so
                             // the track is still dropped from Tracks.
-                            if (tracker.Server.Tracks.ContainsKey(id)) { tracker.Server.Tracks.Remove(id); }
+                            if (track.Server.Tracks.ContainsKey(id)) { track.Server.Tracks.Remove(id); }
 
-                            if (tracker.Project.Tracks.ContainsKey(id)) { tracker.Project.Tracks.Remove(id); }
+                            if (track.Project.Tracks.ContainsKey(id)) { track.Project.Tracks.Remove(id); }
 
 
 
