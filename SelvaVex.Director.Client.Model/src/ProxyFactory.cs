@@ -95,8 +95,7 @@ namespace SelvaVex.Director.Client.Model
         {
             if (_masterProxy == null)
             {
-                var settings = Properties.Settings.Default;
-                _masterProxy = _SetupService<MasterProxy.MasterService>(settings.MasterUrlFormat, _appCredentials);
+                _masterProxy = _SetupService<MasterProxy.MasterService>(Properties.Settings.Default.MasterUrlFormat, _appCredentials);
             }
             return _masterProxy;
         }
@@ -105,8 +104,7 @@ namespace SelvaVex.Director.Client.Model
         {
             if (_trackProxy == null)
             {
-                var settings = Properties.Settings.Default;
-                _trackProxy = _SetupService<TrackProxy.TrackService>(settings.TrackUrlFormat, _appCredentials);
+                _trackProxy = _SetupService<TrackProxy.TrackService>(Properties.Settings.Default.TrackUrlFormat, _appCredentials);
             }
             return _trackProxy;
         }
@@ -115,8 +113,7 @@ namespace SelvaVex.Director.Client.Model
         {
             if (_fileTransferProxy == null)
             {
-                var settings = Properties.Settings.Default;
-                _fileTransferProxy = _SetupService<FileTransferProxy.FileTransferService>(settings.FileTransferUrlFormat, _appCredentials);
+                _fileTransferProxy = _SetupService<FileTransferProxy.FileTransferService>(Properties.Settings.Default.FileTransferUrlFormat, _appCredentials);
             }
             return _fileTransferProxy;
         }
