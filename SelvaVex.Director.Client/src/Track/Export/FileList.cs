@@ -38,7 +38,7 @@ namespace SelvaVex.Director.Client.Track.Export
                 ReadOnly = !canEdit,
                 ValueMember = "ID",
                 DisplayMember = "Name",
-                DataSource = new[] { new w<Guid, string>(Guid.Empty, "Not set") }.Concat(ds.Reformatter.Select(r => new w<Guid, string>(r.ID, r.Name))).ToList(),
+                DataSource = new[] { new ListItem<Guid, string>(Guid.Empty, "Not set") }.Concat(ds.Reformatter.Select(r => new ListItem<Guid, string>(r.ID, r.Name))).ToList(),
                 Width = 150
             });
             _dgv.CurrentCellDirtyStateChanged += _dgv_CurrentCellDirtyStateChanged;

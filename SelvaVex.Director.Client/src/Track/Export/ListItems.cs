@@ -3,9 +3,9 @@ namespace SelvaVex.Director.Client.Track.Export
     /// <summary>
     /// An id and its name, as a combo box item (ValueMember "ID", DisplayMember "Name").
     /// </summary>
-    internal class w<TId, TName>
+    internal class ListItem<TId, TName>
     {
-        public w(TId id, TName name)
+        public ListItem(TId id, TName name)
         {
             ID = id;
             Name = name;

@@ -500,8 +500,8 @@ namespace SelvaVex.Director.Client.Track.Export
          // The "Not set" entry with Guid.Empty comes first so that rows without a reformatter
          // still have a matching combo value. The list is rebuilt from the reformatters on every
          // refresh.
-         this._colReformatExtensionID.DataSource = Enumerable.Range( 0, 1 ).Select( i => new w<Guid, string>( Guid.Empty, "Not set" ) )
-                                                             .Concat( from r in this._ds.Reformatter.Cast<TrackProxy.ExportSourceTableStatusList.ReformatterRow>() select new w<Guid, string>( r.ID, r.Name ) )
+         this._colReformatExtensionID.DataSource = Enumerable.Range( 0, 1 ).Select( i => new ListItem<Guid, string>( Guid.Empty, "Not set" ) )
+                                                             .Concat( from r in this._ds.Reformatter.Cast<TrackProxy.ExportSourceTableStatusList.ReformatterRow>() select new ListItem<Guid, string>( r.ID, r.Name ) )
                                                              .ToList();
 
          // The first location row is the received-files path and the second is the formatted-files
