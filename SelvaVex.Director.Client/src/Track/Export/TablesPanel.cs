@@ -109,11 +109,11 @@ namespace SelvaVex.Director.Client.Track.Export
          this._colReformatExtensionID.DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
          this._colReformatExtensionID.CellTemplate = new DataGridViewLookupComboBoxCell();
 
-         const string f = "yyyy-MM-dd HH:mm";
-         this._colReceivedFileDate.DefaultCellStyle.Format = f;
-         this._colFormattedFileDate.DefaultCellStyle.Format = f;
-         this._colLoadedFileDate.DefaultCellStyle.Format = f;
-         this._colLoadedDate.DefaultCellStyle.Format = f;
+         const string dateFormat = "yyyy-MM-dd HH:mm";
+         this._colReceivedFileDate.DefaultCellStyle.Format = dateFormat;
+         this._colFormattedFileDate.DefaultCellStyle.Format = dateFormat;
+         this._colLoadedFileDate.DefaultCellStyle.Format = dateFormat;
+         this._colLoadedDate.DefaultCellStyle.Format = dateFormat;
          // Rows whose Image is null show the neutral image.
          this._colImg.DefaultCellStyle.NullValue = _noneImg;
 
