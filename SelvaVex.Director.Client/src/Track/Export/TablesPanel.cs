@@ -180,9 +180,9 @@ namespace SelvaVex.Director.Client.Track.Export
          var row = this._dgv.SelectedRows[ 0 ].GetTypedRow<TrackProxy.ExportSourceTableStatusList.SourceTableRow>();
 
          // The launch panel's visibility carries the TrackView permission into the file list.
-         using( var m = new FileList( this.Track, this._panelLaunch.Visible, this._ds ) )
+         using( var fileList = new FileList( this.Track, this._panelLaunch.Visible, this._ds ) )
          {
-            m.Display( row.FullName );
+            fileList.Display( row.FullName );
          }
       }
 
@@ -227,13 +227,13 @@ namespace SelvaVex.Director.Client.Track.Export
          // Only out-of-scope rows count. The button is shown when they all share one ForceInScope
          // value; with a mix, or with none out of scope, the list is not length 1 and the button
          // is hidden.
-         var wasForcedOutOfScope = rows.Where( r => !r.InScope ).Select( r => r.ForceInScope ).Distinct().ToList();
-         if( 1 == wasForcedOutOfScope.Count )
+         var forceStates = rows.Where( r => !r.InScope ).Select( r => r.ForceInScope ).Distinct().ToList();
+         if( 1 == forceStates.Count )
          {
             this._btShowHide.Visible = true;
             // Forced rows offer "Hide" and unforced rows offer "Show". _btShowHide_Click reads
             // this text back to decide the new flag.
-            this._btShowHide.Text = wasForcedOutOfScope[ 0 ] ? _Hide : _Show;
+            this._btShowHide.Text = forceStates[ 0 ] ? _Hide : _Show;
          }
          else
          {
@@ -426,12 +426,12 @@ namespace SelvaVex.Director.Client.Track.Export
          {
             // The selection is read when the dialog invokes this callback, with no date check, so
             // every selected table is included.
-            var table = this._dgv.GetTypedRowsSelected<TrackProxy.ExportSourceTableStatusList.SourceTableRow>().ToList();
+            var rows = this._dgv.GetTypedRowsSelected<TrackProxy.ExportSourceTableStatusList.SourceTableRow>().ToList();
             var truncate = new SelvaVex.Director.JobParameters.ExportSourceTable
             {
                Action = "Truncate table"
             };
-            foreach( var r in table )
+            foreach( var r in rows )
             {
                truncate.AddTable( r.ItemID, r.FullName );
             }
@@ -517,11 +517,11 @@ namespace SelvaVex.Director.Client.Track.Export
          var aliases = this._ds.SourceTable.Cast<TrackProxy.ExportSourceTableStatusList.SourceTableRow>().Select( r => new ValueDisplayPair<string, string>( r.TableSchema, r.TableSchema ) ).Distinct().OrderBy( s => s.Display )
                            .ToList();
          // "(All)" is always entry 0. The fallback index above relies on this.
-         var tables = Enumerable.Range( 0, 1 ).Select( i => new ValueDisplayPair<string, string>( _All, _All ) ).Concat( aliases ).ToList();
-         this._cbAlias.DataSource = tables;
+         var aliasItems = Enumerable.Range( 0, 1 ).Select( i => new ValueDisplayPair<string, string>( _All, _All ) ).Concat( aliases ).ToList();
+         this._cbAlias.DataSource = aliasItems;
          // The match is case-insensitive. If the previous alias is gone, this falls back to the
          // first real alias (index 1), or to "(All)" when the list has no aliases.
-         if( !tables.Any( a => string.Equals( a.Value, selectedAlias, StringComparison.OrdinalIgnoreCase ) ) )
+         if( !aliasItems.Any( a => string.Equals( a.Value, selectedAlias, StringComparison.OrdinalIgnoreCase ) ) )
          {
             this._cbAlias.SelectedIndex = 0 == aliases.Count ? 0 : 1;
          }
@@ -607,9 +607,9 @@ namespace SelvaVex.Director.Client.Track.Export
             // count reflects an outdated load.
             if( red )
             {
-               var desc = row.Cells[ this._colLoadedCount.Index ].Style;
-               desc.BackColor = Color.Red;
-               desc.SelectionBackColor = desc.BackColor;
+               var cellCount = row.Cells[ this._colLoadedCount.Index ].Style;
+               cellCount.BackColor = Color.Red;
+               cellCount.SelectionBackColor = cellCount.BackColor;
             }
          }
       }
