@@ -188,7 +188,7 @@ namespace SelvaVex.Director.Client.Track.Export
 
       private void _BtSetReformatOnClick( object sender, EventArgs e )
       {
-         var formatters = this._ds.Reformatter.Cast<TrackProxy.ExportSourceTableStatusList.ReformatterRow>()
+         var formatters = this._ds.Reformatter
                                   .Select( r => new TrackProxy.ExtensionUsage
                                   {
                                      ID = r.ID,
@@ -501,20 +501,20 @@ namespace SelvaVex.Director.Client.Track.Export
          // still have a matching combo value. The list is rebuilt from the reformatters on every
          // refresh.
          this._colReformatExtensionID.DataSource = Enumerable.Range( 0, 1 ).Select( i => new ListItem<Guid, string>( Guid.Empty, "Not set" ) )
-                                                             .Concat( from r in this._ds.Reformatter.Cast<TrackProxy.ExportSourceTableStatusList.ReformatterRow>() select new ListItem<Guid, string>( r.ID, r.Name ) )
+                                                             .Concat( from r in this._ds.Reformatter select new ListItem<Guid, string>( r.ID, r.Name ) )
                                                              .ToList();
 
          // The first location row is the received-files path and the second is the formatted-files
          // path. A missing row shows empty.
-         this._tbReceivedFiles.Text = this._ds.Location.Cast<TrackProxy.ExportSourceTableStatusList.LocationRow>().FirstOrDefault()?.Path ?? string.Empty;
-         this._tbFormattedFiles.Text = this._ds.Location.Cast<TrackProxy.ExportSourceTableStatusList.LocationRow>().Skip( 1 ).FirstOrDefault()?.Path ?? string.Empty;
+         this._tbReceivedFiles.Text = this._ds.Location.FirstOrDefault()?.Path ?? string.Empty;
+         this._tbFormattedFiles.Text = this._ds.Location.Skip( 1 ).FirstOrDefault()?.Path ?? string.Empty;
 
          var selectedAlias = this._cbAlias.SelectedValue as string;
          // The handler is detached while the alias list is rebound, so that assigning DataSource
          // and restoring the selection don't refilter repeatedly. It is called once at the end if
          // the value changed.
          this._cbAlias.SelectedValueChanged -= this._CbAliasOnSelectedValueChanged;
-         var aliases = this._ds.SourceTable.Cast<TrackProxy.ExportSourceTableStatusList.SourceTableRow>().Select( r => new ValueDisplayPair<string, string>( r.TableSchema, r.TableSchema ) ).Distinct().OrderBy( s => s.Display )
+         var aliases = this._ds.SourceTable.Select( r => new ValueDisplayPair<string, string>( r.TableSchema, r.TableSchema ) ).Distinct().OrderBy( s => s.Display )
                            .ToList();
          // "(All)" is always entry 0. The fallback index above relies on this.
          var aliasItems = Enumerable.Range( 0, 1 ).Select( i => new ValueDisplayPair<string, string>( _All, _All ) ).Concat( aliases ).ToList();
