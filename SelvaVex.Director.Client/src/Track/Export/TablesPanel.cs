@@ -1144,7 +1144,7 @@ namespace SelvaVex.Director.Client.Track.Export
                this._bs.Filter = string.Format( _AliasFilterFmt, _alias.Replace( "'", "''" ) );
                return;
             }
-            this._bs.Filter = "(" + string.Format( _AliasFilterFmt, _alias.Replace( "'", "''" ) ) + ") AND (InScope = true OR ForceInScope = true)";
+            this._bs.Filter = "(" + string.Format( _AliasFilterFmt, _alias.Replace( "'", "''" ) ) + ") AND (" + _ScopeFilter + ")";
          }
       }
    }
