@@ -218,8 +218,6 @@ namespace SelvaVex.Director.Client.Track.Export
       private void _SetState()
       {
          var rows = this._dgv.GetTypedRowsSelected<TrackProxy.ExportSourceTableStatusList.SourceTableRow>().ToList();
-         // ReSharper disable once UnusedVariable
-         var count = rows.Count;
          var single = 1 == rows.Count;
 
          var responsive = this.Track.ProcessState.IsResponsive();
@@ -574,8 +572,6 @@ namespace SelvaVex.Director.Client.Track.Export
             var recv = r.FileDate;
             var format = r.IsFormattedFileDateNull() ? DateTime.MinValue : r.FormattedFileDate;
             var load = r.IsLoadedFileDateNull() ? DateTime.MinValue : r.LoadedFileDate;
-            // ReSharper disable once UnusedVariable
-            var when = r.IsLoadedDateNull() ? DateTime.MinValue : r.LoadedDate;
 
             var cellFormat = row.Cells[ this._colFormattedFileDate.Index ].Style;
             var cellLoad = row.Cells[ this._colLoadedFileDate.Index ].Style;
