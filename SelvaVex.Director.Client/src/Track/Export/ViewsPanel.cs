@@ -63,7 +63,7 @@ namespace SelvaVex.Director.Client.Track.Export
         {
             InitializeComponent();
 
-            Load += TaskInitiationViews_Load;
+            Load += ViewsPanel_Load;
 
             _btRefresh.Run += () => _RefreshList();
             _btRefresh.Done += (result) => _Update(result);
@@ -316,7 +316,7 @@ namespace SelvaVex.Director.Client.Track.Export
 
         #region Initialize
 
-        private void TaskInitiationViews_Load(object sender, EventArgs e)
+        private void ViewsPanel_Load(object sender, EventArgs e)
         {
             // No refresh runs in the designer, without a Track, or while DomainPulse has disabled
             // the button.
