@@ -21,8 +21,7 @@ namespace SelvaVex.Director.Client.Track.ItemSet
 
       _btRefresh.Click += _btRefresh_Click;
       _btExport.Click += _btExport_Click;
-      // The Import button is handled by _btConvert_Click.
-      _btImport.Click += _btConvert_Click;
+      _btImport.Click += _btImport_Click;
       _btSql.Click += _btSql_Click;
       _btDelete.Click += _btDelete_Click;
 
@@ -42,7 +41,7 @@ namespace SelvaVex.Director.Client.Track.ItemSet
       _btImport.Enabled = enabled;
     }
 
-    private void _btConvert_Click(object sender, EventArgs e)
+    private void _btImport_Click(object sender, EventArgs e)
     {
       // The checkbox and the selection are read before the dialog opens, so the jobs use the state
       // at the moment of the click.
