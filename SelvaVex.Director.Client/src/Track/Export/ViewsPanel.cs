@@ -347,9 +347,7 @@ namespace SelvaVex.Director.Client.Track.Export
 
         private void _Update(object result)
         {
-            var typedList = result as ExportSourceViewStatusList;
-
-            _dgv.RefreshList(typedList);
+            _dgv.RefreshList(result as ExportSourceViewStatusList);
 
             // Row colours and readiness images are not bound, so they are set again after each
             // refresh.
