@@ -424,7 +424,7 @@ namespace SelvaVex.Director.Client.Track.Export {
         private EntitySelectionDialog _GetSelectionDialog(String title = null, Func<ExportEntityStatusList.EntityRow, Boolean> filter = null) {
             // Without a filter, every entity in the current list is offered.
             System.Func<ExportEntityStatusList.EntityRow, Boolean> filterToUse = filter ?? (r => true);
-            var batches = from r in _ds.Entity.Cast<ExportEntityStatusList.EntityRow>()
+            var batches = from r in _ds.Entity
                           where filterToUse(r)
                           select new KeyValuePair<Guid, String>(r.EntityID, r.EntityName);
             // Rows selected in the grid are passed by entity name so the dialog can preselect
