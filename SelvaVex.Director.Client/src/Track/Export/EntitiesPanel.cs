@@ -275,7 +275,7 @@ namespace SelvaVex.Director.Client.Track.Export {
                 _ds = ds;
                 _dgv.BindData(ds, "Entity");
 
-                DataColumnCollection ddlColumns = ds.Entity.Columns;
+                DataColumnCollection tableColumns = ds.Entity.Columns;
 
                 DataGridViewColumnCollection gridColumns = _dgv.Columns;
 
@@ -291,7 +291,7 @@ namespace SelvaVex.Director.Client.Track.Export {
                 Int32 i;
 
                 // types
-                i = ddlColumns.IndexOf("BusinessEntityName");
+                i = tableColumns.IndexOf("BusinessEntityName");
                 // This index is taken before the icon column is inserted, so it has no "+ 1"
                 // offset. Moving the insert above this block would point the grouping at the wrong
                 // column.
@@ -309,46 +309,46 @@ namespace SelvaVex.Director.Client.Track.Export {
                 _dgv.Columns.Insert(0, readyIcon);
 
                 // status
-                i = 1 + ddlColumns.IndexOf("EntityID");
+                i = 1 + tableColumns.IndexOf("EntityID");
                 gridColumns[i].Visible = false;
                 _idxEntityID = i;
 
-                i = 1 + ddlColumns.IndexOf("Ready");
+                i = 1 + tableColumns.IndexOf("Ready");
                 gridColumns[i].Visible = false;
                 Int32 readyCol = i;
 
-                i = 1 + ddlColumns.IndexOf("EntityName");
+                i = 1 + tableColumns.IndexOf("EntityName");
                 gridColumns[i].HeaderText = String.Empty;
                 gridColumns[i].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
                 _idxEntityName = i;
 
-                i = 1 + ddlColumns.IndexOf("Source");
+                i = 1 + tableColumns.IndexOf("Source");
                 gridColumns[i].Width = 100;
                 gridColumns[i].DefaultCellStyle = rightStyle;
                 gridColumns[i].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
 
-                i = 1 + ddlColumns.IndexOf("Dropped");
+                i = 1 + tableColumns.IndexOf("Dropped");
                 gridColumns[i].Width = 100;
                 gridColumns[i].DefaultCellStyle = rightStyle;
                 gridColumns[i].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
 
-                i = 1 + ddlColumns.IndexOf("Rejected");
+                i = 1 + tableColumns.IndexOf("Rejected");
                 gridColumns[i].Width = 100;
                 gridColumns[i].DefaultCellStyle = rightStyle;
                 gridColumns[i].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
 
-                i = 1 + ddlColumns.IndexOf("Exported");
+                i = 1 + tableColumns.IndexOf("Exported");
                 gridColumns[i].Width = 100;
                 gridColumns[i].DefaultCellStyle = rightStyle;
                 gridColumns[i].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
 
-                i = 1 + ddlColumns.IndexOf("Difference");
+                i = 1 + tableColumns.IndexOf("Difference");
                 gridColumns[i].Width = 100;
                 gridColumns[i].DefaultCellStyle = rightStyle;
                 gridColumns[i].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
                 Int32 diffCol = i;
 
-                i = 1 + ddlColumns.IndexOf("Ignored");
+                i = 1 + tableColumns.IndexOf("Ignored");
                 gridColumns[i].Visible = false;
                 gridColumns[i].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
                 _idxIgnored = i;
