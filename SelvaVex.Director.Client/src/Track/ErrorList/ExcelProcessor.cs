@@ -81,7 +81,7 @@ namespace SelvaVex.Director.Client.Track.ErrorList
         {
             Dictionary<string, EncounteredError> encounteredErrors = new Dictionary<string, EncounteredError>();
 
-            foreach (EventListDataSet.EventRow eventRow in ds.Event.Cast<EventListDataSet.EventRow>())
+            foreach (EventListDataSet.EventRow eventRow in ds.Event)
             {
                 EncounteredError encounteredError = new EncounteredError(
                     eventRow.EntityName, eventRow.EventName, eventRow.Message, eventRow.ReceiverLabel, eventRow.SeverityLabel, eventRow.Count);
