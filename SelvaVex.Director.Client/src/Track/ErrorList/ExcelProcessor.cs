@@ -361,11 +361,10 @@ namespace SelvaVex.Director.Client.Track.ErrorList
                 cellLastCount.SetAttribute("Type", ssUri, "Number");
                 cellLastCount.InnerText = "0";
 
-                XmlNode cellStatusParent = _xmlRow.AppendChild(excelDoc.CreateElement("Cell", ssUri));
-                XmlElement index = (cellStatusParent as XmlElement);
+                XmlElement cellStatusParent = _xmlRow.AppendChild(excelDoc.CreateElement("Cell", ssUri)) as XmlElement;
                 // ss:Index is 1-based, so this places Status in the ninth column, matching its
                 // position 8.
-                index.SetAttribute("Index", ssUri, "9");
+                cellStatusParent.SetAttribute("Index", ssUri, "9");
                 XmlElement cellStatus = cellStatusParent.AppendChild(excelDoc.CreateElement("Data", ssUri)) as XmlElement;
                 cellStatus.SetAttribute("Type", ssUri, "String");
                 cellStatus.InnerText = "New";
