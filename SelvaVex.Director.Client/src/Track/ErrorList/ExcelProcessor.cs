@@ -208,8 +208,8 @@ namespace SelvaVex.Director.Client.Track.ErrorList
             }
             // ExpandedRowCount must not be less than the rows in the table. Example: 40 error rows
             // give 42.
-            int num = errors.Count + 2;
-            table.SetAttribute("ss:ExpandedRowCount", num.ToString());
+            int expandedRowCount = errors.Count + 2;
+            table.SetAttribute("ss:ExpandedRowCount", expandedRowCount.ToString());
 
             // Stamping comes last, so it is only recorded for a merge that completed.
             _Stamp(projectType);
