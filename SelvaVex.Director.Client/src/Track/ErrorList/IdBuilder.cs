@@ -32,9 +32,9 @@ namespace SelvaVex.Director.Client.Track.ErrorList
         /// Example: "[Order]-[E1]-[Missing]-[Crm]-[Error]". Count is left out so a changed count
         /// still matches.
         /// </summary>
-        static string _GetId(string className, string errorCode, string message, string receiver, string severity)
+        static string _GetId(string entityName, string eventName, string message, string receiver, string severity)
         {
-            return "[" + className + "]-[" + errorCode + "]-[" + message + "]-[" + receiver + "]-[" + severity + "]";
+            return "[" + entityName + "]-[" + eventName + "]-[" + message + "]-[" + receiver + "]-[" + severity + "]";
         }
     }
 }
