@@ -74,16 +74,16 @@ namespace SelvaVex.Director.Client.Track.ErrorList
 
             try
             {
-                ExcelProcessor p;
+                ExcelProcessor processor;
 
                 string targetFilename = fileDialog.FileName;
                 if (mode == _modeMerge)
                 {
-                    p = ExcelProcessor.OpenExisting(targetFilename);
+                    processor = ExcelProcessor.OpenExisting(targetFilename);
                 }
                 else
                 {
-                    p = ExcelProcessor.CreateNew(args.ProjectName);
+                    processor = ExcelProcessor.CreateNew(args.ProjectName);
                 }
 
                 // The target is copied before it is overwritten, and existing backups are kept:
@@ -102,7 +102,7 @@ namespace SelvaVex.Director.Client.Track.ErrorList
 
                 // A DataSet that is not an EventListDataSet becomes null and Merge fails; every
                 // failure lands in the catch below.
-                p.Merge(args.ProjectType, args.DataSet as EventListDataSet).Save(targetFilename);
+                processor.Merge(args.ProjectType, args.DataSet as EventListDataSet).Save(targetFilename);
 
                 // Stored only after the save succeeded.
                 Settings.Default.ErrorExportFile = targetFilename;
