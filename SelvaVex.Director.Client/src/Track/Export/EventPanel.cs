@@ -58,9 +58,9 @@ namespace SelvaVex.Director.Client.Track.Export {
         #region Event handlers 
 
         private void _dgv_DoubleClick (object sender, EventArgs e) {
-            var event_ = _dgv.GetTypedRowsSelected<EventListDataSet.EventRow>().FirstOrDefault();
-            if (event_ != null)
-                new InfoDialog().ShowDialog(event_.Message);
+            var selected = _dgv.GetTypedRowsSelected<EventListDataSet.EventRow>().FirstOrDefault();
+            if (selected != null)
+                new InfoDialog().ShowDialog(selected.Message);
         }
 
         private void _dgv_SelectionChanged (object sender, EventArgs e) {
@@ -111,7 +111,7 @@ namespace SelvaVex.Director.Client.Track.Export {
         private void _btItemSet_Click (object sender, EventArgs e) {
             SubmitJobDialog.Ask(this.Track, submitter => {
                 foreach (var row in _dgv.GetTypedRowsSelected<EventListDataSet.EventRow>()) {
-                    var itemSet_ = new JobParameters.ItemSet {
+                    var itemSet = new JobParameters.ItemSet {
                         EntityID = row.EntityID,
                         Message = row.Message,
                         Engine = row.EngineLabel,
@@ -119,12 +119,12 @@ namespace SelvaVex.Director.Client.Track.Export {
                     // Only user events carry an EventID into the item set; system events are told
                     // apart by Action alone.
                     if (Guid.Empty == row.EventID) {
-                        itemSet_.Action = "CreateEventSystem";
+                        itemSet.Action = "CreateEventSystem";
                     } else {
-                        itemSet_.Action = "CreateEventUser";
-                        itemSet_.EventID = row.EventID;
+                        itemSet.Action = "CreateEventUser";
+                        itemSet.EventID = row.EventID;
                     }
-                    submitter.SubmitJob(itemSet_, "Create from event");
+                    submitter.SubmitJob(itemSet, "Create from event");
                 }
             }, "Create Item Set(s)");
         }
