@@ -22,10 +22,10 @@ namespace SelvaVex.Director.Client.Track
 
 		public int Compare(object x, object y)
 		{
-			DataRow rowB = (DataRow)x;
-			DataRow rowA = (DataRow)y;
+			DataRow rowX = (DataRow)x;
+			DataRow rowY = (DataRow)y;
 
-			int compareStringResult = string.Compare(rowB[columnIndex].ToString(), rowA[columnIndex].ToString());
+			int compareStringResult = string.Compare(rowX[columnIndex].ToString(), rowY[columnIndex].ToString());
 			int directionMultiplyer = this.direction == System.ComponentModel.ListSortDirection.Ascending ? 1 : -1;
 			return compareStringResult * directionMultiplyer;
 		}
