@@ -91,13 +91,13 @@ namespace SelvaVex.Director.Client.Track.Export {
                     // with all its events, in entity-name order.
                     foreach (var grp in _dgv.GetTypedRowsSelected<EventListDataSet.EventRow>().GroupBy(r => new { r.EntityID, r.EntityName }).Select(g => new { g.Key.EntityID, g.Key.EntityName, Rows = g }).OrderBy(g => g.EntityName))
                     {
-                        var ei = job.AddEntityEvents(grp.EntityID, grp.EntityName);
+                        var entityEvents = job.AddEntityEvents(grp.EntityID, grp.EntityName);
                         foreach (var r in grp.Rows) {
                             // An empty EventID marks a system event, which is sent without an ID.
                             if (Guid.Empty == r.EventID) {
-                                ei.AddSystemEvent(r.EngineLabel, r.Message);
+                                entityEvents.AddSystemEvent(r.EngineLabel, r.Message);
                             } else {
-                                ei.AddUserEvent(r.EngineLabel, r.EventID, r.Message);
+                                entityEvents.AddUserEvent(r.EngineLabel, r.EventID, r.Message);
                             }
                         }
                     }

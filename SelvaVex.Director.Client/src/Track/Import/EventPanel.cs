@@ -133,18 +133,18 @@ namespace SelvaVex.Director.Client.Track.Import
                                            orderby r.Key.EntityName
                                            select new { r.Key.EntityID, r.Key.EntityName, Rows = r })
                     {
-                        var se = job.AddEntityEvents(entity.EntityID, entity.EntityName);
+                        var entityEvents = job.AddEntityEvents(entity.EntityID, entity.EntityName);
                         foreach (var row in entity.Rows)
                         {
                             // An empty EventID marks a system event, which is sent without an ID;
                             // any other ID is sent as a user event.
                             if (Guid.Empty == row.EventID)
                             {
-                                se.AddSystemEvent(row.EngineLabel, row.Message);
+                                entityEvents.AddSystemEvent(row.EngineLabel, row.Message);
                             }
                             else
                             {
-                                se.AddUserEvent(row.EngineLabel, row.EventID, row.Message);
+                                entityEvents.AddUserEvent(row.EngineLabel, row.EventID, row.Message);
                             }
                         }
                     }
