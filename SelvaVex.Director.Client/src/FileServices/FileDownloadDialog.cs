@@ -53,8 +53,8 @@ namespace SelvaVex.Director.Client.FileServices
                     // not textual: "run 9" and "run 10" compare as "run 0000009" and "run
                     // 0000010", so "run 10" comes first. Only top-level folders are sorted.
                     var folders = folderRoot.Elements().OrderByDescending(f => 
-                        string.Join(" ",f.Attribute("name").Value.Split(' ').Select(c=>int.TryParse(c,out var age) ? age.ToString("D7"):c)));
-                    lb(_tvFolder.Nodes, folders);
+                        string.Join(" ",f.Attribute("name").Value.Split(' ').Select(c=>int.TryParse(c,out var number) ? number.ToString("D7"):c)));
+                    AddFolderNodes(_tvFolder.Nodes, folders);
                     // The expand/collapse glyphs appear only when at least one top-level folder
                     // has children.
                     _tvFolder.ShowPlusMinus = _tvFolder.Nodes.Cast<TreeNode>().Any(n => 0 < n.Nodes.Count);
@@ -397,7 +397,7 @@ namespace SelvaVex.Director.Client.FileServices
         /// Recursively mirrors the XML: each element becomes a node, and its child elements become
         /// child nodes. Every node starts with the "leave" mark.
         /// </summary>
-        internal static void lb(TreeNodeCollection nodes, IEnumerable<XElement> folders)
+        internal static void AddFolderNodes(TreeNodeCollection nodes, IEnumerable<XElement> folders)
         {
             foreach (var folder in folders)
             {
@@ -407,7 +407,7 @@ namespace SelvaVex.Director.Client.FileServices
                     StateImageKey = "leave"
                 };
                 nodes.Add(node);
-                lb(node.Nodes, folder.Elements());
+                AddFolderNodes(node.Nodes, folder.Elements());
             }
         }
     }
