@@ -302,11 +302,11 @@ namespace SelvaVex.Director.Client.Cli.LocalDebug
             await Task.Delay(TimeSpan.FromMilliseconds(5), ct);
             // Build output is copied before the runtime, and copies overwrite. On a name clash the
             // runtime file wins.
-            lp(_buildOutputFolder, _runTimeFolder);
+            CopyFolder(_buildOutputFolder, _runTimeFolder);
 
             _DisplayMessage("Copying Director Runtime to temporary debug folder");
             await Task.Delay(TimeSpan.FromMilliseconds(5), ct);
-            lp(runtimeCacheFolder, _runTimeFolder);
+            CopyFolder(runtimeCacheFolder, _runTimeFolder);
 
             _DisplayMessage("Configuring local debug session");
             await Task.Delay(TimeSpan.FromMilliseconds(5), ct);
@@ -1224,7 +1224,7 @@ namespace SelvaVex.Director.Client.Cli.LocalDebug
         /// Copies src into dst recursively, overwriting existing files. dst must already exist.
         /// Subfolders are created as needed, including empty ones.
         /// </summary>
-        internal static void lp(string src, string dst)
+        internal static void CopyFolder(string src, string dst)
         {
             foreach (var f in Directory.EnumerateFiles(src))
                 File.Copy(f, Path.Combine(dst, Path.GetFileName(f)), true);
@@ -1233,7 +1233,7 @@ namespace SelvaVex.Director.Client.Cli.LocalDebug
             {
                 var subfold = Path.Combine(dst, Path.GetFileName(d));
                 if (!Directory.Exists(subfold)) Directory.CreateDirectory(subfold);
-                lp(d, subfold);
+                CopyFolder(d, subfold);
             }
         }
     }
