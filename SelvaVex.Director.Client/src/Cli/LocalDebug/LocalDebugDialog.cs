@@ -403,18 +403,18 @@ namespace SelvaVex.Director.Client.Cli.LocalDebug
                         Action = "ExportByEvent",
                         Limit = _tbLimit.GetValueOrDefault(1),
                     };
-                    var o = p.AddEntityEvents(exportEntity.EntityID, entityLabel);
+                    var entityEvents = p.AddEntityEvents(exportEntity.EntityID, entityLabel);
                     // Start is enabled only with a selected event, but a value that is not an
                     // EventRow would make item null here.
                     var item = _cbEvent.SelectedValue as EventListDataSet.EventRow;
                     // An empty EventID marks a system event. Any other id is a user event.
                     if (Guid.Empty == item.EventID)
                     {
-                        o.AddSystemEvent(item.EngineLabel, item.Message);
+                        entityEvents.AddSystemEvent(item.EngineLabel, item.Message);
                     }
                     else
                     {
-                        o.AddUserEvent(item.EngineLabel, item.EventID, item.Message);
+                        entityEvents.AddUserEvent(item.EngineLabel, item.EventID, item.Message);
                     }
                     parms = p;
                 }
@@ -473,15 +473,15 @@ namespace SelvaVex.Director.Client.Cli.LocalDebug
                         IncludeDescendants = false
                     };
 
-                    var o = p.AddEntityEvents(exportEntity.EntityID, entityLabel);
+                    var entityEvents = p.AddEntityEvents(exportEntity.EntityID, entityLabel);
                     var item = _cbEvent.SelectedValue as EventListDataSet.EventRow;
                     if (Guid.Empty == item.EventID)
                     {
-                        o.AddSystemEvent(item.EngineLabel, item.Message);
+                        entityEvents.AddSystemEvent(item.EngineLabel, item.Message);
                     }
                     else
                     {
-                        o.AddUserEvent(item.EngineLabel, item.EventID, item.Message);
+                        entityEvents.AddUserEvent(item.EngineLabel, item.EventID, item.Message);
                     }
                     parms = p;
                 }
