@@ -364,11 +364,9 @@ namespace SelvaVex.Director.Client.Cli.LocalDebug
 
             // Any engine code other than Export is handled as an import.
             var engineCode = _ds.Engine[0].EngineCode;
-            var r = engineCode == EngineCode.Export ? 
+            return engineCode == EngineCode.Export ? 
                 await _CreateExportJob(ct) :
                 await _CreateImportJob(ct);
-
-            return r;
         }
 
         private async Task<bool> _CreateExportJob(CancellationToken ct)
