@@ -37,10 +37,10 @@ namespace SelvaVex.Director.Client.Cli
 				}
 
 				Console.WriteLine("Connecting to remote Director Api on " + curConnection.MasterServer);
-				var d1 = Domain.Instance;
-				d1.Connect(curConnection);
+				var domain = Domain.Instance;
+				domain.Connect(curConnection);
 				Console.WriteLine("Connected to remote Director Api");
-				Master = new Client.Master(d1);
+				Master = new Client.Master(domain);
 				return 0;
 			} catch (ApplicationException appx) {
 				Console.Error.WriteLine("Error connecting to remote Director Api: " + appx.Message);
