@@ -24,7 +24,7 @@ namespace SelvaVex.Director.Client.Cli.LocalDebug
 				return rc;
 
 			// Exit codes: 100 for a bad Guid, 200 for a missing folder.
-			if (!Guid.TryParse(EngineID, out var runtimeId)) {
+			if (!Guid.TryParse(EngineID, out var engineID)) {
 				Console.Error.WriteLine($"EngineID: {EngineID} is not a valid Guid");
 				return 100;
 			}
@@ -37,7 +37,7 @@ namespace SelvaVex.Director.Client.Cli.LocalDebug
 			}
 
 			Console.WriteLine($"Launching dialog for local debug of EngineID: {EngineID}, BuildOutput: '{buildOutput}'");
-			using (var dlg = new LocalDebugDialog(Master, runtimeId, buildOutput)) {
+			using (var dlg = new LocalDebugDialog(Master, engineID, buildOutput)) {
 				// Waits and cleans up only after OK; a non-zero process exit is reported while the
 				// command returns 0.
 				if (System.Windows.Forms.DialogResult.OK == dlg.ShowDialog()) {
