@@ -410,7 +410,7 @@ namespace SelvaVex.Director.Client.Cli.Deploy
         {
             _dgvTrack.SetExecutionStateImage(_columnJobStateImg.Index, _columnJobStateNum.Index, true);
 
-            foreach (DataGridViewRow row in _dgvTrack.Rows.Cast<DataGridViewRow>())
+            foreach (DataGridViewRow row in _dgvTrack.Rows)
             {
                 var vm = row.DataBoundItem as ViewModelTrack;
                 // Tracks in Error cannot be toggled. Each time binding completes, RunSetup is locked
