@@ -124,7 +124,7 @@ namespace SelvaVex.Director.Client.FileServices {
 
         private void _AddFiles(IEnumerable<System.IO.FileInfo> files) {
             if(_uploadDisabled) return;
-            bool grid = false;
+            bool rowsChanged = false;
             foreach(var file in files) {
                 // Names match without regard to case, so a local "A.TXT" replaces remote "a.txt".
                 var match = _files.FirstOrDefault(f => string.Equals(f.RemoteFileName, file.Name, StringComparison.OrdinalIgnoreCase));
@@ -139,7 +139,7 @@ namespace SelvaVex.Director.Client.FileServices {
                         Mode = FileMode.Add
                     });
                 } else {
-                    grid = true;
+                    rowsChanged = true;
                     match.LocalFileName = file.FullName;
                     match.LocalKB = size;
                     match.LocalDate = file.LastWriteTime;
@@ -150,7 +150,7 @@ namespace SelvaVex.Director.Client.FileServices {
             }
             // Rows edited in place raise no list change, so the grid must be repainted. New rows
             // refresh through binding.
-            if(grid) _dgvFile.Invalidate();
+            if(rowsChanged) _dgvFile.Invalidate();
             FilesChanged?.Invoke();
         }
 
