@@ -171,7 +171,7 @@ namespace SelvaVex.Director.Client.FileServices
 
             try
             {
-                var doneFile = await _track.Domain.GetFileTransfer().PutAsync(
+                return await _track.Domain.GetFileTransfer().PutAsync(
                     zipFile,
                     offset =>
                     {
@@ -183,7 +183,6 @@ namespace SelvaVex.Director.Client.FileServices
                         }));
                     },
                     ct);
-                return doneFile;
             }
             finally
             {
