@@ -76,15 +76,15 @@ namespace SelvaVex.Director.Client.Core
 			{
 				foreach (var node in _displayNodes)
 				{
-					var vacNode = new TreeNode(node.Text);
+					var treeNode = new TreeNode(node.Text);
 					// Only panel nodes get a Tag; a null Tag marks a folder when an item is
 					// selected.
 					if (!Guid.Empty.Equals(node.PanelID))
-						vacNode.Tag = node.PanelID;
+						treeNode.Tag = node.PanelID;
 
-					displayedNodes.Add(vacNode);
+					displayedNodes.Add(treeNode);
 
-					node.DisplayNodes(vacNode.Nodes);
+					node.DisplayNodes(treeNode.Nodes);
 				}
 			}
 		}
@@ -235,12 +235,12 @@ namespace SelvaVex.Director.Client.Core
 				if (element != null)
 				{
 					//must have required permission in the menu if it performs operations in a JD thru the service
-					string vacPermission = element.GetAttribute("permission");
+					string permissionName = element.GetAttribute("permission");
 					DirectorPermission requiredPermission;
 					// An empty attribute means None. Names match case-insensitively, and an
 					// unknown name makes Enum.Parse throw.
-					if (0 < vacPermission.Length)
-						requiredPermission = (DirectorPermission)Enum.Parse(typeof(DirectorPermission), vacPermission, true);
+					if (0 < permissionName.Length)
+						requiredPermission = (DirectorPermission)Enum.Parse(typeof(DirectorPermission), permissionName, true);
 					else
 						requiredPermission = DirectorPermission.None;
 
