@@ -24,9 +24,9 @@ namespace SelvaVex.Director.Client.Core
 		/// </summary>
 		public static void Display(string message)
 		{
-			using (SplashMessage ownerInfo = new SplashMessage(message))
+			using (SplashMessage splashMessage = new SplashMessage(message))
 			{
-				ownerInfo.ShowDialog();
+				splashMessage.ShowDialog();
 			}
 		}
 	}
