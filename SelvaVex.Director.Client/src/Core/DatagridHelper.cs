@@ -13,11 +13,11 @@ namespace SelvaVex.Director.Client.Core
 		/// </summary>
 		public static void RefreshList(this DataGridView dg, object dataSource, Action<bool> beforeAfter = null)
 		{
-			DataGridViewColumn SortedColumn = null;
-			var SortOrder = dg.SortOrder;
-			if (SortOrder != System.Windows.Forms.SortOrder.None)
+			DataGridViewColumn sortedColumn = null;
+			var sortOrder = dg.SortOrder;
+			if (sortOrder != SortOrder.None)
 			{
-				SortedColumn = dg.SortedColumn;
+				sortedColumn = dg.SortedColumn;
 			}
 
 			// int.MaxValue stands for no selection and never passes the RowCount check below.
@@ -37,10 +37,10 @@ namespace SelvaVex.Director.Client.Core
 			bs.DataSource = dataSource;
 			dg.DataSource = bs;
 
-			if (SortOrder != System.Windows.Forms.SortOrder.None)
+			if (sortOrder != SortOrder.None)
 			{
-				ListSortDirection lsd = System.Windows.Forms.SortOrder.Ascending == SortOrder ? ListSortDirection.Ascending : ListSortDirection.Descending;
-				dg.Sort(SortedColumn, lsd);
+				ListSortDirection direction = SortOrder.Ascending == sortOrder ? ListSortDirection.Ascending : ListSortDirection.Descending;
+				dg.Sort(sortedColumn, direction);
 			}
 
 			if (beforeAfter != null)
