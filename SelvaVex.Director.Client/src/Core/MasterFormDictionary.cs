@@ -18,8 +18,8 @@ namespace SelvaVex.Director.Client.Core
 
 		private void form_FormClosed(object sender, FormClosedEventArgs e)
 		{
-			var dsForm = sender as T;
-			Remove(dsForm.Id);
+			var form = sender as T;
+			Remove(form.Id);
 		}
 	}
 }
