@@ -256,8 +256,8 @@ namespace SelvaVex.Director.Client.CustomControls {
 		}
 
 		private void _FillExtensionUsages(ComboBox cb, IEnumerable<ExtensionUsage> usages) {
-			var usageArray = usages.ToList();
-			if(!usageArray.Any()) {
+			var usageList = usages.ToList();
+			if(!usageList.Any()) {
 				// A single placeholder with an empty Guid fits the ID/Name members, so the usage
 				// getters return Guid.Empty. The box is disabled so it cannot be changed.
 				cb.DataSource = Enumerable.Range(0, 1).Select(i => new { ID = Guid.Empty, Name = "None available" }).ToList();
@@ -266,9 +266,9 @@ namespace SelvaVex.Director.Client.CustomControls {
 				return;
 			}
 
-			cb.DataSource = usageArray;
+			cb.DataSource = usageList;
 
-			var defaultUsage = usageArray.FirstOrDefault(u => u.IsDefault);
+			var defaultUsage = usageList.FirstOrDefault(u => u.IsDefault);
 			// With no default usage nothing is selected, SelectedValue is null and the getters
 			// return Guid.Empty.
 			if(defaultUsage == null) cb.SelectedIndex = -1;
