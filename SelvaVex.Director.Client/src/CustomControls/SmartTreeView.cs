@@ -15,8 +15,7 @@ namespace SelvaVex.Director.Client.CustomControls
                 // afterwards.
                 if (null == _treeFont)
                 {
-                    TreeView tempTreeView = new TreeView();
-                    _treeFont = tempTreeView.Font;
+                    _treeFont = new TreeView().Font;
                 }
 
                 return _treeFont;
