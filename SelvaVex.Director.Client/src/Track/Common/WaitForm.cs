@@ -54,7 +54,7 @@ namespace SelvaVex.Director.Client.Track.Common
       _worker.RunWorkerCompleted += _worker_RunWorkerCompleted;
       _worker.DoWork += _worker_DoWork;
 
-      ((DomainObjectBase<SelvaVex.Director.Client.Model.TrackProxy.TrackService>)track).Domain.Pulse += _Domain_Pulse;
+      track.Domain.Pulse += _Domain_Pulse;
     }
 
     /// <summary>
@@ -176,7 +176,7 @@ namespace SelvaVex.Director.Client.Track.Common
         components.Dispose();
       }
       if (disposing)
-        ((DomainObjectBase<SelvaVex.Director.Client.Model.TrackProxy.TrackService>)_track).Domain.Pulse -= _Domain_Pulse;
+        _track.Domain.Pulse -= _Domain_Pulse;
       base.Dispose(disposing);
     }
 
