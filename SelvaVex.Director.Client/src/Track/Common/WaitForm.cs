@@ -119,10 +119,6 @@ namespace SelvaVex.Director.Client.Track.Common
           ActiveControl = _buttonOk;
         }
       }
-      catch
-      {
-        throw;
-      }
       finally
       {
         _timer.Stop();
