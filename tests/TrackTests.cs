@@ -186,7 +186,7 @@ namespace SelvaVex.Director.Client.Tests
 				var panel = ((Control)_Field(form, "_canvasPanel")).Controls.Cast<Control>().Single(c => c.GetType().Name == "GarbagePanel");
 				// .NET's grid reports a click on a column's header text with row -1 (Mono's raises none).
 				var header = new DataGridViewCellEventArgs(((DataGridViewColumn)_Field(panel, "_dgvLogDetailState")).Index, -1);
-				panel.GetType().GetMethod("_dgvLog_CellContentClick", Hidden).Invoke(panel, new[] { _Field(panel, "_dgvLogDetail"), header });
+				panel.GetType().GetMethod("_dgvLogDetail_CellContentClick", Hidden).Invoke(panel, new[] { _Field(panel, "_dgvLogDetail"), header });
 			});
 		}
 

@@ -32,7 +32,7 @@ namespace SelvaVex.Director.Client.Track.Common
 			_btRefreshDetail.Run += () => _RefreshDetail();
 			_btRefreshDetail.Done += result => _UpdateDetail(result);
 
-			_dgvLogDetail.CellContentClick += new DataGridViewCellEventHandler(_dgvLog_CellContentClick);
+			_dgvLogDetail.CellContentClick += new DataGridViewCellEventHandler(_dgvLogDetail_CellContentClick);
 			_dgvLogDetail.DataBindingComplete += new DataGridViewBindingCompleteEventHandler(_dgvLogDetail_DataBindingComplete);
 			// The state column has no DataPropertyName, so cells show this image until
 			// DataBindingComplete sets them.
@@ -130,7 +130,7 @@ namespace SelvaVex.Director.Client.Track.Common
 			}
 		}
 
-		private void _dgvLog_CellContentClick(object sender, DataGridViewCellEventArgs e)
+		private void _dgvLogDetail_CellContentClick(object sender, DataGridViewCellEventArgs e)
 		{
 			// Only clicks on the state icon of a row open a message: the SQL text, or the error
 			// text when an error was recorded. Its header reports row -1.
