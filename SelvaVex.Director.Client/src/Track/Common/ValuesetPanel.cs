@@ -75,10 +75,10 @@ namespace SelvaVex.Director.Client.Track.Common
             this._columnDynamicSelect.Visible = pnlLaunchVisible;
             this._columnSchemaSelect.Visible = pnlLaunchVisible;
 
-            var fmt = "yyyy-MM-dd HH:mm";
-            this._columnDynamicLastUpdateDate.DefaultCellStyle.Format = fmt;
-            this._columnSchemaLastUpdateDate.DefaultCellStyle.Format = fmt;
-            this._columnStaticLastUpdateDate.DefaultCellStyle.Format = fmt;
+            var dateFormat = "yyyy-MM-dd HH:mm";
+            this._columnDynamicLastUpdateDate.DefaultCellStyle.Format = dateFormat;
+            this._columnSchemaLastUpdateDate.DefaultCellStyle.Format = dateFormat;
+            this._columnStaticLastUpdateDate.DefaultCellStyle.Format = dateFormat;
         }
 
         private void _BtTransferOnClick(object sender, EventArgs e)
@@ -160,11 +160,11 @@ namespace SelvaVex.Director.Client.Track.Common
 
         private void _buttonUpdate_Click(object sender, EventArgs e)
         {
-            var semUnion = this._dgvDynamic.Rows.Cast<DataGridViewRow>().Union(this._dgvSchema.Rows.Cast<DataGridViewRow>());
+            var selectableRows = this._dgvDynamic.Rows.Cast<DataGridViewRow>().Union(this._dgvSchema.Rows.Cast<DataGridViewRow>());
 
             // Rows that were never ticked hold a null value, so a null cell counts as unticked
             // rather than failing the bool cast.
-            var selected = semUnion.Aggregate(new List<ValuesetListDataSet.ValuesetRow>(), (list, row) =>
+            var selected = selectableRows.Aggregate(new List<ValuesetListDataSet.ValuesetRow>(), (list, row) =>
             {
                 var cell = row.Cells[0];
                 if (cell.Value != null && (bool)cell.Value)
