@@ -25,7 +25,7 @@ namespace SelvaVex.Director.Client.Track.Common.Profile
                 .Where((r) => (string.Equals(item.ProfilingType, r.ProfilingType) && string.Equals(item.Scope, r.Scope)))
                 .Select((r) => r.FrameId);
 
-            var result = _GetItems
+            return _GetItems
             (
                 table,
                 (r) =>
@@ -38,8 +38,6 @@ namespace SelvaVex.Director.Client.Track.Common.Profile
                 }
             )
             .First();
-
-            return result;
         }
 
         /// <summary>
@@ -51,7 +49,7 @@ namespace SelvaVex.Director.Client.Track.Common.Profile
                 .Where((r) => (string.Equals(item.ProfilingType, r.ProfilingType) && string.Equals(item.Scope, r.Scope)))
                 .Select((r) => r.ParentFrameId);
 
-            var result = _GetItems
+            return _GetItems
             (
                 table,
                 (r) =>
@@ -61,8 +59,6 @@ namespace SelvaVex.Director.Client.Track.Common.Profile
                     return (child != null);
                 }
             );
-
-            return result;
         }
 
         /// <summary>
@@ -74,7 +70,7 @@ namespace SelvaVex.Director.Client.Track.Common.Profile
                 .Where((r) => (string.Equals(item.ProfilingType, r.ProfilingType) && string.Equals(item.Scope, r.Scope)))
                 .Select((r) => r.FrameId);
 
-            var result = _GetItems
+            return _GetItems
             (
                 table,
                 (r) =>
@@ -84,8 +80,6 @@ namespace SelvaVex.Director.Client.Track.Common.Profile
                     return (child != null);
                 }
             );
-
-            return result;
         }
 
         /// <summary>
