@@ -19,11 +19,11 @@ namespace SelvaVex.Director.Client.Track.Common.Extensions
             // dataType, length, nulls, notBlank, name, hint and label must all be present, because
             // a missing one fails on .Value. scale (0 when missing) and defaultValue are optional.
             var dataTypeCode = (MigDataTypeCode)Enum.Parse(typeof(MigDataTypeCode), xml.Attribute("dataType").Value);
-            var blocks = int.Parse(xml.Attribute("length").Value);
+            var length = int.Parse(xml.Attribute("length").Value);
             var scale = int.Parse(xml.Attribute("scale")?.Value ?? "0");
             var nulls = bool.Parse(xml.Attribute("nulls").Value);
 
-            DataType = MigDataType.NewDataType(dataTypeCode, nulls, blocks, scale);
+            DataType = MigDataType.NewDataType(dataTypeCode, nulls, length, scale);
 
             IsRequired = bool.Parse(xml.Attribute("notBlank").Value);
 
@@ -41,7 +41,7 @@ namespace SelvaVex.Director.Client.Track.Common.Extensions
                     {
                         // A length of 0 means unbounded text, edited in a 350-wide expandable
                         // editor.
-                        if (0 == blocks)
+                        if (0 == length)
                         {
                             var expandableEditor = new ExpandableEditor();
                             expandableEditor.Size = new Size(350, expandableEditor.Size.Height);
@@ -54,9 +54,9 @@ namespace SelvaVex.Director.Client.Track.Common.Extensions
 
                             // Length 1–5 gives a 20-wide box. Any other non-zero length gives 100.
                             // For example, length 5 → 20 and length 15 → 100.
-                            if (6 > blocks)
+                            if (6 > length)
                                 width = 20;
-                            else  if (21 > blocks)
+                            else  if (21 > length)
                                 width = 100;
 
                             var textBox = new TextBox();
