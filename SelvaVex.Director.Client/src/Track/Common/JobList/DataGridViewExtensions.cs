@@ -54,8 +54,8 @@ namespace SelvaVex.Director.Client.Track.Common.JobList
             {
                 var cell = r.Cells[imgColIdx] as DataGridViewAnimatedImageCell;
                 var execState = r.Cells[jobStateColIdx].Value;
-                var level = execState == null || execState is DBNull ? JobStateCode.None : (JobStateCode)execState;
-                switch (level)
+                var state = execState == null || execState is DBNull ? JobStateCode.None : (JobStateCode)execState;
+                switch (state)
                 {
                     case JobStateCode.Pending:
                         cell.Value = lowIcons ? Resources.Pending_low : Resources.Pending;
@@ -84,10 +84,10 @@ namespace SelvaVex.Director.Client.Track.Common.JobList
                         break;
                 }
                 // Empty cells get no tooltip; all other states show the enum name.
-                if (JobStateCode.None == level)
+                if (JobStateCode.None == state)
                     cell.ToolTipText = null;
                 else
-                    cell.ToolTipText = level.ToString();
+                    cell.ToolTipText = state.ToString();
             }
         }
     }
