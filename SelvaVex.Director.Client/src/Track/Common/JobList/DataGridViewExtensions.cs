@@ -2,7 +2,6 @@ using SelvaVex.Director.Client.Properties;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace SelvaVex.Director.Client.Track.Common.JobList
@@ -50,7 +49,7 @@ namespace SelvaVex.Director.Client.Track.Common.JobList
         /// </summary>
         internal static void SetExecutionStateImage(this DataGridView dgv, int imgColIdx, int jobStateColIdx, bool lowIcons = false)
         {
-            foreach (DataGridViewRow r in dgv.Rows.Cast<DataGridViewRow>())
+            foreach (DataGridViewRow r in dgv.Rows)
             {
                 var cell = r.Cells[imgColIdx] as DataGridViewAnimatedImageCell;
                 var execState = r.Cells[jobStateColIdx].Value;
