@@ -28,15 +28,15 @@ namespace SelvaVex.Director.Client.Track.Common.JobList {
       _columnState.CellTemplate = new DataGridViewAnimatedImageCell();
       _columnState.DefaultCellStyle.NullValue = SelvaVex.Director.Client.Properties.Resources.None;
 
-      var d = new DataGridViewCellStyle(_dgvInstance.DefaultCellStyle);
-      d.Format = @"hh\:mm\:ss";
-      d.Alignment = DataGridViewContentAlignment.MiddleRight;
-      _columnElapsed.DefaultCellStyle = d;
+      var elapsedStyle = new DataGridViewCellStyle(_dgvInstance.DefaultCellStyle);
+      elapsedStyle.Format = @"hh\:mm\:ss";
+      elapsedStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+      _columnElapsed.DefaultCellStyle = elapsedStyle;
 
-      var de = "yyyy-MM-dd HH:mm";
+      var dateFormat = "yyyy-MM-dd HH:mm";
 
-      _columnTimeStart.DefaultCellStyle.Format = de;
-      _columnTimeEnd.DefaultCellStyle.Format = de;
+      _columnTimeStart.DefaultCellStyle.Format = dateFormat;
+      _columnTimeEnd.DefaultCellStyle.Format = dateFormat;
 
       // Overrides the designer's client size. Mono moves only visible controls with their anchors,
       // so the run parameters button is hidden after the resize.
