@@ -65,11 +65,11 @@ namespace SelvaVex.Director.Client.Track.Common.JobList {
 
     void _dgvInstance_SelectionChanged (object sender, EventArgs e) {
       if (0 < _dgvInstance.SelectedRows.Count) {
-        var executionStateNum = (ExecutionStateCode)_dgvInstance.SelectedRows[0].GetTypedRow<JobInstanceDataSet.JobInstanceRow>().ExecutionStateNum;
+        var executionState = (ExecutionStateCode)_dgvInstance.SelectedRows[0].GetTypedRow<JobInstanceDataSet.JobInstanceRow>().ExecutionStateNum;
 
         _btRefreshLog.Enabled = true;
         _btRefreshLog.PerformClick();
-        _btRefreshLog.Enabled = ExecutionStateCode.Active == executionStateNum;
+        _btRefreshLog.Enabled = ExecutionStateCode.Active == executionState;
       }
       else {
         _log.Clear();
