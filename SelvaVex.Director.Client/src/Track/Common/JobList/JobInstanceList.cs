@@ -117,14 +117,14 @@ namespace SelvaVex.Director.Client.Track.Common.JobList {
         var sb = new StringBuilder();
         foreach (var row in log.Cast<JobInstanceLogDataSet.JobInstanceLogRow>()) {
           // Log types not listed below stay black.
-          var c = Color.Black;
+          var color = Color.Black;
           var logtype = (LogTypeCode)row.LogTypeNum;
           switch (logtype) {
-            case LogTypeCode.Information: c = Color.Green;
+            case LogTypeCode.Information: color = Color.Green;
               break;
-            case LogTypeCode.Warning: c = Color.DarkOrange;
+            case LogTypeCode.Warning: color = Color.DarkOrange;
               break;
-            case LogTypeCode.Error: c = Color.Red;
+            case LogTypeCode.Error: color = Color.Red;
               break;
           }
 
@@ -138,7 +138,7 @@ namespace SelvaVex.Director.Client.Track.Common.JobList {
           _log.AppendText(txt);
           _log.Select(lineBegin, txt.Length);
 
-          _log.SelectionColor = c;
+          _log.SelectionColor = color;
         }
         // Puts the caret at the start of the last message and scrolls to it; with no messages it
         // goes to the top.
@@ -154,9 +154,9 @@ namespace SelvaVex.Director.Client.Track.Common.JobList {
     void _dgvInstance_CellContentClick (object sender, DataGridViewCellEventArgs e) {
       if (_columnProfile.Index == e.ColumnIndex) {
         var row = _dgvInstance.Rows[e.RowIndex];
-        var o = row.Cells[e.ColumnIndex].Value as String;
+        var profile = row.Cells[e.ColumnIndex].Value as String;
         // An empty profile cell opens nothing.
-        if (!String.IsNullOrEmpty(o)) {
+        if (!String.IsNullOrEmpty(profile)) {
           var jobInstance = row.GetTypedRow<JobInstanceDataSet.JobInstanceRow>();
           ProfileList.Show(_track, jobInstance.JobId, jobInstance.JobInstanceId);
         }
