@@ -43,7 +43,7 @@ namespace SelvaVex.Director.Client.Track.Common.JobList
             _cbSeverity.DataSource = Enum.GetValues(typeof(SeverityLevelCode)).Cast<int>().Select(
                 i => new
                 {
-                    Value = (int)i,
+                    Value = i,
                     Text = ((SeverityLevelCode)i).ToString(),
                 }).ToList();
 
