@@ -155,7 +155,7 @@ namespace SelvaVex.Director.Client.Track.Common.JobList
             this._dgvEvent_ColumnEventName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this._dgvEvent_ColumnMessage = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this._dgvEvent_ColumnSeverity = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this._dgvEvent_ColumnStep = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this._dgvEvent_ColumnReceiver = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this._dgvEvent_ColumnCount = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this._dgvEvent_ColumnItems = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this._bsEvent = new System.Windows.Forms.BindingSource(this.components);
@@ -201,7 +201,7 @@ namespace SelvaVex.Director.Client.Track.Common.JobList
             this._dgvEvent_ColumnEventName,
             this._dgvEvent_ColumnMessage,
             this._dgvEvent_ColumnSeverity,
-            this._dgvEvent_ColumnStep,
+            this._dgvEvent_ColumnReceiver,
             this._dgvEvent_ColumnCount,
             this._dgvEvent_ColumnItems});
             this._dgvEvent.DataSource = this._bsEvent;
@@ -265,15 +265,15 @@ namespace SelvaVex.Director.Client.Track.Common.JobList
             this._dgvEvent_ColumnSeverity.ReadOnly = true;
             this._dgvEvent_ColumnSeverity.Width = 85;
             // 
-            // _dgvEvent_ColumnStep
+            // _dgvEvent_ColumnReceiver
             // 
-            this._dgvEvent_ColumnStep.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
-            this._dgvEvent_ColumnStep.DataPropertyName = "ReceiverLabel";
-            this._dgvEvent_ColumnStep.HeaderText = "Receiver";
-            this._dgvEvent_ColumnStep.MinimumWidth = 6;
-            this._dgvEvent_ColumnStep.Name = "_dgvEvent_ColumnStep";
-            this._dgvEvent_ColumnStep.ReadOnly = true;
-            this._dgvEvent_ColumnStep.Width = 91;
+            this._dgvEvent_ColumnReceiver.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
+            this._dgvEvent_ColumnReceiver.DataPropertyName = "ReceiverLabel";
+            this._dgvEvent_ColumnReceiver.HeaderText = "Receiver";
+            this._dgvEvent_ColumnReceiver.MinimumWidth = 6;
+            this._dgvEvent_ColumnReceiver.Name = "_dgvEvent_ColumnReceiver";
+            this._dgvEvent_ColumnReceiver.ReadOnly = true;
+            this._dgvEvent_ColumnReceiver.Width = 91;
             // 
             // _dgvEvent_ColumnCount
             // 
@@ -400,7 +400,7 @@ namespace SelvaVex.Director.Client.Track.Common.JobList
         private DataGridViewTextBoxColumn _dgvEvent_ColumnEventName;
         private DataGridViewTextBoxColumn _dgvEvent_ColumnMessage;
         private DataGridViewTextBoxColumn _dgvEvent_ColumnSeverity;
-        private DataGridViewTextBoxColumn _dgvEvent_ColumnStep;
+        private DataGridViewTextBoxColumn _dgvEvent_ColumnReceiver;
         private DataGridViewTextBoxColumn _dgvEvent_ColumnCount;
         private DataGridViewTextBoxColumn _dgvEvent_ColumnItems;
     }
