@@ -120,9 +120,9 @@ namespace SelvaVex.Director.Client.Track.Common.JobList
 
         private void _ShowInfo(string text)
         {
-            using (var id = new InfoDialog())
+            using (var dialog = new InfoDialog())
             {
-                id.ShowDialog(text);
+                dialog.ShowDialog(text);
             }
         }
 
