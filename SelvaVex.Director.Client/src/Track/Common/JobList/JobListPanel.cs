@@ -170,7 +170,6 @@ namespace SelvaVex.Director.Client.Track.Common.JobList
                 var inputTw = instLists.Item1;
                 var restartTw = instLists.Item2;
 
-                _currentJobRow = rows[0];
                 JobInfoDataSet.JobRow jobInfoRow;
                 try
                 {
