@@ -165,10 +165,10 @@ namespace SelvaVex.Director.Client.Track.Common.JobList
             if (0 < rows.Count)
             {
                 _currentJobRow = rows[0];
-                if (!_jobTw.TryGetValue(_currentJobRow.JobId, out var instLists))
-                    _jobTw.Add(_currentJobRow.JobId, instLists = new Tuple<InfoListTreeView, InfoListTreeView>(new InfoListTreeView(), new InfoListTreeView()));
-                var inputTw = instLists.Item1;
-                var restartTw = instLists.Item2;
+                if (!_jobTw.TryGetValue(_currentJobRow.JobId, out var jobTrees))
+                    _jobTw.Add(_currentJobRow.JobId, jobTrees = new Tuple<InfoListTreeView, InfoListTreeView>(new InfoListTreeView(), new InfoListTreeView()));
+                var inputTw = jobTrees.Item1;
+                var restartTw = jobTrees.Item2;
 
                 JobInfoDataSet.JobRow jobInfoRow;
                 try
