@@ -56,7 +56,7 @@ namespace SelvaVex.Director.Client.Track.Common.Setup
       AcceptButton = _submitControl.OkButton;
 
       // Clears every selection so the read-only summary never shows a highlighted row.
-      _dgvSummary.SelectionChanged += (sender, e) => { foreach (DataGridViewRow row in _dgvSummary.SelectedRows.Cast<DataGridViewRow>()) { row.Selected = false; } };
+      _dgvSummary.SelectionChanged += (sender, e) => { foreach (DataGridViewRow row in _dgvSummary.SelectedRows) { row.Selected = false; } };
 
       _imageList.Images.Add("completed", Properties.Resources.Completed_low);
       _imageList.Images.Add("pending", Properties.Resources.Pending_low);
