@@ -98,7 +98,7 @@ namespace SelvaVex.Director.Client.Track.Common.Setup
 
       #region Export
       bool exportPreview = SelvaVex.Director.Setup.ExportDbCode.CreateAndPopulate == exportDbCode || SelvaVex.Director.Setup.ExportDbCode.Populate == exportDbCode;
-      bool impExport = SelvaVex.Director.Setup.SetupCode.Import == impCode;
+      bool isImport = SelvaVex.Director.Setup.SetupCode.Import == impCode;
 
       if (!exportPreview)
         _tabs.TabPages.Remove(_tabPageExportPreview);
@@ -117,9 +117,9 @@ namespace SelvaVex.Director.Client.Track.Common.Setup
       #region DataServices
       // The data services preview is shown only when directorDbCode is Undefined and there is
       // either an export preview or an import.
-      if (SelvaVex.Director.Setup.DirectorDbCode.Undefined == directorDbCode && (exportPreview || impExport))
+      if (SelvaVex.Director.Setup.DirectorDbCode.Undefined == directorDbCode && (exportPreview || isImport))
       {
-        _dataServicesPreviewControl.Initialize(_track, exportPreview, impExport);
+        _dataServicesPreviewControl.Initialize(_track, exportPreview, isImport);
 
         _dataServicesPreviewControl.ValidChanged += _SetState;
 
