@@ -329,9 +329,7 @@ namespace SelvaVex.Director.Client.Track.Common.Setup
         private void _SetState()
         {
             // MaxValueIdx > 0 means at least one group is past its first option.
-            bool enabledNow = _enmList.MaxValueIdx > 0;
-
-            _btGo.Enabled = enabledNow;
+            _btGo.Enabled = _enmList.MaxValueIdx > 0;
         }
 
         protected override void Dispose(bool disposing)
