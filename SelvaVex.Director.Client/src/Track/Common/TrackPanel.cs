@@ -24,7 +24,7 @@ namespace SelvaVex.Director.Client.Track.Common
         private BindingSource _bsRunning;
         private CustomControls.RelativeSplitContainer _splitContainerScheduler;
         private DataGridView _dataGridViewExecuting;
-        private Label _labelReleased;
+        private Label _labelGlobalCounters;
         private Button _buttonRefreshGlobalCounters;
         private BindingSource _bsCounters;
         private GroupBox _groupBoxTrack;
@@ -296,7 +296,7 @@ namespace SelvaVex.Director.Client.Track.Common
             this.jobIdDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
             this.jobInstanceIdDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
             this.priorityDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
-            this._labelReleased = new Label();
+            this._labelGlobalCounters = new Label();
             ((ISupportInitialize) this._bsRunning).BeginInit();
             ((ISupportInitialize) this._bsCounters).BeginInit();
             this._groupBoxTrack.SuspendLayout();
@@ -433,7 +433,7 @@ namespace SelvaVex.Director.Client.Track.Common
             this._splitContainerScheduler.Panel1.Controls.Add(this._tbConcurrency);
             this._splitContainerScheduler.Panel1.Controls.Add(this._btSaveConcurrency);
             this._splitContainerScheduler.Panel2.Controls.Add(this._dataGridViewCounters);
-            this._splitContainerScheduler.Panel2.Controls.Add(this._labelReleased);
+            this._splitContainerScheduler.Panel2.Controls.Add(this._labelGlobalCounters);
             this._splitContainerScheduler.Panel2.Controls.Add(this._buttonRefreshGlobalCounters);
             this._splitContainerScheduler.Size = new Size(0x3aa, 0x124);
             this._splitContainerScheduler.SplitterDistance = 0x1d7;
@@ -472,12 +472,12 @@ namespace SelvaVex.Director.Client.Track.Common
             this.priorityDataGridViewTextBoxColumn.HeaderText = "Priority";
             this.priorityDataGridViewTextBoxColumn.Name = "priorityDataGridViewTextBoxColumn";
             this.priorityDataGridViewTextBoxColumn.ReadOnly = true;
-            this._labelReleased.AutoSize = true;
-            this._labelReleased.Location = new Point(3, 4);
-            this._labelReleased.Name = "_labelReleased";
-            this._labelReleased.Size = new Size(0x51, 13);
-            this._labelReleased.TabIndex = 5;
-            this._labelReleased.Text = "Global counters";
+            this._labelGlobalCounters.AutoSize = true;
+            this._labelGlobalCounters.Location = new Point(3, 4);
+            this._labelGlobalCounters.Name = "_labelGlobalCounters";
+            this._labelGlobalCounters.Size = new Size(0x51, 13);
+            this._labelGlobalCounters.TabIndex = 5;
+            this._labelGlobalCounters.Text = "Global counters";
             base.AutoScaleDimensions = new SizeF(6f, 13f);
             base.AutoScaleMode = AutoScaleMode.Font;
             base.Controls.Add(this._splitContainerScheduler);
