@@ -45,7 +45,7 @@ namespace SelvaVex.Director.Client.Admin
 			_master = master;
 			_ds = ds;
 
-			List<KeyValuePair<int, string>> serversDataSource = ds.Server.Cast<TrackModifyDataSet.ServerRow>()
+			List<KeyValuePair<int, string>> serversDataSource = ds.Server
 				.Select(s => new KeyValuePair<int, string>(s.ServerId, s.IsDescriptionNull() ? s.MachineName : s.Description)).OrderBy(v => v.Value).ToList();
 
 			_cbServer.DataSource = serversDataSource;
@@ -149,7 +149,7 @@ namespace SelvaVex.Director.Client.Admin
 			var trackPath = _GetDefaultTrackPath();
 			if (!string.IsNullOrEmpty(trackPath))
 			{
-				foreach (var r in _ds.Folder.Cast<TrackModifyDataSet.FolderRow>().Where(r => string.IsNullOrEmpty(r.Path)))
+				foreach (var r in _ds.Folder.Where(r => string.IsNullOrEmpty(r.Path)))
 				{
 					r.Path = System.IO.Path.Combine(trackPath, r.DefaultPath);
 				}
@@ -213,7 +213,7 @@ namespace SelvaVex.Director.Client.Admin
 				object serverIdObj = _cbServer.SelectedValue;
 				if (null != serverIdObj)
 				{
-					var server = _ds.Server.Cast<TrackModifyDataSet.ServerRow>().FirstOrDefault(s => s.ServerId == (int)serverIdObj);
+					var server = _ds.Server.FirstOrDefault(s => s.ServerId == (int)serverIdObj);
 					if (null != server)
 					{
 						if (!server.IsDefaultTrackPathNull())
@@ -232,7 +232,7 @@ namespace SelvaVex.Director.Client.Admin
 		{
 			// Defaults are filled only when no folder has a path yet, so paths the user already
 			// set are kept.
-			if (!_ds.Folder.Cast<TrackModifyDataSet.FolderRow>().Any(r => !string.IsNullOrEmpty(r.Path)))
+			if (!_ds.Folder.Any(r => !string.IsNullOrEmpty(r.Path)))
 			{
 				_SetEmptyPaths();
 			}

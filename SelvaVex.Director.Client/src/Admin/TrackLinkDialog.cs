@@ -39,7 +39,7 @@ namespace SelvaVex.Director.Client.Admin
             _cbProject.ValueMember = "Value";
             _cbProject.DisplayMember = "Display";
 
-            _cbProject.DataSource = ds.Tracks.Cast<Model.MasterProxy.TrackLinkModifyDataSet.TracksRow>()
+            _cbProject.DataSource = ds.Tracks
                 .Select(p => new ValueDisplayPair<Guid, string>(p.TrackID, p.TrackLabel))
                 .OrderBy(i => i.Display)
                 .ToList();

@@ -89,7 +89,7 @@ namespace SelvaVex.Director.Client.Admin
 			{
 				// Null paths count as length 0. Max throws on an empty sequence, so the folders
 				// table must hold at least one row.
-				var pathLengths = (from r in folders.Cast<TrackModifyDataSet.FolderRow>()
+				var pathLengths = (from r in folders
 					select new { Length = r.IsPathNull() ? 0 : r.Path.Length, r.Path }).ToList();
 				int maxLength = pathLengths.Max(f => f.Length);
 				string longestPath = pathLengths.FirstOrDefault(f => f.Length == maxLength)?.Path;
@@ -135,7 +135,7 @@ namespace SelvaVex.Director.Client.Admin
 		/// </summary>
 		private void _BtDefaults_Click(object sender, EventArgs e)
 		{
-			foreach (TrackModifyDataSet.FolderRow folder in _folders.Cast<TrackModifyDataSet.FolderRow>())
+			foreach (TrackModifyDataSet.FolderRow folder in _folders)
 			{
 				folder.Path = Path.Combine(_tbRoot.Text, folder.DefaultPath);
 			}

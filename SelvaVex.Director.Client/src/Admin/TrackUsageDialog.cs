@@ -67,7 +67,7 @@ namespace SelvaVex.Director.Client.Admin
 			_ds = ds;
 			_cbProject.ValueMember = "Value";
 			_cbProject.DisplayMember = "Display";
-			_cbProject.DataSource = (from p in ds.Projects.Cast<TrackUsageModifyDataSet.ProjectsRow>()
+			_cbProject.DataSource = (from p in ds.Projects
 				select new { Value = p.ProjectID, Display = p.ProjectName }).ToList();
 			// No project is preselected, so SelectedValue stays null until one is chosen.
 			_cbProject.SelectedIndex = -1;

@@ -69,7 +69,7 @@ namespace SelvaVex.Director.Client.Cli.Deploy
                     var dataSet = master.Domain.Master.Deploy_ListInstances(engineID);
 
                     // Get the engine row
-                    var engine = dataSet.Engine.Cast<DeployDataSet.EngineRow>().FirstOrDefault();
+                    var engine = dataSet.Engine.FirstOrDefault();
                     if (engine == null) {
                         string msg = $"No engine with id {engineID:D} exists. Please check the SelvaVex.manifest";
 
@@ -84,7 +84,7 @@ namespace SelvaVex.Director.Client.Cli.Deploy
 
                     Text = $"{Text}: {engine.EngineName} [{engine.EngineCode} engine]";
 
-                    _bs.DataSource = _list = dataSet.Track.Cast<DeployDataSet.TrackRow>()
+                    _bs.DataSource = _list = dataSet.Track
                                                     .Select(r => new ViewModelTrack(r))
                                                     .ToList();
                     // These handlers are attached only when the engine exists, after the track

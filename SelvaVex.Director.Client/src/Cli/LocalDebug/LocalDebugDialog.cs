@@ -144,7 +144,7 @@ namespace SelvaVex.Director.Client.Cli.LocalDebug
                     }
 
                     _ds = master.Domain.Master.Deploy_ListInstances(engineID);
-                    var engineRow = _ds.Engine.Cast<DeployDataSet.EngineRow>().FirstOrDefault();
+                    var engineRow = _ds.Engine.FirstOrDefault();
                     // Later steps index _ds.Engine[0] without a check and rely on this guard
                     // having passed.
                     if (engineRow == null || _ds.Track.Count == 0)
@@ -161,7 +161,7 @@ namespace SelvaVex.Director.Client.Cli.LocalDebug
                         .Select(i => new KeyValuePair<Guid, string>(Guid.Empty, "Select..."));
                     _cbTrack.ValueMember = "Key";
                     _cbTrack.DisplayMember = "Value";
-                    _cbTrack.DataSource = emptyRowKeyPair.Concat(_ds.Track.Cast<DeployDataSet.TrackRow>().Select(r =>
+                    _cbTrack.DataSource = emptyRowKeyPair.Concat(_ds.Track.Select(r =>
                         new KeyValuePair<Guid, string>(r.TrackID, r.TrackLabel))).ToList();
                     _cbTrack.SelectedValue = Guid.Empty;
                     // Subscribed only after the initial binding and selection, so loading the list
@@ -349,7 +349,7 @@ namespace SelvaVex.Director.Client.Cli.LocalDebug
             // factory key.
             var loaderSetting = record.EngineCode == EngineCode.Export ? "Engine.Source.ProjectDLL" : "Engine.Target.FactoryDll";
             apps.Add(new XElement("add", new XAttribute("key", loaderSetting), new XAttribute("value", record.LoadLibrary)));
-            foreach (var s in _ds.Setting.Cast<DeployDataSet.SettingRow>().Where(s => SettingType.Setting == s.Type))
+            foreach (var s in _ds.Setting.Where(s => SettingType.Setting == s.Type))
             {
                 apps.Add(new XElement("add", new XAttribute("key", s.Name), new XAttribute("value", s.Value)));
             }
@@ -658,7 +658,7 @@ namespace SelvaVex.Director.Client.Cli.LocalDebug
                     _cbItemSet.DisplayMember = "Value";
                     _cbItemSet.SetRefreshing<ItemSetListDataSet.ItemSetRow>();
                     var t = Task.Factory.StartNew(() =>
-                       _track.ItemSetList().ItemSet.Cast<ItemSetListDataSet.ItemSetRow>()
+                       _track.ItemSetList().ItemSet
                        .Select(r => new KeyValuePair<object, string>(r, $"{r.SetId}: {r.Source}"))
                        .ToList());
                     try
@@ -708,7 +708,6 @@ namespace SelvaVex.Director.Client.Cli.LocalDebug
                     
                     var t = Task.Factory.StartNew(() =>
                         _track.EventList(_ds.Engine[0].EngineCode == EngineCode.Export, 10).Event
-                        .Cast<EventListDataSet.EventRow>()
                         .Where(r => r.EntityID == entityID)
                         .Select(r => new KeyValuePair<EventListDataSet.EventRow, string>(r, $"{r.EventName}: {r.Message}"))
                         .ToList());

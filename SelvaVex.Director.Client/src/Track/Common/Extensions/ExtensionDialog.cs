@@ -29,7 +29,7 @@ namespace SelvaVex.Director.Client.Track.Common.Extensions
       _ds = ds;
       _cbExtension.ValueMember = "ExtensionClassName";
       _cbExtension.DisplayMember = "Name";
-      _cbExtension.DataSource = ds.Extension.Cast<ExtensionUsageDataSet.ExtensionRow>().Where(r => r.ExtensionType == extensionType).ToList();
+      _cbExtension.DataSource = ds.Extension.Where(r => r.ExtensionType == extensionType).ToList();
       // Start with nothing selected. The handler is attached only after binding, so setting
       // DataSource does not build parameters for the first row.
       _cbExtension.SelectedIndex = -1;
@@ -89,7 +89,7 @@ namespace SelvaVex.Director.Client.Track.Common.Extensions
       string key = _cbExtension.SelectedValue as string;
       if (key != null)
       {
-        var ext = _ds.Extension.Cast<ExtensionUsageDataSet.ExtensionRow>().FirstOrDefault(r => r.ExtensionClassName == key);
+        var ext = _ds.Extension.FirstOrDefault(r => r.ExtensionClassName == key);
         if (ext == null)
         {
           _prms = new List<ParameterValue>();

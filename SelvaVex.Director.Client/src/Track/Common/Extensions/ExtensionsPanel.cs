@@ -109,7 +109,7 @@ namespace SelvaVex.Director.Client.Track.Common.Extensions
                 // changes from rebinding don't update _current or the buttons.
                 _dgv.SelectionChanged -= _Dgv_SelectionChanged;
 
-                List <ViewModelExtensionUsage> views = ds.ExtensionUsage.Cast<ExtensionUsageDataSet.ExtensionUsageRow>()
+                List <ViewModelExtensionUsage> views = ds.ExtensionUsage
                         .Select(r => new ViewModelExtensionUsage(r)).ToList();
 
                 _dgv.DataSource = _listView = new BindingListView<ViewModelExtensionUsage>(new System.ComponentModel.BindingList<ViewModelExtensionUsage>(views));
@@ -159,7 +159,7 @@ namespace SelvaVex.Director.Client.Track.Common.Extensions
                 {
                     // The dialog returns a class name, which is resolved against the loaded
                     // extensions. With no match nothing is sent and no refresh runs.
-                    ExtensionUsageDataSet.ExtensionRow extension = _ds.Extension.Cast<ExtensionUsageDataSet.ExtensionRow>()
+                    ExtensionUsageDataSet.ExtensionRow extension = _ds.Extension
                         .FirstOrDefault(x => x.ExtensionClassName == dialog.ExtensionClassName);
 
                     if (null != extension)
@@ -185,7 +185,7 @@ namespace SelvaVex.Director.Client.Track.Common.Extensions
 
                     if (DialogResult.OK == dialog.ShowDialog())
                     {
-                        ExtensionUsageDataSet.ExtensionRow extension = _ds.Extension.Cast<ExtensionUsageDataSet.ExtensionRow>()
+                        ExtensionUsageDataSet.ExtensionRow extension = _ds.Extension
                             .FirstOrDefault(x => x.ExtensionClassName == dialog.ExtensionClassName);
 
                         if (null != extension)

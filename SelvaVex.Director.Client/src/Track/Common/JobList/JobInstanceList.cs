@@ -115,7 +115,7 @@ namespace SelvaVex.Director.Client.Track.Common.JobList {
 
         var lineBegin = 0;
         var sb = new StringBuilder();
-        foreach (var row in log.Cast<JobInstanceLogDataSet.JobInstanceLogRow>()) {
+        foreach (var row in log) {
           // Log types not listed below stay black.
           var color = Color.Black;
           var logtype = (LogTypeCode)row.LogTypeNum;

@@ -21,7 +21,7 @@ namespace SelvaVex.Director.Client.Track.Common.Profile
         {
             // This is deferred and re-evaluated for every row tested below. Ids are matched with
             // string.Equals, so a null type or scope matches null.
-            var frameIds = table.Cast<ProfileFrameDataSet.FrameRow>()
+            var frameIds = table
                 .Where((r) => (string.Equals(item.ProfilingType, r.ProfilingType) && string.Equals(item.Scope, r.Scope)))
                 .Select((r) => r.FrameId);
 
@@ -45,7 +45,7 @@ namespace SelvaVex.Director.Client.Track.Common.Profile
         /// </summary>
         public static IQueryable<FrameListItem> GetParentItems(this ProfileFrameDataSet.FrameDataTable table, FrameListItem item)
         {
-            var frameIds = table.Cast<ProfileFrameDataSet.FrameRow>()
+            var frameIds = table
                 .Where((r) => (string.Equals(item.ProfilingType, r.ProfilingType) && string.Equals(item.Scope, r.Scope)))
                 .Select((r) => r.ParentFrameId);
 
@@ -66,7 +66,7 @@ namespace SelvaVex.Director.Client.Track.Common.Profile
         /// </summary>
         public static IQueryable<FrameListItem> GetChildItems(this ProfileFrameDataSet.FrameDataTable table, FrameListItem item)
         {
-            var frameIds = table.Cast<ProfileFrameDataSet.FrameRow>()
+            var frameIds = table
                 .Where((r) => (string.Equals(item.ProfilingType, r.ProfilingType) && string.Equals(item.Scope, r.Scope)))
                 .Select((r) => r.FrameId);
 
@@ -88,7 +88,7 @@ namespace SelvaVex.Director.Client.Track.Common.Profile
         /// </summary>
         private static IQueryable<FrameListItem> _GetItems(ProfileFrameDataSet.FrameDataTable table, Func<ProfileFrameDataSet.FrameRow, bool> predicate = null)
         {
-            return table.Cast<ProfileFrameDataSet.FrameRow>()
+            return table
                 .Where(predicate ?? (r => true))
                 .GroupBy(r => new { r.ProfilingType, r.Scope })
                 .Select
