@@ -23,8 +23,8 @@ namespace SelvaVex.Director.Client.Track.Common.Extensions
             Load += _Load;
 
             // Controls are disabled through Invoke before the fetch. When offline the callback
-            // returns null, and _Refresh ignores null, so type, Add, Modify and Set Default stay
-            // disabled until a later refresh succeeds.
+            // returns null, and _Refresh ignores null, so type, Add, Modify, Delete and Set Default
+            // stay disabled until a later refresh succeeds.
             _btRefresh.Run += () =>
             {
                 this.Invoke(new Action(() =>
@@ -33,6 +33,7 @@ namespace SelvaVex.Director.Client.Track.Common.Extensions
                     _cbType.Enabled = false;
                     _btAdd.Enabled = false;
                     _btModify.Enabled = false;
+                    _btDelete.Enabled = false;
                     _btSetDefault.Enabled = false;
                 }));
 
