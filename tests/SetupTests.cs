@@ -159,7 +159,35 @@ namespace SelvaVex.Director.Client.Tests
 			Assert.False(pipe.IsDefault);
 
 			_track.ExtensionUsageModify(pipe.ID, "Pipe CSV", pipe.ExtensionClassName, pipe.ExtensionDisplayName, values);
-			_track.ExtensionUsageSetDefault(pipe.ID);
+			// Set Default from the panel: its refresh leaves Delete off until a row of the new grid is chosen.
+			_track.StartTrack();
+			DomainDriver.Beat(_domain);
+			var panel = _OpenTrackForm().Single(p => p.GetType().Name == "ExtensionsPanel");
+			Func<string, object> field = name => panel.GetType().GetField(name, Hidden).GetValue(panel);
+			var refresh = (Button)field("_btRefresh");
+			Action<Action> refreshed = action =>
+			{
+				ConnectionFormsThread.Invoke(action);
+				for (var until = DateTime.Now.AddSeconds(10); DateTime.Now < until;)
+				{
+					var done = false;
+					ConnectionFormsThread.Invoke(() => done = refresh.Enabled);
+					if (done)
+						break;
+					Thread.Sleep(100);
+				}
+			};
+			refreshed(() => { panel.Visible = true; refresh.PerformClick(); });
+			var delete = (Button)field("_btDelete");
+			refreshed(() =>
+			{
+				((ComboBox)field("_cbType")).SelectedValue = ExtensionType.ExportSerializer;
+				var grid = (DataGridView)field("_dgv");
+				grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "Pipe CSV").Selected = true;
+				Assert.True(delete.Enabled);
+				((Button)field("_btSetDefault")).PerformClick();
+			});
+			ConnectionFormsThread.Invoke(() => Assert.False(delete.Enabled));
 			Assert.Equal(new[] { "Pipe CSV" }, _track.ExtensionUsageTypeList(ExtensionType.ExportSerializer).Where(u => u.IsDefault).Select(u => u.Name));
 
 			_track.ExtensionUsageDelete(pipe.ID);
